@@ -1,97 +1,12 @@
 namespace main
 {
 	using ByteArrayOutputStream = java.io.ByteArrayOutputStream;
-	using Property = bririlin.unity.util.Property;
-	using StreamUtil = bririlin.unity.util.StreamUtil;
-	using FastVector = bririlin.unity.util.FastVector;
+	using Property = kairo.unity.util.Property;
+	using StreamUtil = kairo.unity.util.StreamUtil;
+	using FastVector = kairo.unity.util.FastVector;
 
 	public partial class AppData
 	{
-		/// <summary>
-		/// お客を追跡させる </summary>
-		public const int FLAG_EXPL_CUSTOMER_FOLLOW = 1 << 10;
-
-		// ゲームデータセーブ種類
-		public const int SAVEB_CONTESTDATA = 1;
-
-		public const int SAVEB_GOODSCOMBIDATA = 2;
-
-		public const int SAVEB_GOODSDATA = 3;
-
-		public const int SAVEB_GROWTYPEDATA = 4;
-
-		public const int SAVEB_GUESTDATA = 5;
-
-		public const int SAVEB_CLERKDATA = 6;
-
-		public const int SAVEB_ITEMDATA = 7;
-
-		public const int SAVEB_LAYOUTDATA = 8;
-
-		public const int SAVEB_MATERIALDATA = 9;
-
-		public const int SAVEB_OPENINGHOURSDATA = 10;
-
-		public const int SAVEB_POLICYDATA = 11;
-
-		public const int SAVEB_SHELFDATA = 12;
-
-		public const int SAVEB_STOREFORMDATA = 13;
-
-		public const int SAVEB_TOWNMAPDATA = 14;
-
-		public const int SAVEB_TOWNTENANTDATA = 15;
-
-		public const int SAVEB_TOWNTENANTDATACATEGORY = 16;
-
-		public const int SAVEB_TROPHYDATA = 17;
-
-		public const int SAVEB_MAP = 18;
-
-		public const int SAVEB_MAPTOWN = 19;
-
-		public const int SAVEB_MAPCHIPTOWN = 20;
-
-		public const int SAVEB_USERDATA = 21;
-
-		public const int SAVEB_USERDATA2 = 22;
-
-
-		public Property sysSave_; // システムデータ
-		public Property save_; // セーブ
-		public int[] eventNum_;
-
-		/// <summary>
-		/// game.DelayEvent
-		///  </summary>
-		public FastVector delayEvents_;
-
-		public static int currentSaveSlot_; // 現在あるセーブスロット
-
-		// ゲームデータ
-		public game.Map[] maps_;
-		public game.MapTown mapTown_;
-		public game.MapchipTown[][] mapchipTown_;
-		public data.ShelfData[] shelfData_;
-		public data.GuestData[] guestData_;
-		public data.GrowTypeData[] growTypeData_;
-		public data.ContestData[] contestData_;
-		public data.StoreFormData[] storeFormData_;
-		public data.ItemData[] itemData_;
-		public data.MaterialData[] materialData_;
-		public data.GoodsData[] goodsData_;
-		public data.GoodsCombiData[] goodsCombiData_;
-		public data.TrophyData[] trophyData_;
-		public data.LayoutData[] layoutData_;
-		public data.TownTenantData[] townTenantData_;
-		public data.TownTenantDataCategory[] townTenantDataCategory_;
-		public data.TownMapData[] townMapData_;
-		public data.PolicyData[] policyData_;
-		public data.OpeningHoursData[] openingHoursData_;
-
-		// セーブ用
-		public int saveLine_;
-
 		private static game.UserData udat_;
 
 		/// <summary>
@@ -103,7 +18,7 @@ namespace main
 			save_.pros[0].ints = eventNum_;
 
 			// セーブ
-			bririlin.unity.io.RecordStore rs = null;
+			kairo.unity.io.RecordStore rs = null;
 			ByteArrayOutputStream ba = null;
 			try
 			{
@@ -125,9 +40,9 @@ namespace main
 				}
 
 				save_.bins[0] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() 遅延イベント_size = " + save_.bins[0].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() 遅延イベント_size = " + save_.bins[0].Length, null);
 				}
 				ba.Close();
 
@@ -137,18 +52,18 @@ namespace main
 
 				ba = new ByteArrayOutputStream();
 				StreamUtil.WriteShort(ba, (short)maps_.Length);
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() this.maps_.length = " + maps_.Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() this.maps_.length = " + maps_.Length, null);
 				}
 				for (int i = 0; i < maps_.Length; i++)
 				{
 					StreamUtil.WriteShort(ba, (short)maps_[i].mapIndex_);
 					StreamUtil.WriteShort(ba, (short)maps_[i].store_.storeP_[0]);
 					StreamUtil.WriteShort(ba, (short)maps_[i].mapDataIndex_);
-					if (bririlin.common.cfg.Config.PRINT)
+					if (kairo.common.cfg.Config.PRINT)
 					{
-						bririlin.unity.util.Log.Info("■AppData.java saveGame() mapIndex = " + maps_[i].mapIndex_ + ", formData = " + maps_[i].store_.storeP_[0] + ", dataIndex = " + maps_[i].mapDataIndex_, null);
+						kairo.unity.util.Log.Info("■AppData.java saveGame() mapIndex = " + maps_[i].mapIndex_ + ", formData = " + maps_[i].store_.storeP_[0] + ", dataIndex = " + maps_[i].mapDataIndex_, null);
 					}
 				}
 				for (int i = 0; i < maps_.Length; i++)
@@ -156,9 +71,9 @@ namespace main
 					maps_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_MAP] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_MAP _size = " + save_.bins[SAVEB_MAP].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_MAP _size = " + save_.bins[SAVEB_MAP].Length, null);
 				}
 				ba.Close();
 
@@ -171,9 +86,9 @@ namespace main
 				mapTown_.Serialize(ba);
 
 				save_.bins[SAVEB_MAPTOWN] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_MAPTOWN _size = " + save_.bins[SAVEB_MAPTOWN].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_MAPTOWN _size = " + save_.bins[SAVEB_MAPTOWN].Length, null);
 				}
 				ba.Close();
 
@@ -190,9 +105,9 @@ namespace main
 					}
 				}
 				save_.bins[SAVEB_MAPCHIPTOWN] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_MAPCHIPTOWN _size = " + save_.bins[SAVEB_MAPCHIPTOWN].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_MAPCHIPTOWN _size = " + save_.bins[SAVEB_MAPCHIPTOWN].Length, null);
 				}
 				ba.Close();
 
@@ -206,9 +121,9 @@ namespace main
 					contestData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_CONTESTDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_CONTESTDATA _size = " + save_.bins[SAVEB_CONTESTDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_CONTESTDATA _size = " + save_.bins[SAVEB_CONTESTDATA].Length, null);
 				}
 				ba.Close();
 
@@ -222,9 +137,9 @@ namespace main
 					goodsCombiData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_GOODSCOMBIDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_GOODSCOMBIDATA _size = " + save_.bins[SAVEB_GOODSCOMBIDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_GOODSCOMBIDATA _size = " + save_.bins[SAVEB_GOODSCOMBIDATA].Length, null);
 				}
 				ba.Close();
 
@@ -238,9 +153,9 @@ namespace main
 					goodsData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_GOODSDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_GOODSDATA _size = " + save_.bins[SAVEB_GOODSDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_GOODSDATA _size = " + save_.bins[SAVEB_GOODSDATA].Length, null);
 				}
 				ba.Close();
 
@@ -254,9 +169,9 @@ namespace main
 					growTypeData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_GROWTYPEDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_GROWTYPEDATA _size = " + save_.bins[SAVEB_GROWTYPEDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_GROWTYPEDATA _size = " + save_.bins[SAVEB_GROWTYPEDATA].Length, null);
 				}
 				ba.Close();
 
@@ -270,9 +185,9 @@ namespace main
 					guestData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_GUESTDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_GUESTDATA _size = " + save_.bins[SAVEB_GUESTDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_GUESTDATA _size = " + save_.bins[SAVEB_GUESTDATA].Length, null);
 				}
 				ba.Close();
 
@@ -289,9 +204,9 @@ namespace main
 				}
 
 				save_.bins[SAVEB_CLERKDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_CLERKDATA _size = " + save_.bins[SAVEB_CLERKDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_CLERKDATA _size = " + save_.bins[SAVEB_CLERKDATA].Length, null);
 				}
 				ba.Close();
 
@@ -305,9 +220,9 @@ namespace main
 					itemData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_ITEMDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_ITEMDATA _size = " + save_.bins[SAVEB_ITEMDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_ITEMDATA _size = " + save_.bins[SAVEB_ITEMDATA].Length, null);
 				}
 				ba.Close();
 
@@ -321,9 +236,9 @@ namespace main
 					layoutData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_LAYOUTDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_LAYOUTDATA _size = " + save_.bins[SAVEB_LAYOUTDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_LAYOUTDATA _size = " + save_.bins[SAVEB_LAYOUTDATA].Length, null);
 				}
 				ba.Close();
 
@@ -336,9 +251,9 @@ namespace main
 					materialData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_MATERIALDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_MATERIALDATA _size = " + save_.bins[SAVEB_MATERIALDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_MATERIALDATA _size = " + save_.bins[SAVEB_MATERIALDATA].Length, null);
 				}
 				ba.Close();
 
@@ -352,9 +267,9 @@ namespace main
 					openingHoursData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_OPENINGHOURSDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_OPENINGHOURSDATA _size = " + save_.bins[SAVEB_OPENINGHOURSDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_OPENINGHOURSDATA _size = " + save_.bins[SAVEB_OPENINGHOURSDATA].Length, null);
 				}
 				ba.Close();
 
@@ -367,9 +282,9 @@ namespace main
 					policyData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_POLICYDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_POLICYDATA _size = " + save_.bins[SAVEB_POLICYDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_POLICYDATA _size = " + save_.bins[SAVEB_POLICYDATA].Length, null);
 				}
 				ba.Close();
 
@@ -383,9 +298,9 @@ namespace main
 					shelfData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_SHELFDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_SHELFDATA _size = " + save_.bins[SAVEB_SHELFDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_SHELFDATA _size = " + save_.bins[SAVEB_SHELFDATA].Length, null);
 				}
 				ba.Close();
 
@@ -399,9 +314,9 @@ namespace main
 					storeFormData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_STOREFORMDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_STOREFORMDATA _size = " + save_.bins[SAVEB_STOREFORMDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_STOREFORMDATA _size = " + save_.bins[SAVEB_STOREFORMDATA].Length, null);
 				}
 				ba.Close();
 
@@ -415,9 +330,9 @@ namespace main
 					townMapData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_TOWNMAPDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_TOWNMAPDATA _size = " + save_.bins[SAVEB_TOWNMAPDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_TOWNMAPDATA _size = " + save_.bins[SAVEB_TOWNMAPDATA].Length, null);
 				}
 				ba.Close();
 
@@ -431,9 +346,9 @@ namespace main
 					townTenantData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_TOWNTENANTDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_TOWNTENANTDATA _size = " + save_.bins[SAVEB_TOWNTENANTDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_TOWNTENANTDATA _size = " + save_.bins[SAVEB_TOWNTENANTDATA].Length, null);
 				}
 				ba.Close();
 
@@ -446,9 +361,9 @@ namespace main
 					townTenantDataCategory_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_TOWNTENANTDATACATEGORY] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_TOWNTENANTDATACATEGORY _size = " + save_.bins[SAVEB_TOWNTENANTDATACATEGORY].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_TOWNTENANTDATACATEGORY _size = " + save_.bins[SAVEB_TOWNTENANTDATACATEGORY].Length, null);
 				}
 				ba.Close();
 
@@ -462,9 +377,9 @@ namespace main
 					trophyData_[i].Serialize(ba);
 				}
 				save_.bins[SAVEB_TROPHYDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_TROPHYDATA _size = " + save_.bins[SAVEB_TROPHYDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_TROPHYDATA _size = " + save_.bins[SAVEB_TROPHYDATA].Length, null);
 				}
 				ba.Close();
 
@@ -475,9 +390,9 @@ namespace main
 				ba = new ByteArrayOutputStream();
 				udat_.Serialize(ba);
 				save_.bins[SAVEB_USERDATA] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_USERDATA _size = " + save_.bins[SAVEB_USERDATA].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_USERDATA _size = " + save_.bins[SAVEB_USERDATA].Length, null);
 				}
 				ba.Close();
 
@@ -488,9 +403,9 @@ namespace main
 				ba = new ByteArrayOutputStream();
 				udat_.Serialize_add2(ba);
 				save_.bins[SAVEB_USERDATA2] = ba.ToByteArray();
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() SAVEB_USERDATA2 _size = " + save_.bins[SAVEB_USERDATA2].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() SAVEB_USERDATA2 _size = " + save_.bins[SAVEB_USERDATA2].Length, null);
 				}
 				ba.Close();
 
@@ -517,12 +432,12 @@ namespace main
 					}
 					ba = null;
 				}
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
-					bririlin.unity.util.Log.Info("■AppData.java saveGame() save_.toByteArray().length = " + save_.ToByteArray().Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() save_.toByteArray().length = " + save_.ToByteArray().Length, null);
 				}
 
-				rs = bririlin.unity.io.RecordStore.OpenRecordStore( 0 );
+				rs = kairo.unity.io.RecordStore.OpenRecordStore( 0 );
 				rs.WriteRecord( (auto ? 3 : 1) + currentSaveSlot_, save_.ToByteArray() );
 
 				saveLine_ = 31;
@@ -542,10 +457,10 @@ namespace main
 
 				saveLine_ = 33;
 
-				if (bririlin.common.cfg.Config.PRINT)
+				if (kairo.common.cfg.Config.PRINT)
 				{
 					int byteSize = save_.ToByteArray().Length;
-					bririlin.unity.util.Log.Info("save:" + byteSize + "byte (" + (byteSize / FLAG_EXPL_CUSTOMER_FOLLOW) + "." + (byteSize % FLAG_EXPL_CUSTOMER_FOLLOW * 100 / FLAG_EXPL_CUSTOMER_FOLLOW) + "kb)", null);
+					kairo.unity.util.Log.Info("save:" + byteSize + "byte (" + (byteSize / FLAG_EXPL_CUSTOMER_FOLLOW) + "." + (byteSize % FLAG_EXPL_CUSTOMER_FOLLOW * 100 / FLAG_EXPL_CUSTOMER_FOLLOW) + "kb)", null);
 				}
 
 				saveLine_ = 34;

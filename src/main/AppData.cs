@@ -2,17 +2,8 @@ using data;
 using form;
 using game;
 using java.util;
-using kairo;
-using kairo.environments;
-using kairo.math;
 using kairo.unity.ui;
-using kairo.unity.ui.sebimage;
 using kairo.unity.util;
-using kairo.util;
-using management;
-using model;
-using style.display.report;
-using style.display.util;
 using UnityEngine;
 
 namespace main
