@@ -1,0 +1,1225 @@
+using System;
+using java.io;
+using kairo.unity.io;
+using kairo.unity.m3d4.util3d;
+using kairo.unity.ui;
+using kairo.unity.util;
+using main;
+using data;
+
+namespace game
+{
+	/// <summary>
+	/// 店舗の中のマップ (1 店舗 = 1 マップ)。マップチップ、ミニノード、棚、人、アイテムを持つ。
+	/// </summary>
+	public class Map
+	{
+		// 入場料の段階 ([0] が初期値)
+		public static readonly int[] ADMINNSION_FEES = new int[] { 100, 200, 300, 500, 1000 };
+		// 入場料による来客率 (%) の範囲 (ADMINNSION_FEES の最小 → 最大)
+		private static readonly int[] ADMINNSION_FEES_CUSTOMER_RATE = new int[] { 120, 40 };
+
+		// 材料切れ表示の時間 (フレーム。品切れ確認の間隔 6 時間分)
+		public const int MATERIAL_SHORT_TIME_DISP = 21600;
+
+		// 店員の枠の数
+		private const int CLERKDATAS_NUM = 16;
+		// 設置コストの上限の初期値
+		private const int STORE_BUILDCOST_MAX_DEFAULT = 100;
+
+		// マップチップデータの flag_
+		private const int MAPCHIPDATA_FLAG_WALK = 8;
+		private const int MAPCHIPDATA_FLAG_PASSER_ROAD = 32;
+		private const int MAPCHIPDATA_FLAG_GROUND_INSTORE = 64;
+		// マップチップデータの type_
+		private const int MAPCHIPDATA_TYPE_WALL_IN = 5;
+		private const int MAPCHIPDATA_TYPE_WALL_OUT = 6;
+
+		// 棚の flag_ の通りにくい印
+		private const int SHELF_FLAG_DIFFICULTPASSES = 2;
+
+		// 自動ドア情報 int[] の添字
+		private const int AUTODOOR_SIDE = 0;
+		private const int AUTODOOR_KIND = 1;
+		private const int AUTODOOR_X2 = 2;
+		private const int AUTODOOR_Y2 = 3;
+		private const int AUTODOOR_X2END = 4;
+		private const int AUTODOOR_Y2END = 5;
+		private const int AUTODOOR_CNT = 6;
+		private const int AUTODOOR_STATUS = 8;
+		private const int AUTODOOR_INFO_NUM = 9;
+		// 自動ドアの種類 (0: 営業時間に開くシャッター / 1: レジの門) と状態 (0: 閉 / 1: 開)
+		private const int AUTODOOR_KIND_SHUTTER = 0;
+		private const int AUTODOOR_STATUS_CLOSE = 0;
+		private const int AUTODOOR_STATUS_OPEN = 1;
+
+		// 辺 s (0:+y 1:+x 2:-y 3:-x) の向き
+		private static readonly int[][] SIDE_DIRECT = new int[][] { new int[] { 0, 1 }, new int[] { 1, 0 }, new int[] { 0, -1 }, new int[] { -1, 0 } };
+		// 壁 l のミニノードのマス内の位置
+		private static readonly int[][] WALL_NODE = new int[][] {
+			new int[] { 0, 1 }, new int[] { 1, 1 }, new int[] { 1, 1 }, new int[] { 1, 0 },
+			new int[] { 1, 0 }, new int[] { 0, 0 }, new int[] { 0, 0 }, new int[] { 0, 1 } };
+
+		public int mapIndex_;
+		public int mapDataIndex_;
+		public Store store_;
+
+		public Mapchip[][] mapchip_;
+		public MiniNode[][] miniNode_;
+		// マス (x, y) の画面座標 [y][x] = {sx, sy} (マスの左の角)
+		public int[][][] MAPCHIP_SPOS;
+		// 土地ポイントに数えるマップチップデータ id
+		public int[] layout_;
+
+		public FastVector shelfList_;
+		public FastVector humans_;
+		public FastVector groups_;
+		public FastVector clerkList_;
+		public FastVector itemList_;
+		// object[] { int[] { side, kind, x2, y2, x2End, y2End, cnt, 0, status } }
+		public FastVector autoDoorList_;
+		// int[2] ミニノード
+		public FastVector appearAddressList_;
+		public FastVector appearAddressList_clerk_;
+		// int[] { 棚の uid, x2, y2 } 店員が棚で働くときに立つミニノード
+		public FastVector clerkWorkAddressList_;
+
+		public GuestData[] clerkDatas_;
+
+		public int appear_rate;
+		public int appear_interval_;
+		public int appear_limitGuest_;
+		public int customerGuestNum_;
+		public int shelfNum_;
+
+		public bool isExistBicycleShed_;
+		public bool isExistKitchenShelf_;
+		public bool isKitchenShelfOne_;
+		public bool isExistKitchenShelf_nonCook_;
+		public bool isExistCookShelfNonClerk_;
+		public bool isExistShlefCook_;
+
+		// 置かれている商品の種類の数
+		public int provideMenuNum_;
+		// 店員のチームワーク
+		private int teamWorkValue_;
+		// 設置コストの上限
+		private int storeBuildCostMax_;
+
+		private Vector3D saveCameraPos_;
+		private Vector3D saveCursorPos_;
+		private int saveScale_;
+
+		// 読み込み後に DeserializeFinal で解決するもの
+		private int[] deserialize_storeAddress_;
+		private int[] deserialize_clerkDatas_;
+
+		public Map()
+		{
+			shelfList_ = new FastVector();
+			humans_ = new FastVector();
+			groups_ = new FastVector();
+			clerkList_ = new FastVector();
+			itemList_ = new FastVector();
+			autoDoorList_ = new FastVector();
+			appearAddressList_ = new FastVector();
+			appearAddressList_clerk_ = new FastVector();
+			clerkWorkAddressList_ = new FastVector();
+			clerkDatas_ = new GuestData[CLERKDATAS_NUM];
+			layout_ = new int[0];
+			storeBuildCostMax_ = STORE_BUILDCOST_MAX_DEFAULT;
+			appear_rate = 0;
+			appear_interval_ = UserData.APPEAR_INTERVAL[0];
+			appear_limitGuest_ = UserData.APPEAR_LIMITGUEST[0];
+			saveCameraPos_ = new Vector3D();
+			saveCursorPos_ = new Vector3D();
+			saveScale_ = 100;
+		}
+
+		/// <summary>
+		/// マップを作って AppData.maps_[mapIndex] に入れる。
+		///
+		/// 形は資源レコード RSRES_MAP (5) の "map&lt;mapDataIndex&gt;.txt" (src/res/5/) から読む。UTF-8 のテキストで 1 行 1 項目、
+		/// 項目の中はタブ区切り。空の行と '#' で始まる行は読み飛ばす。
+		///   数で始まる行 … マップチップの 1 行 (北 y=0 から順、行の中は西 x=0 から東へ)。値は AppData.mapchipData_ の添字。
+		///                  行はどれも同じ長さ。
+		///   door &lt;side&gt; &lt;kind&gt; &lt;x2&gt; &lt;y2&gt; &lt;x2End&gt; &lt;y2End&gt;
+		///                … 店の縁の自動ドア。ミニノード座標 (x2 = x*2 + 東半分なら 1、y2 も同じ)。
+		///                  side 0: +x の縁の壁 (x2 は店側の列、y2..y2End の行) / side 1: -y の縁の壁 (y2 は店側の行、x2..x2End の列)。
+		///                  kind 0: 営業時間に開くシャッター / kind 1: レジの門。ドアの所には壁を置かない。
+		///   shelf &lt;shelfDataId&gt; &lt;x2&gt; &lt;y2&gt; &lt;direct&gt; &lt;goodsId&gt;
+		///                … 始めから置いてある棚 (goodsId -1 は商品なし)。
+		///   appear &lt;x2&gt; &lt;y2&gt;       … 客と通行人の出る所 (なければ端のマスで通行人の道 (flag 32) の外側のミニノード)。
+		///   appearclerk &lt;x2&gt; &lt;y2&gt;  … 店員の出る所 (なければ客と同じ)。
+		///   layout &lt;id&gt; ...          … 店の土地ポイントに数えるマップチップデータ id。
+		///   costmax &lt;n&gt;             … 設置コストの上限 (なければ 100)。
+		/// 店内の床 (マップチップデータの flag 64) の縁には壁を置く (Set_wallInfo)。
+		/// </summary>
+		public static Map CreateMap(int mapIndex, StoreFormData storeFormData, int mapDataIndex)
+		{
+			AppData apdat = AppData.GetInstance();
+			UserData udat = UserData.GetInstance();
+			Map map = new Map();
+			map.mapIndex_ = mapIndex;
+			map.mapDataIndex_ = mapDataIndex;
+			apdat.maps_[mapIndex] = map;
+
+			string[] lines = LoadMapLines("map" + mapDataIndex + ".txt");
+			FastVector rows = new FastVector();
+			FastVector shelfLines = new FastVector();
+			for (int i = 0; i < lines.Length; i++)
+			{
+				string line = lines[i].Trim();
+				if (line.Length == 0 || line.StartsWith("#"))
+				{
+					continue;
+				}
+				string[] cells = SplitLine(line);
+				int dummy;
+				if (int.TryParse(cells[0], out dummy))
+				{
+					rows.AddElement(ToInts(cells, 0));
+					continue;
+				}
+				string key = cells[0].ToLower();
+				int[] args = ToInts(cells, 1);
+				if (key == "door")
+				{
+					int[] info = new int[AUTODOOR_INFO_NUM];
+					for (int j = 0; j < 6; j++)
+					{
+						info[j] = args[j];
+					}
+					info[AUTODOOR_STATUS] = AUTODOOR_STATUS_CLOSE;
+					map.autoDoorList_.AddElement(new object[] { info });
+				}
+				else if (key == "shelf")
+				{
+					shelfLines.AddElement(args);
+				}
+				else if (key == "appear")
+				{
+					map.appearAddressList_.AddElement(new int[] { args[0], args[1] });
+				}
+				else if (key == "appearclerk")
+				{
+					map.appearAddressList_clerk_.AddElement(new int[] { args[0], args[1] });
+				}
+				else if (key == "layout")
+				{
+					map.layout_ = args;
+				}
+				else if (key == "costmax")
+				{
+					map.storeBuildCostMax_ = args[0];
+				}
+			}
+			if (rows.Size() == 0)
+			{
+				throw new Exception("map" + mapDataIndex + ".txt: no mapchip rows");
+			}
+
+			int h = rows.Size();
+			int w = ((int[])rows.ElementAt(0)).Length;
+			map.mapchip_ = new Mapchip[h][];
+			map.MAPCHIP_SPOS = new int[h][][];
+			for (int y = 0; y < h; y++)
+			{
+				int[] row = (int[])rows.ElementAt(y);
+				if (row.Length != w)
+				{
+					throw new Exception("map" + mapDataIndex + ".txt: row " + y + " has " + row.Length + " mapchips, not " + w);
+				}
+				map.mapchip_[y] = new Mapchip[w];
+				map.MAPCHIP_SPOS[y] = new int[w][];
+				for (int x = 0; x < w; x++)
+				{
+					map.mapchip_[y][x] = new Mapchip(x, y, row[x]);
+					map.MAPCHIP_SPOS[y][x] = new int[] { (x + y) * 40, (y - x) * 20 };
+				}
+			}
+			udat.Create_miniNode(w * 2, h * 2, map);
+
+			if (map.appearAddressList_.Size() == 0)
+			{
+				map.Set_appearAddressList();
+			}
+			map.Set_wallInfo(true);
+
+			for (int i = 0; i < shelfLines.Size(); i++)
+			{
+				int[] args = (int[])shelfLines.ElementAt(i);
+				ShelfData shelfData = apdat.shelfData_[args[0]];
+				int[] address2 = new int[] { args[1], args[2] };
+				int[] address = new int[] { args[1] / 2, args[2] / 2 };
+				Shelf shelf = ShelfData.Build(map, address, address2, shelfData, args[3], false, false);
+				if (shelf != null && args.Length > 4 && args[4] != -1)
+				{
+					shelf.goods_[0] = args[4];
+					shelf.goods_[1] = 0;
+					shelf.Update_param(map);
+				}
+			}
+
+			int[] center = map.MAPCHIP_SPOS[h / 2][w / 2];
+			map.saveCameraPos_.Set(center[0], center[1], 0);
+			map.saveCursorPos_.Set(center[0], center[1], 0);
+
+			map.Update_clerkWorkAddressList();
+			map.Update_difficultPasses();
+			udat.Update_miniNodeInfo(map);
+			return map;
+		}
+
+		/// <summary>
+		/// マップを AppData.maps_ から外す。後ろのマップの番号を詰め、店員を控室に戻す。
+		/// </summary>
+		public static void DeleteMap(Map map)
+		{
+			if (map == null)
+			{
+				return;
+			}
+			AppData apdat = AppData.GetInstance();
+			UserData udat = UserData.GetInstance();
+			int index = -1;
+			for (int i = 0; i < apdat.maps_.Length; i++)
+			{
+				if (apdat.maps_[i] == map)
+				{
+					index = i;
+					break;
+				}
+			}
+			if (index == -1)
+			{
+				return;
+			}
+
+			for (int i = 0; i < map.clerkDatas_.Length; i++)
+			{
+				GuestData clerkData = map.clerkDatas_[i];
+				if (clerkData == null)
+				{
+					continue;
+				}
+				clerkData.map_ = null;
+				clerkData.shopWorkMapIndex_ = -1;
+				map.clerkDatas_[i] = null;
+			}
+			map.humans_.RemoveAllElements();
+			map.groups_.RemoveAllElements();
+			map.clerkList_.RemoveAllElements();
+
+			Map[] maps = new Map[apdat.maps_.Length - 1];
+			for (int i = 0, j = 0; i < apdat.maps_.Length; i++)
+			{
+				if (i == index)
+				{
+					continue;
+				}
+				maps[j] = apdat.maps_[i];
+				maps[j].mapIndex_ = j;
+				j++;
+			}
+			apdat.maps_ = maps;
+
+			if (udat.nowMapIndex_ > index)
+			{
+				udat.nowMapIndex_--;
+			}
+			if (udat.nowMapIndex_ >= maps.Length)
+			{
+				udat.nowMapIndex_ = maps.Length > 0 ? maps.Length - 1 : 0;
+			}
+			udat.Update_clerkShopWorkRegist();
+		}
+
+		public void SetStore(Store store, StoreFormData storeFormData)
+		{
+			store_ = store;
+			if (store_ != null && storeFormData != null)
+			{
+				store_.storeP_[Store.STOREP_FORMDATA] = storeFormData.id_;
+			}
+		}
+
+		private static string[] LoadMapLines(string name)
+		{
+			JarInflater ji = null;
+			try
+			{
+				byte[] record = RecordStore.ReadRecord(AppData.RS_RESOURCE, AppData.RSRES_MAP);
+				if (record == null)
+				{
+					throw new Exception("resource record " + AppData.RSRES_MAP + " (maps) is missing");
+				}
+				ji = new JarInflater(record);
+				string[] lines = StringUtil.LoadStringArray(ji, name);
+				if (lines == null)
+				{
+					throw new Exception("map file " + name + " is missing");
+				}
+				return lines;
+			}
+			finally
+			{
+				if (ji != null)
+				{
+					ji.Close();
+				}
+			}
+		}
+
+		// タブで区切り、空の項目を除く
+		private static string[] SplitLine(string line)
+		{
+			return StringUtil.Split(line, "\t", true, true, false);
+		}
+
+		private static int[] ToInts(string[] cells, int start)
+		{
+			int[] values = new int[cells.Length - start];
+			for (int i = 0; i < values.Length; i++)
+			{
+				values[i] = int.Parse(cells[start + i]);
+			}
+			return values;
+		}
+
+		// 端のマスで通行人の道のものの、外側のミニノードを出現場所にする
+		private void Set_appearAddressList()
+		{
+			int h = mapchip_.Length;
+			int w = mapchip_[0].Length;
+			for (int y = 0; y < h; y++)
+			{
+				for (int x = 0; x < w; x++)
+				{
+					if (x != 0 && y != 0 && x != w - 1 && y != h - 1)
+					{
+						continue;
+					}
+					if (!BitUtil.Check(mapchip_[y][x].GetMapchipData().flag_, MAPCHIPDATA_FLAG_PASSER_ROAD))
+					{
+						continue;
+					}
+					for (int k = 0; k < 4; k++)
+					{
+						int x2 = x * 2 + k % 2;
+						int y2 = y * 2 + k / 2;
+						if (x2 == 0 || y2 == 0 || x2 == w * 2 - 1 || y2 == h * 2 - 1)
+						{
+							appearAddressList_.AddElement(new int[] { x2, y2 });
+						}
+					}
+				}
+			}
+		}
+
+		public bool IsInMap(int[] address)
+		{
+			return IsInMap(address[0], address[1]);
+		}
+
+		public bool IsInMap(int x, int y)
+		{
+			return y >= 0 && y < mapchip_.Length && x >= 0 && x < mapchip_[y].Length;
+		}
+
+		public bool IsInMap2(int[] address2)
+		{
+			return IsInMap2(address2[0], address2[1]);
+		}
+
+		public bool IsInMap2(int x2, int y2)
+		{
+			return y2 >= 0 && y2 < mapchip_.Length * 2 && x2 >= 0 && x2 < mapchip_[0].Length * 2;
+		}
+
+		/// <summary>
+		/// マス (x, y)。マップの外なら null
+		/// </summary>
+		public Mapchip GetMapchip(int x, int y)
+		{
+			if (!IsInMap(x, y))
+			{
+				return null;
+			}
+			return mapchip_[y][x];
+		}
+
+		public FastVector GetShelfList()
+		{
+			return shelfList_;
+		}
+
+		public FastVector GetHumans()
+		{
+			return humans_;
+		}
+
+		public FastVector GetGroups()
+		{
+			return groups_;
+		}
+
+		public FastVector GetClerkList()
+		{
+			return clerkList_;
+		}
+
+		public Shelf GetShlefFormUid(int uid)
+		{
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (shelf.uid_ == uid)
+				{
+					return shelf;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// 店内の床の縁に壁を置く。店内側の面 (マップチップデータ type 5、コマ 0/1) はその床のマスに、
+		/// isOutStore なら店外側の面 (type 6、コマ 2/3) を隣の店外のマスに置く。自動ドアの所は空ける。
+		/// </summary>
+		public void Set_wallInfo(bool isOutStore)
+		{
+			MapchipData[] mapchipData = AppData.GetInstance().mapchipData_;
+			int wallInId = -1;
+			int wallOutId = -1;
+			for (int i = 0; i < mapchipData.Length; i++)
+			{
+				if (wallInId == -1 && mapchipData[i].type_ == MAPCHIPDATA_TYPE_WALL_IN)
+				{
+					wallInId = i;
+				}
+				if (wallOutId == -1 && mapchipData[i].type_ == MAPCHIPDATA_TYPE_WALL_OUT)
+				{
+					wallOutId = i;
+				}
+			}
+
+			for (int y = 0; y < mapchip_.Length; y++)
+			{
+				for (int x = 0; x < mapchip_[y].Length; x++)
+				{
+					mapchip_[y][x].ClearWall();
+				}
+			}
+			if (wallInId == -1)
+			{
+				return;
+			}
+
+			for (int y = 0; y < mapchip_.Length; y++)
+			{
+				for (int x = 0; x < mapchip_[y].Length; x++)
+				{
+					Mapchip mapchip = mapchip_[y][x];
+					if (!IsInStore(mapchip))
+					{
+						continue;
+					}
+					for (int side = 0; side < 4; side++)
+					{
+						int nx = x + SIDE_DIRECT[side][0];
+						int ny = y + SIDE_DIRECT[side][1];
+						Mapchip next = GetMapchip(nx, ny);
+						if (next != null && IsInStore(next))
+						{
+							continue;
+						}
+						for (int l = side * 2; l < side * 2 + 2; l++)
+						{
+							int x2 = x * 2 + WALL_NODE[l][0];
+							int y2 = y * 2 + WALL_NODE[l][1];
+							if (IsAutoDoorNode(side, x2, y2))
+							{
+								continue;
+							}
+							mapchip.wallData_[l] = wallInId;
+							mapchip.wallFrame_[l] = l % 2;
+							if (!isOutStore || next == null || wallOutId == -1)
+							{
+								continue;
+							}
+							// 隣のマスの向かいの辺で、同じ所に接する壁
+							int nx2 = x2 + SIDE_DIRECT[side][0];
+							int ny2 = y2 + SIDE_DIRECT[side][1];
+							int side2 = (side + 2) % 4;
+							for (int l2 = side2 * 2; l2 < side2 * 2 + 2; l2++)
+							{
+								if (nx * 2 + WALL_NODE[l2][0] == nx2 && ny * 2 + WALL_NODE[l2][1] == ny2)
+								{
+									next.wallData_[l2] = wallOutId;
+									next.wallFrame_[l2] = 2 + l2 % 2;
+									next.wallFlag_[l2] = 1;
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+
+		private static bool IsInStore(Mapchip mapchip)
+		{
+			return BitUtil.Check(mapchip.GetMapchipData().flag_, MAPCHIPDATA_FLAG_GROUND_INSTORE);
+		}
+
+		// 壁の辺 side のミニノード (x2, y2) が自動ドアの所か
+		private bool IsAutoDoorNode(int side, int x2, int y2)
+		{
+			for (int i = 0; i < autoDoorList_.Size(); i++)
+			{
+				int[] info = (int[])((object[])autoDoorList_.ElementAt(i))[0];
+				if (info[AUTODOOR_SIDE] == 0 && side == 1)
+				{
+					if (x2 == info[AUTODOOR_X2] && y2 >= info[AUTODOOR_Y2] && y2 <= info[AUTODOOR_Y2END])
+					{
+						return true;
+					}
+				}
+				else if (info[AUTODOOR_SIDE] == 1 && side == 2)
+				{
+					if (y2 == info[AUTODOOR_Y2] && x2 >= info[AUTODOOR_X2] && x2 <= info[AUTODOOR_X2END])
+					{
+						return true;
+					}
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// 自動ドアの開け閉め。シャッターは営業時間 (開店 2 時間前から閉店まで) に開く。
+		/// </summary>
+		public void Update_autoDoor()
+		{
+			bool isOpenHour = AppData.GetInstance().frmGame_.IsShutterOpenHour();
+			for (int i = 0; i < autoDoorList_.Size(); i++)
+			{
+				int[] info = (int[])((object[])autoDoorList_.ElementAt(i))[0];
+				info[AUTODOOR_CNT]++;
+				if (info[AUTODOOR_KIND] != AUTODOOR_KIND_SHUTTER)
+				{
+					continue;
+				}
+				int status = isOpenHour ? AUTODOOR_STATUS_OPEN : AUTODOOR_STATUS_CLOSE;
+				if (info[AUTODOOR_STATUS] != status)
+				{
+					info[AUTODOOR_STATUS] = status;
+					info[AUTODOOR_CNT] = 0;
+				}
+			}
+		}
+
+		/// <summary>
+		/// 店員のチームワーク = このマップの店員の teamWork_[1] の平均
+		/// </summary>
+		public void Set_teamWorkValue()
+		{
+			int sum = 0;
+			int num = 0;
+			for (int i = 0; i < clerkDatas_.Length; i++)
+			{
+				if (clerkDatas_[i] == null)
+				{
+					continue;
+				}
+				sum += clerkDatas_[i].teamWork_[1];
+				num++;
+			}
+			teamWorkValue_ = num > 0 ? sum / num : 0;
+		}
+
+		public int GetTeamWorkValue()
+		{
+			return teamWorkValue_;
+		}
+
+		/// <summary>
+		/// 店員をこのマップの空いている枠に入れる (もう入っていれば何もしない)
+		/// </summary>
+		public void SetClerkData(GuestData clerkData)
+		{
+			for (int i = 0; i < clerkDatas_.Length; i++)
+			{
+				if (clerkDatas_[i] != null && clerkDatas_[i].uid_ == clerkData.uid_)
+				{
+					clerkData.map_ = this;
+					return;
+				}
+			}
+			for (int i = 0; i < clerkDatas_.Length; i++)
+			{
+				if (clerkDatas_[i] == null)
+				{
+					clerkDatas_[i] = clerkData;
+					clerkData.map_ = this;
+					clerkData.shopWorkMapIndex_ = mapIndex_;
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// このマップの店長 (正社員) の店員データ。いなければ null
+		/// </summary>
+		public GuestData GetClerkManagerData()
+		{
+			for (int i = 0; i < clerkDatas_.Length; i++)
+			{
+				if (clerkDatas_[i] != null && clerkDatas_[i].clerkCategory_ == 0)
+				{
+					return clerkDatas_[i];
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// 店員の一覧を、マップにいる人から作り直す
+		/// </summary>
+		public void RefreshClerkList()
+		{
+			clerkList_.RemoveAllElements();
+			for (int i = 0; i < humans_.Size(); i++)
+			{
+				Human human = (Human)humans_.ElementAt(i);
+				if (human.charaType_ == 1)
+				{
+					clerkList_.AddElement(human);
+				}
+			}
+		}
+
+		/// <summary>
+		/// 置かれている (建築の済んだ) 陳列棚の商品の種類を数える
+		/// </summary>
+		public void Update_provideMenuNum()
+		{
+			FastVector goodsList = new FastVector();
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (shelf.state_ == 0 || !shelf.GetShelfData().IsDisplayShelfData())
+				{
+					continue;
+				}
+				GoodsData goodsData = shelf.GetGoodsData();
+				if (goodsData != null && goodsList.IndexOfFast(goodsData) == -1)
+				{
+					goodsList.AddElement(goodsData);
+				}
+			}
+			provideMenuNum_ = goodsList.Size();
+		}
+
+		/// <summary>
+		/// 厨房 (棚データ flag 16) の有無と、調理できるか (建築が済み、出来た料理を出す棚 (flag 64) がある) を更新する
+		/// </summary>
+		public void Update_cookAbleShelf()
+		{
+			bool isExistServe = false;
+			int kitchenNum = 0;
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				ShelfData shelfData = shelf.GetShelfData();
+				if (BitUtil.Check(shelfData.flag_, 16))
+				{
+					kitchenNum++;
+				}
+				if (shelf.state_ != 0 && BitUtil.Check(shelfData.flag_, 64))
+				{
+					isExistServe = true;
+				}
+			}
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (BitUtil.Check(shelf.GetShelfData().flag_, 16))
+				{
+					shelf.isCookAble_ = shelf.state_ != 0 && isExistServe;
+				}
+			}
+			isExistKitchenShelf_ = kitchenNum > 0;
+			isKitchenShelfOne_ = kitchenNum == 1;
+		}
+
+		/// <summary>
+		/// 出来ている料理を全部消える状態にする (夜の閉店)
+		/// </summary>
+		public void SetCookStateDisappear()
+		{
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				for (int j = 0; j < shelf.cookList_.Size(); j++)
+				{
+					int[] cook = (int[])shelf.cookList_.ElementAt(j);
+					if (cook[0] == Shelf.COOKSTATE_P4_DISAPPEAR || cook[0] == Shelf.COOKSTATE_P5_DELETE)
+					{
+						continue;
+					}
+					cook[0] = Shelf.COOKSTATE_P4_DISAPPEAR;
+					cook[1] = 0;
+				}
+			}
+		}
+
+		/// <summary>
+		/// 去年の店の評価
+		/// </summary>
+		public int GetStoreYearEva()
+		{
+			if (store_ == null)
+			{
+				return 0;
+			}
+			return store_.storeP_[Store.STOREP_YEARREPORT_PRIEVA];
+		}
+
+		/// <summary>
+		/// 置いている棚の設置コストの合計
+		/// </summary>
+		public int GetStoreBuildCost()
+		{
+			int cost = 0;
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				cost += shelf.GetShelfData().buildCostPt_;
+			}
+			return cost;
+		}
+
+		public int GetStoreBuildCostMax()
+		{
+			return storeBuildCostMax_;
+		}
+
+		/// <summary>
+		/// ライバル対決の体力 = 店員の体力の合計
+		/// </summary>
+		public int GetRBPhysical()
+		{
+			int physical = 0;
+			for (int i = 0; i < clerkDatas_.Length; i++)
+			{
+				if (clerkDatas_[i] != null)
+				{
+					physical += clerkDatas_[i].GetParam(0);
+				}
+			}
+			return physical;
+		}
+
+		/// <summary>
+		/// 入場料。isMonth なら今月の額、でなければ設定額
+		/// </summary>
+		public int GetAdmissionFees(bool isMonth)
+		{
+			if (store_ == null)
+			{
+				return ADMINNSION_FEES[0];
+			}
+			return store_.storeP_[isMonth ? Store.STOREP_ADMISSIONFEES_MONTH : Store.STOREP_ADMISSIONFEES];
+		}
+
+		/// <summary>
+		/// 入場料による来客率 (%)。入場料を取らない店は 100
+		/// </summary>
+		public int GetAdmissionFeesCustomerRate(bool isMonth)
+		{
+			if (store_ == null || store_.GetStoreFormData().regiType_ != 1)
+			{
+				return 100;
+			}
+			int rate = AppData.RateConvert(GetAdmissionFees(isMonth), ADMINNSION_FEES[0], ADMINNSION_FEES[ADMINNSION_FEES.Length - 1],
+				ADMINNSION_FEES_CUSTOMER_RATE[0], ADMINNSION_FEES_CUSTOMER_RATE[1], true);
+			return AppData.ClampMin(rate, 1);
+		}
+
+		/// <summary>
+		/// 床と壁を奥 (描く位置の上) のマスから描く。isOnlyGround なら壁は描かない。exceptAddress のマスは描かない。
+		/// </summary>
+		public void Draw(Graphics g, bool isOnlyGround, int[] exceptAddress)
+		{
+			AppData apdat = AppData.GetInstance();
+			int h = mapchip_.Length;
+			int w = mapchip_[0].Length;
+			int[] cpos = new int[2];
+			int[] spos = new int[2];
+			UserData.ConvertScreenToCamera(new int[] { 0, 0 }, spos);
+			UserData.ConvertScreenToCamera(new int[] { 0, 1 }, cpos);
+			bool isDownward = cpos[1] > spos[1];
+			for (int n = 0; n < w + h - 1; n++)
+			{
+				int d = isDownward ? n - (w - 1) : (h - 1) - n;
+				for (int x = w - 1; x >= 0; x--)
+				{
+					int y = d + x;
+					if (y < 0 || y >= h)
+					{
+						continue;
+					}
+					if (exceptAddress != null && exceptAddress[0] == x && exceptAddress[1] == y)
+					{
+						continue;
+					}
+					UserData.ConvertScreenToCamera(MAPCHIP_SPOS[y][x], cpos);
+					if (cpos[0] < form.GameForm.VIEW_X - 80 || cpos[0] > form.GameForm.VIEW_X + form.GameForm.VIEW_W + 80
+						|| cpos[1] < form.GameForm.VIEW_Y - 80 || cpos[1] > form.GameForm.VIEW_Y + form.GameForm.VIEW_H + 80)
+					{
+						continue;
+					}
+					Mapchip mapchip = mapchip_[y][x];
+					int alpha = apdat.frmGame_.GetDrawAlphaFromAddress(this, x, y);
+					MapchipData.Draw_mapchip(g, cpos[0], cpos[1], 0, mapchip.GetMapchipData(), 1, 0, alpha, null, 0);
+					if (isOnlyGround)
+					{
+						continue;
+					}
+					for (int l = 0; l < Mapchip.WALL_NUM; l++)
+					{
+						if (mapchip.wallData_[l] == Mapchip.WALL_NONE)
+						{
+							continue;
+						}
+						// 壁のミニノードの左の角
+						spos[0] = MAPCHIP_SPOS[y][x][0] + WALL_NODE[l][0] * 20 + WALL_NODE[l][1] * 20;
+						spos[1] = MAPCHIP_SPOS[y][x][1] - WALL_NODE[l][0] * 10 + WALL_NODE[l][1] * 10;
+						UserData.ConvertScreenToCamera(spos, cpos);
+						MapchipData.Draw_mapchip(g, cpos[0], cpos[1], mapchip.wallFrame_[l], apdat.mapchipData_[mapchip.wallData_[l]], 1, 0, alpha, null, l / 2);
+					}
+				}
+			}
+		}
+
+		public void SetSaveCameraPos(Vector3D pos)
+		{
+			saveCameraPos_.Set(pos);
+		}
+
+		public void SetSaveCursorPos(Vector3D pos)
+		{
+			saveCursorPos_.Set(pos);
+		}
+
+		public void SetSaveScale(int scale)
+		{
+			saveScale_ = scale;
+		}
+
+		public Vector3D BackSaveCameraPos()
+		{
+			return saveCameraPos_;
+		}
+
+		public Vector3D BackSaveCursorPos()
+		{
+			return saveCursorPos_;
+		}
+
+		public int BackSaveScale()
+		{
+			return saveScale_;
+		}
+
+		public void Manage_clerk()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void Manage_guest()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void Update_effHeart(Map map)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void AddEffHeart(Shelf shelf, Human human, int type)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void Draw_effHeart(Graphics g)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void ExpendGoodsMaterial(GoodsData goodsData, int num, bool isCook)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool IsExistGoodsMaterial(GoodsData goodsData)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// 店員が棚で働くときに立てるミニノード (棚を使う側で、通れるもの) の一覧を作り直す
+		/// </summary>
+		public void Update_clerkWorkAddressList()
+		{
+			clerkWorkAddressList_.RemoveAllElements();
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				for (int j = 0; j < shelf.difficultPassesList_.Size(); j++)
+				{
+					MiniNode node = (MiniNode)shelf.difficultPassesList_.ElementAt(j);
+					if (IsPassableNode(node.address2_[0], node.address2_[1]))
+					{
+						clerkWorkAddressList_.AddElement(new int[] { shelf.uid_, node.address2_[0], node.address2_[1] });
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// 使うときに立つミニノードが全部ふさがっている棚に、通りにくい印 (棚の flag_ 2) を付ける
+		/// </summary>
+		public void Update_difficultPasses()
+		{
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				bool isDifficult = shelf.difficultPassesList_.Size() > 0;
+				for (int j = 0; j < shelf.difficultPassesList_.Size(); j++)
+				{
+					MiniNode node = (MiniNode)shelf.difficultPassesList_.ElementAt(j);
+					if (IsPassableNode(node.address2_[0], node.address2_[1]))
+					{
+						isDifficult = false;
+						break;
+					}
+				}
+				shelf.flag_ = isDifficult ? BitUtil.On(shelf.flag_, SHELF_FLAG_DIFFICULTPASSES) : BitUtil.Off(shelf.flag_, SHELF_FLAG_DIFFICULTPASSES);
+			}
+		}
+
+		// ミニノード (x2, y2) を人が通れるか (マップの中で、歩けるマスで、棚が置かれていない)
+		private bool IsPassableNode(int x2, int y2)
+		{
+			if (!IsInMap2(x2, y2))
+			{
+				return false;
+			}
+			if (!BitUtil.Check(mapchip_[y2 / 2][x2 / 2].GetMapchipData().flag_, MAPCHIPDATA_FLAG_WALK))
+			{
+				return false;
+			}
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				int[][] belong = shelf.GetBelongAddress2();
+				for (int j = 0; j < belong.Length && belong[j][0] != -1; j++)
+				{
+					if (belong[j][0] == x2 && belong[j][1] == y2)
+					{
+						return false;
+					}
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// 保存。マップの形そのものは CreateMap が作り直すので、変わるものだけを書く。
+		/// 歩いている人とグループは保存しない (店員は DeserializeFinal で出し直し、客はまた来る)。
+		/// </summary>
+		public void Serialize(OutputStream os)
+		{
+			StreamUtil.WriteInt(os, appear_rate);
+			StreamUtil.WriteInt(os, appear_interval_);
+			StreamUtil.WriteInt(os, appear_limitGuest_);
+
+			// 店
+			StreamUtil.WriteShort(os, (short)(store_ != null ? store_.address_[0] : -1));
+			StreamUtil.WriteShort(os, (short)(store_ != null ? store_.address_[1] : -1));
+
+			// 店員の枠
+			StreamUtil.WriteShort(os, (short)clerkDatas_.Length);
+			for (int i = 0; i < clerkDatas_.Length; i++)
+			{
+				StreamUtil.WriteShort(os, (short)(clerkDatas_[i] != null ? clerkDatas_[i].uid_ : -1));
+			}
+
+			// 道
+			StreamUtil.WriteShort(os, (short)miniNode_.Length);
+			StreamUtil.WriteShort(os, (short)miniNode_[0].Length);
+			for (int i = 0; i < miniNode_.Length; i++)
+			{
+				for (int j = 0; j < miniNode_[i].Length; j++)
+				{
+					StreamUtil.WriteShort(os, (short)miniNode_[i][j].roadDataId_);
+				}
+			}
+
+			// 自動ドアの状態
+			StreamUtil.WriteShort(os, (short)autoDoorList_.Size());
+			for (int i = 0; i < autoDoorList_.Size(); i++)
+			{
+				int[] info = (int[])((object[])autoDoorList_.ElementAt(i))[0];
+				StreamUtil.WriteShort(os, (short)info[AUTODOOR_STATUS]);
+			}
+
+			// 棚
+			StreamUtil.WriteShort(os, (short)shelfList_.Size());
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				((Shelf)shelfList_.ElementAt(i)).Serialize(os);
+			}
+
+			// アイテム
+			StreamUtil.WriteShort(os, (short)itemList_.Size());
+			for (int i = 0; i < itemList_.Size(); i++)
+			{
+				((Item)itemList_.ElementAt(i)).Serialize(os);
+			}
+
+			// カメラ
+			StreamUtil.WriteVector3D(os, saveCameraPos_);
+			StreamUtil.WriteVector3D(os, saveCursorPos_);
+			StreamUtil.WriteInt(os, saveScale_);
+		}
+
+		public void Deserialize(InputStream stream)
+		{
+			appear_rate = StreamUtil.ReadInt(stream);
+			appear_interval_ = StreamUtil.ReadInt(stream);
+			appear_limitGuest_ = StreamUtil.ReadInt(stream);
+
+			deserialize_storeAddress_ = new int[2];
+			deserialize_storeAddress_[0] = StreamUtil.ReadShort(stream);
+			deserialize_storeAddress_[1] = StreamUtil.ReadShort(stream);
+
+			deserialize_clerkDatas_ = new int[StreamUtil.ReadShort(stream)];
+			for (int i = 0; i < deserialize_clerkDatas_.Length; i++)
+			{
+				deserialize_clerkDatas_[i] = StreamUtil.ReadShort(stream);
+			}
+
+			int h2 = StreamUtil.ReadShort(stream);
+			int w2 = StreamUtil.ReadShort(stream);
+			for (int i = 0; i < h2; i++)
+			{
+				for (int j = 0; j < w2; j++)
+				{
+					int roadDataId = StreamUtil.ReadShort(stream);
+					if (i < miniNode_.Length && j < miniNode_[i].Length)
+					{
+						miniNode_[i][j].roadDataId_ = roadDataId;
+					}
+				}
+			}
+
+			int doorNum = StreamUtil.ReadShort(stream);
+			for (int i = 0; i < doorNum; i++)
+			{
+				int status = StreamUtil.ReadShort(stream);
+				if (i < autoDoorList_.Size())
+				{
+					int[] info = (int[])((object[])autoDoorList_.ElementAt(i))[0];
+					info[AUTODOOR_STATUS] = status;
+				}
+			}
+
+			shelfList_.RemoveAllElements();
+			int shelfNum = StreamUtil.ReadShort(stream);
+			for (int i = 0; i < shelfNum; i++)
+			{
+				Shelf shelf = new Shelf();
+				shelf.Deserialize(stream, this);
+				shelfList_.AddElement(shelf);
+			}
+
+			itemList_.RemoveAllElements();
+			int itemNum = StreamUtil.ReadShort(stream);
+			for (int i = 0; i < itemNum; i++)
+			{
+				Item item = new Item(this);
+				item.Deserialize(stream);
+				itemList_.AddElement(item);
+			}
+
+			groups_.RemoveAllElements();
+			humans_.RemoveAllElements();
+			clerkList_.RemoveAllElements();
+
+			saveCameraPos_ = StreamUtil.ReadVector3D(stream);
+			saveCursorPos_ = StreamUtil.ReadVector3D(stream);
+			saveScale_ = StreamUtil.ReadInt(stream);
+		}
+
+		/// <summary>
+		/// 読み込みの後、UserData と全マップの読み込みが済んでから呼ぶ。店と店員を結び直し、店員を出し、棚の参照を結び直す。
+		/// </summary>
+		public void DeserializeFinal()
+		{
+			UserData udat = UserData.GetInstance();
+
+			store_ = null;
+			if (deserialize_storeAddress_ != null && deserialize_storeAddress_[0] != -1)
+			{
+				for (int i = 0; i < udat.storeList_.Size(); i++)
+				{
+					Store store = (Store)udat.storeList_.ElementAt(i);
+					if (store.address_[0] == deserialize_storeAddress_[0] && store.address_[1] == deserialize_storeAddress_[1])
+					{
+						store_ = store;
+						break;
+					}
+				}
+			}
+
+			if (deserialize_clerkDatas_ != null)
+			{
+				for (int i = 0; i < clerkDatas_.Length; i++)
+				{
+					clerkDatas_[i] = null;
+					if (i >= deserialize_clerkDatas_.Length || deserialize_clerkDatas_[i] == -1)
+					{
+						continue;
+					}
+					clerkDatas_[i] = udat.GetClerkData(deserialize_clerkDatas_[i]);
+					if (clerkDatas_[i] != null)
+					{
+						clerkDatas_[i].map_ = this;
+					}
+				}
+			}
+
+			// 店員はマップに出し直す (人とグループは保存しない)
+			for (int i = 0; i < clerkDatas_.Length; i++)
+			{
+				if (clerkDatas_[i] != null)
+				{
+					udat.AppearClerk(clerkDatas_[i], this);
+				}
+			}
+
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				((Shelf)shelfList_.ElementAt(i)).DeserializeFinal(this);
+			}
+
+			deserialize_storeAddress_ = null;
+			deserialize_clerkDatas_ = null;
+
+			Update_clerkWorkAddressList();
+			udat.Update_miniNodeInfo(this);
+		}
+	}
+}

@@ -1,0 +1,45 @@
+// Stand-in for the kairo framework's sprite sheet (an element of ResourceManager.seb): frames with no art.
+// A sprite is int[6] { image index, src x, src y, flags, width, height }; a blank sheet's sprites are all 0.
+namespace kairo.unity.ui {
+	public class Seb {
+
+		private int maxFrame_;
+		private int frame_;
+
+		public Seb(int maxFrame) {
+			maxFrame_ = maxFrame;
+		}
+
+		public int GetMaxFrame() {
+			return maxFrame_;
+		}
+
+		public int[] GetSprite(int frame) {
+			return GetSprite(frame, 0);
+		}
+
+		public int[] GetSprite(int frame, int part) {
+			return new int[6];
+		}
+
+		// ｱﾆﾒを1ｺﾏ進める
+		public void Frame() {
+			if (maxFrame_ > 0) {
+				frame_ = (frame_ + 1) % maxFrame_;
+			}
+		}
+
+		// 今のｺﾏを描く
+		public void Draw(Graphics g, float x, float y, Image[] img, int flags) {
+			DrawFrame(g, x, y, img, frame_, flags);
+		}
+
+		public void DrawFrame(Graphics g, float x, float y, Image[] img, int frame) {
+			DrawFrame(g, x, y, img, frame, -1);
+		}
+
+		public void DrawFrame(Graphics g, float x, float y, Image[] img, int frame, int flags) {
+			// 絵はない: 何も描かない
+		}
+	}
+}
