@@ -256,50 +256,76 @@ namespace form
 					title_ = "店の形式";
 					AddStoreFormItems();
 					break;
-				case 24:
 				case 42:
+					// 求人 (UserData.SetClerkSearch) の期間が終わった: 求人を終えて、応募してきたバイトを雇うか聞く
+					title_ = "求人の結果";
+					if (guestData_ == null)
+					{
+						udat_.shopManageP_[8] = 0;
+						GuestData src = GuestData.GetEmployClerkData(1);
+						if (src != null)
+						{
+							guestData_ = GuestData.CreateClerkData(src, true, false);
+						}
+					}
+					if (guestData_ == null)
+					{
+						AddText("応募はありませんでした");
+						break;
+					}
+					AddGuestInfo(guestData_);
+					AddText("雇いますか?");
+					AddYesNo();
+					break;
 				case 52:
-				case 97:
+					// 元日: 町の案内
+					title_ = "商店街案内";
+					AddText(udat_.GetTownMapData().name_);
+					AddText(LT("発展度 <0>", UserData.TOWNEVA_NAME[udat_.GetCityStarNum()]));
+					AddText(LT("お店 <0>軒", (long)apdat_.maps_.Length));
+					break;
 				case 106:
-				case 116:
+					// 年の終わり: 1年の収入と支出
+					title_ = "1年の成績";
+					AddText(LT("<0>年目", (long)(apdat_.save_.ints[AppData.SAVEI_YEAR] + 1)));
+					AddText(LT("収入 <0>", AppData.CommaSeparate(udat_.yearParam_[1])));
+					AddText(LT("支出 <0>", AppData.CommaSeparate(udat_.yearParam_[2])));
+					break;
 				case 139:
+					// 社員旅行の探索で負けて逃げ帰った: 探索を終わらせる (見つけたお宝はそのまま)
+					title_ = "探索失敗";
+					AddText("スタッフが逃げ帰ってきました");
+					if (udat_.searchP_[0] == 5)
+					{
+						udat_.searchP_[0] = 99;
+						udat_.searchP_[1] = 0;
+					}
+					break;
 				case 143:
+					// 4月と10月の町の清掃の日
+					title_ = "町の清掃";
+					AddText("町のみんなで清掃をしました");
+					AddText(LT("清掃 <0>回目", (long)udat_.shopManageP_[16]));
+					break;
+				// スクリプト (AppData.4) が開く、中身を読み取れない種類
+				case 24:
+				case 97:
+				case 116:
 				case 150:
 				case 151:
 				case 152:
 				case 153:
 				case 154:
-					title_ = GetPlainTitle();
+					title_ = "お知らせ";
 					break;
 				default:
-					title_ = GetPlainTitle();
+					title_ = "お知らせ";
 					break;
 			}
 			if (notice_ != null)
 			{
 				AddText(notice_);
 			}
-		}
-
-		/// <summary>
-		/// 中身を読み取れない種類のウィンドウの題
-		/// </summary>
-		private string GetPlainTitle()
-		{
-			switch (type_)
-			{
-				case 42:
-					return "営業終了";
-				case 52:
-					return "商店街案内";
-				case 106:
-					return "新年";
-				case 139:
-					return "探索失敗";
-				case 143:
-					return "町の清掃";
-			}
-			return "お知らせ";
 		}
 
 		/// <summary>
@@ -348,6 +374,7 @@ namespace form
 				case 109:
 					DecideCompanyTrip(value);
 					return;
+				case 42:
 				case 130:
 				case 132:
 					if (IntValue(value) == 0)

@@ -711,7 +711,7 @@ namespace form
 		}
 
 		/// <summary>
-		/// 会話の話し手の名前 (0: お客様 guestData_ の番号, 2: 店員の uid, 3: プレイヤー, ほか・-1: なし)
+		/// 会話の話し手の名前 (0: お客様 guestData_ の番号, 1: お客様の id_ (お客様のスクリプト), 2: 店員の uid, 3: プレイヤー, ほか・-1: なし)
 		/// </summary>
 		private string GetTalkCharaName()
 		{
@@ -723,6 +723,17 @@ namespace form
 			if (humanCharaType_ == 0 && humanCharaIndex_ < apdat_.guestData_.Length)
 			{
 				data = apdat_.guestData_[humanCharaIndex_];
+			}
+			else if (humanCharaType_ == 1)
+			{
+				for (int i = 0; i < apdat_.guestData_.Length; i++)
+				{
+					if (apdat_.guestData_[i] != null && apdat_.guestData_[i].id_ == humanCharaIndex_)
+					{
+						data = apdat_.guestData_[i];
+						break;
+					}
+				}
 			}
 			else if (humanCharaType_ == 2)
 			{

@@ -48,6 +48,7 @@ namespace main
 			frmTitle_ = new TitleForm();
 			frmGame_ = new GameForm();
 			frmTown_ = new TownForm();
+			udat_ = UserData.GetInstance();
 		}
 
 		public Canvas canvas_;
@@ -665,14 +666,6 @@ namespace main
 			}
 			if (Config.PRINT) Log.Info("ExecEvent: no event " + id);
 			return null;
-		}
-
-		/// <summary>
-		/// スクリプトを line 行目から実行する
-		/// </summary>
-		public SubForm ExecuteScript(int[][] script, bool popup, string args, int[] argi, int line, int talkCharaType = 0, int talkCharaIndex = -1)
-		{
-			throw new System.NotImplementedException();
 		}
 		#endregion
 
