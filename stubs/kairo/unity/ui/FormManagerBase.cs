@@ -224,13 +224,13 @@ namespace kairo.unity.ui {
 			touchOwners_.Add(drawingForm_);
 		}
 
-		// 画面 (x, y) の押す(0)・動かす(8)・離す(1): 最後に描いたﾌﾚｰﾑの一番上のﾌｫｰﾑの領域に届ける
+		// 画面 (x, y) の押す(0)・動かす(8)・離す(1): 最後に描いたﾌﾚｰﾑの一番上のﾌｫｰﾑの領域 (先に登録した領域が優先) に届ける
 		public void Touch(int type, int x, int y) {
 			FormBase top = GetTopForm();
 			if (top == null) return;
 			if (type == TOUCH_PRESS) {
 				pressed_ = null;
-				for (int i = touches_.Count - 1; i >= 0; i--) {
+				for (int i = 0; i < touches_.Count; i++) {
 					FormBase owner = touchOwners_[i];
 					if ((owner == top || owner == null) && touches_[i].Contains(x, y)) {
 						pressed_ = touches_[i];
