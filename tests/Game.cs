@@ -16,9 +16,10 @@ namespace tests
 		public static readonly string SaveDir = Path.Combine(Path.GetTempPath(), "program-tests-" + Guid.NewGuid().ToString("N"));
 		private static main.Main app_;
 
+		/// <summary>Starts the game once, and again after a test ended it.</summary>
 		public static main.Main Start()
 		{
-			if (app_ == null)
+			if (app_ == null || app_.IsTerminated())
 			{
 				Directory.CreateDirectory(SaveDir);
 				Environment.SetEnvironmentVariable("PROGRAM_SAVE_DIR", SaveDir);

@@ -135,6 +135,10 @@ namespace form
 			apdat_.resComChara_ = new ResourceManager(RES_IMG_NUM, RES_SEB_NUM, 0);
 			apdat_.resComNews_ = new ResourceManager(RES_IMG_NUM, RES_SEB_NUM, 0);
 			apdat_.resSound_ = new ResourceManager(0, 0, AppData.SOUND_FILENAME[0].Length + AppData.SOUND_FILENAME[1].Length);
+			for (int i = 0; i < AppData.BGM.Length; i++)
+			{
+				apdat_.resSound_.sound[AppData.BGM[i]].SetLoop(1);
+			}
 		}
 
 		/// <summary>

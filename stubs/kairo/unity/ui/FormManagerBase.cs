@@ -136,9 +136,12 @@ namespace kairo.unity.ui {
 		//--------------------------------------------------
 		// 1ﾌﾚｰﾑ
 
-		// 一番上のﾌｫｰﾑを1ﾌﾚｰﾑ動かす。返り値はそのﾌｫｰﾑの Update の結果
+		// 一番上のﾌｫｰﾑを1ﾌﾚｰﾑ動かす。返り値はそのﾌｫｰﾑの Update の結果。ﾌｫｰﾑが1つもなければｱﾌﾟﾘは終わる
 		public bool Execute() {
-			if (forms_.Count == 0) return false;
+			if (forms_.Count == 0) {
+				IApplication.GetCurrentApp().Terminate();
+				return false;
+			}
 			PreUpdate();
 			FormBase top = GetTopForm();
 			if (top == null) return false;

@@ -31,6 +31,7 @@ namespace kairo.unity.ui {
 		public void Update() {
 			if (terminated_) return;
 			OnUpdate();
+			SoundPlayer.GetInstance().Update();
 		}
 
 		// Unity: 毎フレームの描画

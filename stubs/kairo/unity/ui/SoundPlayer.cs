@@ -1,4 +1,4 @@
-// Stand-in for the kairo framework's SoundPlayer: no audio; keeps each channel's volume and mute, and marks played sounds.
+// Stand-in for the kairo framework's SoundPlayer: no audio; keeps each channel's volume and mute, and the play state of played sounds.
 namespace kairo.unity.ui {
 	public class SoundPlayer {
 
@@ -24,12 +24,26 @@ namespace kairo.unity.ui {
 			volume_[channel] = volume;
 		}
 
+		public int GetVolume(int channel) {
+			return volume_[channel];
+		}
+
 		public void SetMute(int channel, bool mute) {
 			mute_[channel] = mute;
 		}
 
+		private System.Collections.Generic.List<SoundBase> playing_ = new System.Collections.Generic.List<SoundBase>();
+
 		public void Play(SoundBase sound) {
-			sound.SetState(SoundBase.STATE_PLAYING);
+			sound.Start();
+			if (!playing_.Contains(sound)) {
+				playing_.Add(sound);
+			}
+		}
+
+		// 毎ﾌﾚｰﾑ: 鳴っている音を進める
+		internal void Update() {
+			playing_.RemoveAll(s => s.Tick());
 		}
 	}
 }

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using form;
+using kairo.unity.ui;
+using kairo.unity.util;
+using main;
+using Xunit;
+
+namespace tests
+{
+	public class PlatformTests
+	{
+		private class FailingForm : MyFormBase
+		{
+			public FailingForm() : base(AppData.FORMID_DEBUG) { }
+			public override bool Update() { throw new InvalidOperationException("テストの例外"); }
+			public override void Draw(Graphics g) { }
+		}
+
+		[Fact]
+		public void AnErrorInAFrameIsRecordedAndShownWithSharpHeld()
+		{
+			Main app = Game.Start();
+			AppData ad = AppData.GetInstance();
+			ad.save_ = new Property(ad.defSaveP_, ad.defSaveI_, ad.defSaveL_, ad.defSaveS_, ad.defSaveB_);
+			FormManager.GetInstance().Push(new FailingForm());
+			Game.Frames(2, 1 << 11);
+			Assert.Contains("テストの例外", ad.sysSave_.strs[AppData.SYSSAVES_ERROR]);
+			Property saved = new Property(0, 0, 0, 0, 0);
+			saved.Load(File.ReadAllBytes(Path.Combine(Game.SaveDir, AppData.RSSYS_SYSSAVE.ToString())));
+			Assert.Contains("テストの例外", saved.strs[AppData.SYSSAVES_ERROR]);
+			Assert.IsType<SpForm>(FormManager.GetInstance().GetTopForm());
+			Assert.True(Game.Shows("InvalidOperationException"));
+			// closing the report leaves no form: the game ends
+			Game.Press(20);
+			Assert.True(app.IsTerminated());
+		}
+
+		[Fact]
+		public void AJingleMutesTheBgmAndGivesItBack()
+		{
+			Game.Start();
+			AppData ad = AppData.GetInstance();
+			SoundPlayer player = SoundPlayer.GetInstance();
+			ad.PlayJingle(AppData.RESSOUND_SND_SE_FANFARE);
+			Assert.Equal(0, player.GetVolume(0));
+			Assert.NotNull(Main.GetJingle());
+			Game.Frames(100);
+			Assert.Null(Main.GetJingle());
+			Assert.Equal(ad.sysSave_.ints[AppData.SYSSAVEI_BGM_LEVEL] * 51, player.GetVolume(0));
+		}
+
+		[Fact]
+		public void WebBoxScalesItsRectangleByTheGameView()
+		{
+			Game.Start();
+			UnityEngine.AndroidJavaClass.Calls.Clear();
+			WebBox box = WebBox.Create();
+			Assert.NotNull(box);
+			surface.GameView gv = surface.GameView.GetInstance();
+			box.SetViewRect(10, 20, 100, 50);
+			float r = gv.GetScaleRatio() / 100f;
+			string expected = "plugin.WebBox.setViewRect(" + (gv.GetX() + (int)(10 * r + 0.01f)) + "," + (gv.GetY() + (int)(20 * r + 0.01f))
+				+ "," + (int)(100 * r + 0.01f) + "," + (int)(50 * r + 0.01f) + ")";
+			Assert.Contains(expected, UnityEngine.AndroidJavaClass.Calls);
+		}
+	}
+}
