@@ -13,8 +13,11 @@ namespace data
 		//===============================================
 		// [定数]
 		//===============================================
-		// 使い方
+		// 使い方 (useType_)。1: 1つの商品棚を特売 3: まわりの棚のハートを早める 4: まわりの棚の在庫の上限を上げる 5: まわりの棚を品出しする
 		public const int TP_1 = 1;
+		public const int TP_3_CHARGESPEEDUP = 3;
+		public const int TP_4_STOCKUP = 4;
+		public const int TP_5_RESTOCK = 5;
 
 		// 種類(0:経営 1:装備 2:強化)ごとのアイコン種類
 		public static readonly int[] ICON_TYPE = { 24, 25, 26 };
@@ -36,6 +39,8 @@ namespace data
 		public int type_;
 		public int icon_;
 		public int useType_;
+		// 使ったときの効果の値 (特売・ハート: 時間、在庫の上限: 個数)
+		public int useValue_;
 		public int rankItem_;
 		public int sellGroup_ = -1;
 		public int dropItemCategory_ = -1;

@@ -141,17 +141,71 @@ namespace data
 		}
 
 		/// <summary>
-		/// 準備時間が終わった </summary>
+		/// 準備時間が終わった。実施に入る (町のイベントは成功率で開催が決まり、会場のテナントのまわりにお祭りを登録する) </summary>
 		public void Proc_pripareTimeFinish()
 		{
-			throw new System.NotImplementedException();
+			AppData apdat = AppData.GetInstance();
+			UserData udat = UserData.GetInstance();
+			if (type_ == 3)
+			{
+				game.MapchipTown place = null;
+				if (AppData.Random(100) < udat.GetEventHoldSuccessRate(this))
+				{
+					// 会場: イベントのテナントが建つマス (建物の基準のマス) から1つ
+					kairo.unity.util.FastVector placeList = new kairo.unity.util.FastVector();
+					for (int y = 0; y < apdat.mapchipTown_.Length; y++)
+					{
+						for (int x = 0; x < apdat.mapchipTown_[y].Length; x++)
+						{
+							MapchipTownData mapchipTownData = apdat.mapchipTown_[y][x].GetMapchipTownData();
+							TownTenantData tenant = mapchipTownData.GetTownTenantData();
+							if (tenant != null && tenant.id_ == townTenant_ && mapchipTownData.dataIndex_ == 0)
+							{
+								placeList.AddElement(apdat.mapchipTown_[y][x]);
+							}
+						}
+					}
+					if (placeList.Size() > 0)
+					{
+						place = (game.MapchipTown)placeList.ElementAt(AppData.Random(placeList.Size()));
+					}
+				}
+				if (place == null)
+				{
+					apdat.AddPopupMessage(12, form.MyFormBase.LT("<0>は開催できませんでした", name_));
+					ChangeState(ST_5_HIDE);
+					return;
+				}
+				udat.RegistEventPeopleList(this, place);
+				apdat.AddPopupMessage(12, form.MyFormBase.LT("<0>が始まりました", name_));
+			}
+			ChangeState(ST_3_ACTING);
 		}
 
 		/// <summary>
-		/// 実施時間が終わった </summary>
+		/// 実施時間が終わった。次に並ぶまで隠れる (町のイベントはお祭りの会場と人を片付ける) </summary>
 		public void Proc_actingTimeFinish()
 		{
-			throw new System.NotImplementedException();
+			if (type_ == 3)
+			{
+				UserData udat = UserData.GetInstance();
+				for (int i = udat.eventPolicyList_.Size() - 1; i >= 0; i--)
+				{
+					if (((int[])udat.eventPolicyList_.ElementAt(i))[0] == id_)
+					{
+						udat.eventPolicyList_.RemoveElementAt(i);
+					}
+				}
+				for (int i = udat.eventPeopleList_.Size() - 1; i >= 0; i--)
+				{
+					if (((int[])udat.eventPeopleList_.ElementAt(i))[0] == id_)
+					{
+						udat.eventPeopleList_.RemoveElementAt(i);
+					}
+				}
+				AppData.GetInstance().AddPopupMessage(12, form.MyFormBase.LT("<0>が終わりました", name_));
+			}
+			ChangeState(ST_5_HIDE);
 		}
 
 		//===============================================

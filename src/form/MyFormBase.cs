@@ -201,15 +201,89 @@ namespace form
 		/// </summary>
 		public bool IsUseItem(game.Shelf shelf, data.ItemData itemData)
 		{
-			throw new System.NotImplementedException();
+			if (shelf.state_ == game.Shelf.STATE_BUILD)
+			{
+				return false;
+			}
+			data.ShelfData shelfData = shelf.GetShelfData();
+			switch (itemData.useType_)
+			{
+				case data.ItemData.TP_1:
+					// 商品が並んでいて、特売中でない棚
+					return shelfData.IsDisplayShelfData() && shelf.GetGoodsData() != null && !BitUtil.Check(shelf.flag_, game.Shelf.FLG_SALE);
+				case data.ItemData.TP_3_CHARGESPEEDUP:
+					// ハートを出す棚で、まだ早めていない
+					return shelfData.effRangeType_ != data.ShelfData.EFF_RANGE_NONE && shelf.itemUseChageSpeedUpCnt_ == 0;
+				case data.ItemData.TP_4_STOCKUP:
+					// 在庫を持つ棚で、上限 (99) に届いていない
+					return BitUtil.Check(shelfData.flag_, 8) && shelf.GetStockMax() < ITEMUSE_STOCK_MAX;
+				case data.ItemData.TP_5_RESTOCK:
+					// 商品が並んでいて、在庫が減っている棚
+					return BitUtil.Check(shelfData.flag_, 8) && shelf.GetGoodsData() != null && shelf.goods_[game.Shelf.GOODS_NUM] < shelf.GetStockMax();
+			}
+			return false;
 		}
+
+		// 棚の在庫の上限 (Shelf.GetStockMax)
+		private const int ITEMUSE_STOCK_MAX = 99;
 
 		/// <summary>
 		/// 使ったアイテムの効果を (addressX, addressY) の範囲の棚に出す
 		/// </summary>
 		public void ReflectionItemUseEff(int addressX, int addressY)
 		{
-			throw new System.NotImplementedException();
+			AppData apdat = AppData.GetInstance();
+			GameForm gameForm = apdat.frmGame_;
+			data.ItemData itemData = gameForm.GetItemUseData();
+			game.Map map = apdat.GetNowMap();
+			FastVector addressList = gameForm.GetItemUseEffAddressList(addressX, addressY);
+			FastVector doneList = new FastVector();
+			for (int i = 0; i < addressList.Size(); i++)
+			{
+				int[] address = (int[])addressList.ElementAt(i);
+				for (int j = 0; j < map.shelfList_.Size(); j++)
+				{
+					game.Shelf shelf = (game.Shelf)map.shelfList_.ElementAt(j);
+					if (doneList.IndexOfFast(shelf) != -1 || !IsUseItem(shelf, itemData))
+					{
+						continue;
+					}
+					int[][] belongAddress = shelf.GetBelongAddress2();
+					for (int k = 0; k < belongAddress.Length; k++)
+					{
+						if (belongAddress[k][0] != address[0] || belongAddress[k][1] != address[1])
+						{
+							continue;
+						}
+						ReflectionItemUseEff(shelf, itemData, map);
+						doneList.AddElement(shelf);
+						break;
+					}
+				}
+			}
+		}
+
+		private void ReflectionItemUseEff(game.Shelf shelf, data.ItemData itemData, game.Map map)
+		{
+			switch (itemData.useType_)
+			{
+				case data.ItemData.TP_1:
+					// 特売: 値段が半分になる (Shelf.Update_param)。1時間ごとに減り、0 で終わる (GameForm.Proc_hourUpdate)
+					shelf.flag_ = BitUtil.On(shelf.flag_, game.Shelf.FLG_SALE);
+					shelf.saleHourCnt_ = itemData.useValue_;
+					shelf.Update_param(map);
+					break;
+				case data.ItemData.TP_3_CHARGESPEEDUP:
+					// ハートを出す間隔が縮む (Shelf.GetEffRangeInterval)。棚の更新ごとに減る
+					shelf.itemUseChageSpeedUpCnt_ = itemData.useValue_ * AppData.ONEHOUR_FRAMENUM / AppData.FRAME_TIME1;
+					break;
+				case data.ItemData.TP_4_STOCKUP:
+					shelf.goods_[game.Shelf.GOODS_STOCK_UP] = AppData.ClampMax(shelf.goods_[game.Shelf.GOODS_STOCK_UP] + itemData.useValue_, ITEMUSE_STOCK_MAX - shelf.GetShelfData().stockMax_);
+					break;
+				case data.ItemData.TP_5_RESTOCK:
+					shelf.goods_[game.Shelf.GOODS_NUM] = shelf.GetStockMax();
+					break;
+			}
 		}
 
 		//--------------------------------------------------

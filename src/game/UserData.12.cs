@@ -1099,36 +1099,6 @@ namespace game
 		//========================================================
 		// 後の仕事 (月報・ライバル・電車・街づくり)
 		//========================================================
-		public void Regist_monthReport()
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public void Update_monthReport()
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public void Draw_monthReport(Graphics g)
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public void Update_mrRival()
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public void Draw_mrRival(Graphics g)
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public void Draw_mrGetItem(Graphics g)
-		{
-			throw new System.NotImplementedException();
-		}
-
 		public void AppearRival(bool isForce)
 		{
 			throw new System.NotImplementedException();
@@ -1169,9 +1139,5 @@ namespace game
 			throw new System.NotImplementedException();
 		}
 
-		public void Update_souvenirShopFind()
-		{
-			throw new System.NotImplementedException();
-		}
 	}
 }
