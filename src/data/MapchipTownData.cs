@@ -78,10 +78,12 @@ namespace data
 		// [static method]
 		//===============================================
 		/// <summary>
-		/// マップチップの描画 </summary>
-		public static void Draw_mapchip(kairo.unity.ui.Graphics g, int x, int y, int frame, MapchipTownData data, int drawMode, int alpha)
+		/// マップチップの描画。x, y はマスの左の角 (カメラ座標)。絵は町のマップチップのリソースの、データ番号 (id_) のセブ。
+		/// frame は向き、layerNum/layerIndex は重ねる段 (MapchipData.Draw_mapchip と同じ) </summary>
+		public static void Draw_mapchip(kairo.unity.ui.Graphics g, int x, int y, int frame, MapchipTownData data, int layerNum, int layerIndex)
 		{
-			throw new System.NotImplementedException();
+			kairo.unity.ui.ResourceManager res = AppData.GetInstance().resMapChipTown_;
+			res.seb[data.id_].DrawFrame(g, (float)x, (float)y, res.img, frame + 4 * (layerNum - 1) - 4 * layerIndex, -1);
 		}
 	}
 }

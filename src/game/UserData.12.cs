@@ -1099,45 +1099,5 @@ namespace game
 		//========================================================
 		// 後の仕事 (月報・ライバル・電車・街づくり)
 		//========================================================
-		public void AppearRival(bool isForce)
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public void SetTrainAddressData(bool isInit)
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public void Update_train()
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public void Draw_train(Graphics g)
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public void MayorAutoBuildRoad()
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public void UpdateTenantExtension()
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public FastVector GetTownMapchipTownList(int type)
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public bool IsChangeParkTownTenant(TownTenantDataCategory townTenantDataCategory, MapchipTown mapchipTown)
-		{
-			throw new System.NotImplementedException();
-		}
-
 	}
 }
