@@ -272,6 +272,9 @@ namespace form
 			MapTown.CreateMap(newGameTownMapData_.id_);
 			UserData udat = UserData.GetInstance();
 			udat.NewGame();
+			udat.NewGame_camera();
+			udat.Update_storeList();
+			udat.SetTrainAddressData(true);
 			udat.isTownField_ = true;
 			apdat_.frmTown_.isGameStart_ = true;
 			apdat_.frmGame_.isGameStart_ = true;
