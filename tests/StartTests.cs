@@ -10,6 +10,7 @@ namespace tests
 		[Fact]
 		public void StartRunsThroughBootToTheTitle()
 		{
+			Game.IsRestartNeeded = true;
 			Game.Start();
 			Assert.IsType<TitleForm>(FormManager.GetInstance().GetCurrentForm());
 			Assert.True(Game.Shows("はじめから"));

@@ -60,6 +60,22 @@ namespace game
 			new int[] { 0, 1 }, new int[] { 1, 1 }, new int[] { 1, 1 }, new int[] { 1, 0 },
 			new int[] { 1, 0 }, new int[] { 0, 0 }, new int[] { 0, 0 }, new int[] { 0, 1 } };
 
+		// 飛んでいるハート int[] の添字
+		private const int EFFHEART_CNT = 0;
+		private const int EFFHEART_SHELFUID = 1;
+		private const int EFFHEART_COLOR = 2;
+		private const int EFFHEART_VALUE = 3;
+		private const int EFFHEART_SX = 4;
+		private const int EFFHEART_SZ = 5;
+		private const int EFFHEART_TYPE = 6;
+		private const int EFFHEART_NUM = 7;
+		// 店員が補充に行く在庫の割合 (%、これより少ないとき)
+		private const int STOCK_WORK_RATE = 50;
+		// 並んでいる料理がこれより少ないときに料理を作る
+		private const int COOK_SERVE_MAX = 3;
+		// 手の空いた店員がミニ教室を始める率 (1/n、毎フレーム)
+		private const int MINICLASSROOM_START_RATE = 200;
+
 		public int mapIndex_;
 		public int mapDataIndex_;
 		public Store store_;
@@ -105,6 +121,11 @@ namespace game
 		private int teamWorkValue_;
 		// 設置コストの上限
 		private int storeBuildCostMax_;
+
+		// 飛んでいるハート object[] { Human, int[EFFHEART_NUM] }
+		private FastVector effHeartList_ = new FastVector();
+		private static Vector3D temp_heartPos_ = new Vector3D();
+		private static int[] temp_heartCpos_ = new int[2];
 
 		private Vector3D saveCameraPos_;
 		private Vector3D saveCursorPos_;
@@ -932,39 +953,718 @@ namespace game
 			return saveScale_;
 		}
 
+		/// <summary>
+		/// 手の空いた店員に仕事を割り当てる (疲れていれば休憩、調理・配膳・陳列・レジ・拾い物・ミニ教室・店員部屋、なければ見回り)
+		/// </summary>
 		public void Manage_clerk()
 		{
-			throw new System.NotImplementedException();
+			int guestNum = GetInStoreGuestNum();
+			for (int i = 0; i < clerkList_.Size(); i++)
+			{
+				Human clerk = (Human)clerkList_.ElementAt(i);
+				if (!clerk.IsFreeClerk())
+				{
+					continue;
+				}
+				GuestData clerkData = clerk.GetGuestData();
+				if (clerkData == null)
+				{
+					continue;
+				}
+				if (clerkData.IsTired())
+				{
+					clerk.StartWork(Human.WORKID_REST, GetRestShelf(clerkData), null);
+					continue;
+				}
+				Shelf shelf = GetCookWorkShelf();
+				if (shelf != null)
+				{
+					clerk.StartWork(Human.WORKID_COOK, shelf, null);
+					continue;
+				}
+				shelf = GetServeWorkShelf();
+				if (shelf != null)
+				{
+					clerk.StartWork(Human.WORKID_SERVE, shelf, null);
+					continue;
+				}
+				shelf = GetStockWorkShelf();
+				if (shelf != null)
+				{
+					clerk.StartWork(Human.WORKID_STOCK, shelf, null);
+					continue;
+				}
+				if (guestNum > 0)
+				{
+					shelf = GetRegiWorkShelf();
+					if (shelf != null)
+					{
+						clerk.StartWork(Human.WORKID_REGI, shelf, null);
+						continue;
+					}
+				}
+				Item item = GetPickWorkItem();
+				if (item != null)
+				{
+					clerk.StartWork(Human.WORKID_PICKUP, null, item);
+					continue;
+				}
+				if (guestNum > 0 && AppData.Random(MINICLASSROOM_START_RATE) == 0)
+				{
+					shelf = GetMiniClassroomWorkShelf();
+					if (shelf != null)
+					{
+						clerk.StartWork(Human.WORKID_MINICLASSROOM, shelf, null);
+						continue;
+					}
+				}
+				if (clerkData.clerkRoom_ != null && shelfList_.IndexOfFast(clerkData.clerkRoom_) != -1 && clerkData.clerkRoom_.state_ != Shelf.STATE_BUILD
+					&& AppData.Random(2) == 0)
+				{
+					clerk.StartWork(Human.WORKID_ROOM, clerkData.clerkRoom_, null);
+					continue;
+				}
+				clerk.StartWork(Human.WORKID_WALK, null, null);
+			}
 		}
 
+		/// <summary>
+		/// お客様まわりの管理：駐輪場の有無、もういない人・グループを棚の利用者リストから外す
+		/// </summary>
 		public void Manage_guest()
 		{
-			throw new System.NotImplementedException();
+			isExistBicycleShed_ = GetBicycleShed() != null;
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				for (int j = shelf.userList_.Size() - 1; j >= 0; j--)
+				{
+					if (humans_.IndexOfFast(shelf.userList_.ElementAt(j)) == -1)
+					{
+						shelf.userList_.RemoveElementAt(j);
+					}
+				}
+				for (int j = shelf.userGroupList_.Size() - 1; j >= 0; j--)
+				{
+					if (groups_.IndexOfFast(shelf.userGroupList_.ElementAt(j)) == -1)
+					{
+						shelf.userGroupList_.RemoveElementAt(j);
+					}
+				}
+			}
 		}
 
+		/// <summary>
+		/// 飛んでいるハートを進め、着いたらお客様が受け取る
+		/// </summary>
 		public void Update_effHeart(Map map)
 		{
-			throw new System.NotImplementedException();
+			for (int i = map.effHeartList_.Size() - 1; i >= 0; i--)
+			{
+				object[] eff = (object[])map.effHeartList_.ElementAt(i);
+				Human human = (Human)eff[0];
+				int[] info = (int[])eff[1];
+				info[EFFHEART_CNT]++;
+				if (map.humans_.IndexOfFast(human) == -1)
+				{
+					map.effHeartList_.RemoveElementAt(i);
+					continue;
+				}
+				if (info[EFFHEART_CNT] >= AppData.EFTIME_HEART[0])
+				{
+					human.ReceiveHeart(info[EFFHEART_SHELFUID], info[EFFHEART_VALUE]);
+					map.effHeartList_.RemoveElementAt(i);
+				}
+			}
 		}
 
+		/// <summary>
+		/// 棚からお客様へハートを飛ばす。飛んでいる間は棚のハートのたまりを止める (throwHeart_[1] を負にする)
+		/// </summary>
 		public void AddEffHeart(Shelf shelf, Human human, int type)
 		{
-			throw new System.NotImplementedException();
+			Vector3D center = shelf.GetCenterGPos();
+			int[] info = new int[EFFHEART_NUM];
+			info[EFFHEART_CNT] = 0;
+			info[EFFHEART_SHELFUID] = shelf.uid_;
+			info[EFFHEART_COLOR] = shelf.GetHeartColorIndex();
+			info[EFFHEART_VALUE] = shelf.GetHeartChargeValue(false);
+			info[EFFHEART_SX] = (int)center.x_;
+			info[EFFHEART_SZ] = (int)center.z_;
+			info[EFFHEART_TYPE] = type;
+			effHeartList_.AddElement(new object[] { human, info });
+			shelf.throwHeart_[Shelf.THROW_HEART_STATECNT] = -AppData.EFTIME_HEART[0];
 		}
 
+		/// <summary>
+		/// 飛んでいるハート (棚の中心からお客様へ、放物線で)
+		/// </summary>
 		public void Draw_effHeart(Graphics g)
 		{
-			throw new System.NotImplementedException();
+			AppData apdat = AppData.GetInstance();
+			int time = AppData.EFTIME_HEART[0];
+			for (int i = 0; i < effHeartList_.Size(); i++)
+			{
+				object[] eff = (object[])effHeartList_.ElementAt(i);
+				Human human = (Human)eff[0];
+				int[] info = (int[])eff[1];
+				int cnt = AppData.Clamp(info[EFFHEART_CNT], 0, time);
+				temp_heartPos_.x_ = AppData.RateConvert((float)cnt, 0f, (float)time, (float)info[EFFHEART_SX], human.pos_.x_, true);
+				temp_heartPos_.z_ = AppData.RateConvert((float)cnt, 0f, (float)time, (float)info[EFFHEART_SZ], human.pos_.z_, true);
+				temp_heartPos_.y_ = 0;
+				UserData.ConvertGlobalToCamera(temp_heartPos_, temp_heartCpos_);
+				int py = 0;
+				if (AppData.EFPY_HEART != null && AppData.EFPY_HEART.Length > 0)
+				{
+					py = (int)AppData.EFPY_HEART[AppData.Clamp(cnt, 0, AppData.EFPY_HEART.Length - 1)];
+				}
+				int color = info[EFFHEART_COLOR];
+				int sebId = 97;
+				int imgId = 509;
+				if (color >= 3)
+				{
+					sebId = 120;
+					imgId = 560;
+					color -= 3;
+				}
+				apdat.DrawSeb(g, temp_heartCpos_[0], temp_heartCpos_[1] - 30 + py, apdat.resCom_.seb[sebId], apdat.resCom_.img[imgId], color);
+			}
 		}
 
+		/// <summary>
+		/// 商品の材料を使う。材料がいるのは料理 (cookHp_ のある商品) だけで、材料を持つ棚 (ShelfData.FLAG_HAVE_STANDBY、キッチンなど)
+		/// の在庫 material_[1] から、多い棚から num 減らす。材料がなくなったら、その料理の棚に材料切れを表示する
+		/// </summary>
 		public void ExpendGoodsMaterial(GoodsData goodsData, int num, bool isCook)
 		{
-			throw new System.NotImplementedException();
+			if (goodsData == null || num <= 0 || goodsData.cookHp_ <= 0)
+			{
+				return;
+			}
+			int rest = num;
+			while (rest > 0)
+			{
+				Shelf most = null;
+				for (int i = 0; i < shelfList_.Size(); i++)
+				{
+					Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+					if (!IsMaterialShelf(shelf) || shelf.material_[Shelf.MATERIAL_NUM] <= 0)
+					{
+						continue;
+					}
+					if (most == null || shelf.material_[Shelf.MATERIAL_NUM] > most.material_[Shelf.MATERIAL_NUM])
+					{
+						most = shelf;
+					}
+				}
+				if (most == null)
+				{
+					break;
+				}
+				int take = AppData.ClampMax(rest, most.material_[Shelf.MATERIAL_NUM]);
+				most.material_[Shelf.MATERIAL_NUM] -= take;
+				rest -= take;
+			}
+			if (IsExistGoodsMaterial(goodsData))
+			{
+				return;
+			}
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				GoodsData shelfGoods = isCook ? GetCookGoods(shelf) : shelf.GetGoodsData();
+				if (shelfGoods == goodsData)
+				{
+					shelf.materialShortCnt_ = MATERIAL_SHORT_TIME_DISP;
+				}
+			}
 		}
 
+		/// <summary>
+		/// 商品の材料があるか。料理でない商品と、材料を持つ棚のない店では材料はいらない
+		/// </summary>
 		public bool IsExistGoodsMaterial(GoodsData goodsData)
 		{
-			throw new System.NotImplementedException();
+			if (goodsData == null)
+			{
+				return false;
+			}
+			if (goodsData.cookHp_ <= 0)
+			{
+				return true;
+			}
+			bool isExistMaterialShelf = false;
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (!IsMaterialShelf(shelf))
+				{
+					continue;
+				}
+				isExistMaterialShelf = true;
+				if (shelf.material_[Shelf.MATERIAL_NUM] > 0)
+				{
+					return true;
+				}
+			}
+			return !isExistMaterialShelf;
+		}
+
+		private static bool IsMaterialShelf(Shelf shelf)
+		{
+			return shelf.state_ != Shelf.STATE_BUILD && BitUtil.Check(shelf.GetShelfData().flag_, ShelfData.FLAG_HAVE_STANDBY);
+		}
+
+		//--------------------------------------------------
+		// 人の行動のための棚・場所
+		//--------------------------------------------------
+		/// <summary>
+		/// レジ (マップチップデータの flag 4) か、受付 (spShelfInfo 18)
+		/// </summary>
+		public static bool IsRegiShelf(Shelf shelf)
+		{
+			MapchipData mapchipData = shelf.GetShelfData().GetMapchipData();
+			return mapchipData.spShelfInfo_ == 18 || BitUtil.Check(mapchipData.flag_, 4);
+		}
+
+		/// <summary>
+		/// 出来た料理を並べる棚 (棚データの flag 64)
+		/// </summary>
+		public static bool IsServeShelf(Shelf shelf)
+		{
+			return BitUtil.Check(shelf.GetShelfData().flag_, 64);
+		}
+
+		/// <summary>
+		/// 厨房 (棚データの flag 16)
+		/// </summary>
+		public static bool IsKitchenShelf(Shelf shelf)
+		{
+			return BitUtil.Check(shelf.GetShelfData().flag_, 16);
+		}
+
+		/// <summary>
+		/// お客様が使う設備 (売り場に置く、商品を並べない、使える人数のあるもの)
+		/// </summary>
+		public static bool IsGuestFacility(Shelf shelf)
+		{
+			ShelfData shelfData = shelf.GetShelfData();
+			int spShelfInfo = shelfData.GetMapchipData().spShelfInfo_;
+			if (shelfData.setPlace_ != ShelfData.SETPLACE_NORMAL || shelfData.IsDisplayShelfData() || shelfData.useCapacity_ <= 0)
+			{
+				return false;
+			}
+			if (IsRegiShelf(shelf) || IsServeShelf(shelf) || IsKitchenShelf(shelf) || IsMaterialShelf(shelf))
+			{
+				return false;
+			}
+			return spShelfInfo != 5 && spShelfInfo != MapchipData.SP_SHELF_INFO_6_BICYCLE && spShelfInfo != 20;
+		}
+
+		/// <summary>
+		/// お客様の並びがいちばん少ないレジ (なければ null)
+		/// </summary>
+		public Shelf GetRegiShelf()
+		{
+			Shelf regi = null;
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (shelf.state_ == Shelf.STATE_BUILD || !IsRegiShelf(shelf) || shelf.difficultPassesList_.Size() == 0)
+				{
+					continue;
+				}
+				if (regi == null || shelf.userGroupList_.Size() < regi.userGroupList_.Size())
+				{
+					regi = shelf;
+				}
+			}
+			return regi;
+		}
+
+		/// <summary>
+		/// レジに店員が着いているか
+		/// </summary>
+		public bool IsExistRegiClerk(Shelf shelf)
+		{
+			for (int i = 0; i < clerkList_.Size(); i++)
+			{
+				Human clerk = (Human)clerkList_.ElementAt(i);
+				if (clerk.workId_ == Human.WORKID_REGI && clerk.work_shelf_ == shelf && clerk.taskState_ == 1)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public Shelf GetBicycleShed()
+		{
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (shelf.state_ != Shelf.STATE_BUILD && shelf.GetShelfData().GetMapchipData().spShelfInfo_ == MapchipData.SP_SHELF_INFO_6_BICYCLE
+					&& shelf.bicycleNum_ < Shelf.BICYCLE_HAVEMAX)
+				{
+					return shelf;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// 出来た料理を並べる棚で、いちばん料理の足りないもの (商品を並べる棚なら在庫の割合、でなければ並んでいる料理の数)
+		/// </summary>
+		public Shelf GetServeShelf()
+		{
+			Shelf serve = null;
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (shelf.state_ == Shelf.STATE_BUILD || !IsServeShelf(shelf))
+				{
+					continue;
+				}
+				if (serve == null || GetServeAmount(shelf) < GetServeAmount(serve))
+				{
+					serve = shelf;
+				}
+			}
+			return serve;
+		}
+
+		// 料理を並べる棚の料理の量 (%)
+		private static int GetServeAmount(Shelf shelf)
+		{
+			if (shelf.GetShelfData().IsDisplayShelfData())
+			{
+				return shelf.GetStockRate();
+			}
+			return shelf.cookList_.Size() * 100 / COOK_SERVE_MAX;
+		}
+
+		/// <summary>
+		/// 厨房で作る料理：厨房の商品、なければ料理を並べる棚の商品、なければ厨房の種類の持っている商品
+		/// </summary>
+		public GoodsData GetCookGoods(Shelf kitchen)
+		{
+			if (!IsKitchenShelf(kitchen))
+			{
+				return null;
+			}
+			if (kitchen.GetGoodsData() != null)
+			{
+				return kitchen.GetGoodsData();
+			}
+			Shelf serve = GetServeShelf();
+			if (serve != null && serve.GetGoodsData() != null)
+			{
+				return serve.GetGoodsData();
+			}
+			GoodsData[] goodsData = AppData.GetInstance().goodsData_;
+			int setGoodsType = kitchen.GetShelfData().setGoodsType_;
+			for (int i = 0; i < goodsData.Length; i++)
+			{
+				if (goodsData[i].state_ == 2 && goodsData[i].cookHp_ > 0 && (setGoodsType == -1 || goodsData[i].setGoodsType_ == setGoodsType))
+				{
+					return goodsData[i];
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// 棚を使うときに立つミニノード (通れるもの)。なければ棚のマス (道はその手前で終わる)
+		/// </summary>
+		public int[][] GetShelfUseAddress2List(Shelf shelf)
+		{
+			FastVector list = new FastVector();
+			for (int i = 0; i < shelf.difficultPassesList_.Size(); i++)
+			{
+				MiniNode node = (MiniNode)shelf.difficultPassesList_.ElementAt(i);
+				if (IsPassableNode(node.address2_[0], node.address2_[1]))
+				{
+					list.AddElement(node.address2_);
+				}
+			}
+			if (list.Size() == 0)
+			{
+				int[][] belong = shelf.GetBelongAddress2();
+				for (int i = 0; i < belong.Length && belong[i][0] != -1; i++)
+				{
+					list.AddElement(new int[] { belong[i][0], belong[i][1] });
+				}
+			}
+			return ToAddress2Array(list);
+		}
+
+		/// <summary>
+		/// 店の入口：店内の床の通れるミニノードで、壁のない向きに店の外の歩ける所があるもの (なければ店内の床すべて)
+		/// </summary>
+		public int[][] GetEntranceAddress2List()
+		{
+			FastVector list = new FastVector();
+			FastVector inStore = new FastVector();
+			for (int y2 = 0; y2 < miniNode_.Length; y2++)
+			{
+				for (int x2 = 0; x2 < miniNode_[y2].Length; x2++)
+				{
+					if (!IsInStore(mapchip_[y2 / 2][x2 / 2]) || !IsPassableNode(x2, y2))
+					{
+						continue;
+					}
+					inStore.AddElement(miniNode_[y2][x2].address2_);
+					for (int d = 0; d < AppData.DIRECT.Length; d++)
+					{
+						int nx = x2 + AppData.DIRECT[d][0];
+						int ny = y2 + AppData.DIRECT[d][1];
+						if (!IsInMap2(nx, ny) || miniNode_[y2][x2].isNotRoute_[d] || IsInStore(mapchip_[ny / 2][nx / 2]) || !IsPassableNode(nx, ny))
+						{
+							continue;
+						}
+						list.AddElement(miniNode_[y2][x2].address2_);
+						break;
+					}
+				}
+			}
+			return ToAddress2Array(list.Size() > 0 ? list : inStore);
+		}
+
+		/// <summary>
+		/// 店員が見回りに行く所 (店内の床の通れるミニノードから 1 つ)
+		/// </summary>
+		public int[] GetRandomWalkAddress2()
+		{
+			FastVector list = new FastVector();
+			for (int y2 = 0; y2 < miniNode_.Length; y2++)
+			{
+				for (int x2 = 0; x2 < miniNode_[y2].Length; x2++)
+				{
+					if (IsInStore(mapchip_[y2 / 2][x2 / 2]) && IsPassableNode(x2, y2))
+					{
+						list.AddElement(miniNode_[y2][x2].address2_);
+					}
+				}
+			}
+			if (list.Size() == 0)
+			{
+				return null;
+			}
+			return (int[])list.ElementAt(AppData.Random(list.Size()));
+		}
+
+		/// <summary>
+		/// address2 にいちばん近い通れるミニノード (なければ null)
+		/// </summary>
+		public int[] GetNearPassableAddress2(int[] address2)
+		{
+			int[] near = null;
+			int best = int.MaxValue;
+			for (int y2 = 0; y2 < miniNode_.Length; y2++)
+			{
+				for (int x2 = 0; x2 < miniNode_[y2].Length; x2++)
+				{
+					int dis = System.Math.Abs(x2 - address2[0]) + System.Math.Abs(y2 - address2[1]);
+					if (dis < best && IsPassableNode(x2, y2))
+					{
+						best = dis;
+						near = miniNode_[y2][x2].address2_;
+					}
+				}
+			}
+			return near;
+		}
+
+		private static int[][] ToAddress2Array(FastVector list)
+		{
+			int[][] array = new int[list.Size()][];
+			for (int i = 0; i < array.Length; i++)
+			{
+				array[i] = (int[])list.ElementAt(i);
+			}
+			return array;
+		}
+
+		private int GetInStoreGuestNum()
+		{
+			int num = 0;
+			for (int i = 0; i < humans_.Size(); i++)
+			{
+				if (((Human)humans_.ElementAt(i)).IsInStore())
+				{
+					num++;
+				}
+			}
+			return num;
+		}
+
+		// workId の仕事で shelf に向かっている店員がいるか
+		private bool IsWorkTarget(int workId, Shelf shelf)
+		{
+			for (int i = 0; i < clerkList_.Size(); i++)
+			{
+				Human clerk = (Human)clerkList_.ElementAt(i);
+				if (clerk.workId_ == workId && clerk.work_shelf_ == shelf)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		// 休む所：自分の店員部屋、なければ空いている店員部屋 (なければ null = その場で休む)
+		private Shelf GetRestShelf(GuestData clerkData)
+		{
+			if (clerkData.clerkRoom_ != null && shelfList_.IndexOfFast(clerkData.clerkRoom_) != -1 && clerkData.clerkRoom_.state_ != Shelf.STATE_BUILD)
+			{
+				return clerkData.clerkRoom_;
+			}
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (shelf.state_ != Shelf.STATE_BUILD && shelf.GetShelfData().GetMapchipData().spShelfInfo_ == 5 && shelf.clerkRoomData_ == null)
+				{
+					return shelf;
+				}
+			}
+			return null;
+		}
+
+		// 料理人のいない、作れる厨房 (並んでいる料理が少ないときだけ)
+		private Shelf GetCookWorkShelf()
+		{
+			Shelf serve = GetServeShelf();
+			if (serve == null || GetServeAmount(serve) >= 100)
+			{
+				return null;
+			}
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (!IsKitchenShelf(shelf) || shelf.state_ == Shelf.STATE_BUILD || !shelf.isCookAble_ || shelf.IsExistOnCook())
+				{
+					continue;
+				}
+				if (shelf.userGroupList_.Size() > 0 || IsWorkTarget(Human.WORKID_COOK, shelf))
+				{
+					continue;
+				}
+				GoodsData goodsData = GetCookGoods(shelf);
+				if (goodsData != null && goodsData.cookHp_ > 0 && IsExistGoodsMaterial(goodsData))
+				{
+					return shelf;
+				}
+			}
+			return null;
+		}
+
+		// 出来た料理が置いてあって、運ぶ店員のいない厨房
+		private Shelf GetServeWorkShelf()
+		{
+			if (GetServeShelf() == null)
+			{
+				return null;
+			}
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (!IsKitchenShelf(shelf) || IsWorkTarget(Human.WORKID_SERVE, shelf))
+				{
+					continue;
+				}
+				for (int j = 0; j < shelf.cookList_.Size(); j++)
+				{
+					if (((int[])shelf.cookList_.ElementAt(j))[Shelf.COOK_STATE] == Shelf.COOKSTATE_P1_GENERATE)
+					{
+						return shelf;
+					}
+				}
+			}
+			return null;
+		}
+
+		// 在庫が半分より少なく、材料があり、誰も補充に向かっていない陳列棚 (いちばん少ないもの)
+		private Shelf GetStockWorkShelf()
+		{
+			Shelf stock = null;
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (shelf.state_ == Shelf.STATE_BUILD || !shelf.GetShelfData().IsDisplayShelfData() || shelf.GetGoodsData() == null || IsServeShelf(shelf))
+				{
+					continue;
+				}
+				if (shelf.GetStockRate() >= STOCK_WORK_RATE || shelf.GetStockMax() <= 0 || shelf.difficultPassesList_.Size() == 0)
+				{
+					continue;
+				}
+				if (IsWorkTarget(Human.WORKID_STOCK, shelf) || !IsExistGoodsMaterial(shelf.GetGoodsData()))
+				{
+					continue;
+				}
+				if (stock == null || shelf.GetStockRate() < stock.GetStockRate())
+				{
+					stock = shelf;
+				}
+			}
+			return stock;
+		}
+
+		// 店員のいないレジ
+		private Shelf GetRegiWorkShelf()
+		{
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (shelf.state_ != Shelf.STATE_BUILD && IsRegiShelf(shelf) && shelf.difficultPassesList_.Size() > 0 && !IsWorkTarget(Human.WORKID_REGI, shelf))
+				{
+					return shelf;
+				}
+			}
+			return null;
+		}
+
+		// 床に落ちていて、誰も拾いに向かっていないアイテム
+		private Item GetPickWorkItem()
+		{
+			for (int i = 0; i < itemList_.Size(); i++)
+			{
+				Item item = (Item)itemList_.ElementAt(i);
+				if (item.state_ != Item.STATE_GROUND)
+				{
+					continue;
+				}
+				bool isTarget = false;
+				for (int j = 0; j < clerkList_.Size(); j++)
+				{
+					Human clerk = (Human)clerkList_.ElementAt(j);
+					if (clerk.workId_ == Human.WORKID_PICKUP && clerk.workItemUid_ == item.uid_)
+					{
+						isTarget = true;
+						break;
+					}
+				}
+				if (!isTarget)
+				{
+					return item;
+				}
+			}
+			return null;
+		}
+
+		// 先生のいない、空いているミニ教室
+		private Shelf GetMiniClassroomWorkShelf()
+		{
+			for (int i = 0; i < shelfList_.Size(); i++)
+			{
+				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
+				if (shelf.state_ == Shelf.STATE_NORMAL && shelf.GetShelfData().GetMapchipData().spShelfInfo_ == 20 && shelf.connerGPos_ != null
+					&& !IsWorkTarget(Human.WORKID_MINICLASSROOM, shelf))
+				{
+					return shelf;
+				}
+			}
+			return null;
 		}
 
 		/// <summary>

@@ -214,15 +214,11 @@ namespace game
 		}
 
 		/// <summary>
-		/// 出店の費用。最初の店はかからない
+		/// 出店の費用。最初の店は出店の月の地価がかからない
 		/// </summary>
 		public long GetLandPriceQuotaCost_openStore(bool isFirstStore)
 		{
-			if (isFirstStore)
-			{
-				return 0;
-			}
-			return GetLandPriceQuotaCost(true);
+			return GetLandPriceQuotaCost(!isFirstStore);
 		}
 
 		public void Update_popularGeneration()

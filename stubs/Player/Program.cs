@@ -9,6 +9,7 @@
 //   drag X1 Y1 X2 Y2 [N]  press at X1,Y1, move to X2,Y2 in N steps (default 5), release (a frame after each)
 //   wait N                run N frames
 //   screen                print the strings the last frame drew, one a line, with their x,y
+//   status                print what the game's top bar would show (the art is blank): form, date, money, stores, people
 //   answer N              queue the answer of the next dialog (OK 1, cancel 2, yes 4, no 8)
 //   text LINE             queue the text of the next text panel
 //   quit                  stop
@@ -79,6 +80,9 @@ namespace player {
 						Console.WriteLine("  " + s);
 					}
 					break;
+				case "status":
+					Status();
+					break;
 				case "answer":
 					lock (Dialog.Answers) {
 						Dialog.Answers.Enqueue(int.Parse(words[1]));
@@ -99,6 +103,21 @@ namespace player {
 				Console.WriteLine("? 引数が違います: " + line);
 			}
 			return true;
+		}
+
+		// 絵のない画面の代わりに上のﾊﾞｰの中身 (ﾌｫｰﾑ、日付、お金、店、人) を出す
+		private static void Status() {
+			main.AppData ad = main.AppData.GetInstance();
+			Console.WriteLine("  form: " + app_.GetFormManager().GetTopForm());
+			if (ad.save_ == null) return;
+			Console.WriteLine("  date: " + (ad.save_.ints[main.AppData.SAVEI_YEAR] + 1) + "年 " + (ad.save_.ints[main.AppData.SAVEI_MONTH] + 1) + "月 "
+				+ (ad.save_.ints[main.AppData.SAVEI_WEEK] + 1) + "週 " + ad.save_.ints[main.AppData.SAVEI_TIME] + "/" + main.AppData.WEEK_SECOND);
+			Console.WriteLine("  money: " + ad.save_.lngs[main.AppData.SAVEL_MONEY]);
+			for (int i = 0; ad.maps_ != null && i < ad.maps_.Length; i++) {
+				game.Map map = ad.maps_[i];
+				Console.WriteLine("  store " + (i + 1) + ": shelves " + map.shelfList_.Size() + ", people " + map.humans_.Size()
+					+ ", clerks " + map.clerkList_.Size());
+			}
 		}
 
 		private static void Key(string keyName, int frames) {
