@@ -193,8 +193,28 @@ namespace form
 					title_ = "材料";
 					AddMaterialItems();
 					break;
-				case 93:
 				case 122:
+					// 来店するのにまだ来ていないお客様: 来店の条件を満たす店があれば、イベントで来店させる
+					title_ = "新しいお客様";
+					for (int i = 0; i < apdat_.guestData_.Length; i++)
+					{
+						GuestData guestData = apdat_.guestData_[i];
+						if (guestData.charaType_ != 0 || guestData.state_ != 2 || guestData.comeEventState_ != 0)
+						{
+							continue;
+						}
+						for (int j = 0; j < apdat_.maps_.Length; j++)
+						{
+							if (apdat_.maps_[j].store_.ChAppearTerm(guestData))
+							{
+								guestData.comeEventState_ = 1;
+								AddText(GuestData.GetName12(guestData));
+								break;
+							}
+						}
+					}
+					break;
+				case 93:
 					title_ = "新しいお客様";
 					for (int i = 0; i < udat_.newCustomerList.Size(); i++)
 					{

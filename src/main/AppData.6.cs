@@ -685,7 +685,7 @@ namespace main
 		public const int HOUR_M_TIMEDAY = 24;
 		public const int DAY_M_TIMEDAY = 1;
 		public const int ONEHOUR_FRAMENUM = MINUTE_C_FRAME * MINUTE_M_TIMEDAY;
-		public const int FRAME_TIME1 = 5;
+		public const int FRAME_TIME1 = 20;
 
 		public static int[][] DIRECT = { new int[] { 0, 1 }, new int[] { 1, 0 }, new int[] { 0, -1 }, new int[] { -1, 0 } };
 		public static int[][] DIRECT_RECT = {
