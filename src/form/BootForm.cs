@@ -110,6 +110,10 @@ namespace form
 				apdat_.sysSave_.ints[AppData.SYSSAVEI_CURRENT_SAVE] = -1;
 				apdat_.SaveSystem();
 			}
+			if (apdat_.sysSave_.bins[AppData.SYSSAVEB_GUEST_STATE] == null)
+			{
+				apdat_.sysSave_.bins[AppData.SYSSAVEB_GUEST_STATE] = new byte[0];
+			}
 			SoundPlayer player = SoundPlayer.GetInstance();
 			player.SetVolume(0, apdat_.sysSave_.ints[AppData.SYSSAVEI_BGM_LEVEL] * 51);
 			player.SetVolume(1, apdat_.sysSave_.ints[AppData.SYSSAVEI_SE_LEVEL] * 51);

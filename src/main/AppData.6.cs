@@ -73,6 +73,10 @@ namespace main
 		/// </summary>
 		public void SaveSystem()
 		{
+			if (save_ != null)
+			{
+				UpdateRecords();
+			}
 			RecordStore store = RecordStore.OpenRecordStore(RS_SYSTEM);
 			try
 			{
@@ -324,6 +328,33 @@ namespace main
 		public void SettMoneyNetHighScore(long value)
 		{
 			sysSave_.lngs[SYSSAVEL_MONEY_NET_HIGHSCORE] = value;
+		}
+
+		/// <summary>
+		/// 今のゲームの記録をシステムデータに残す: 最高プレイポイント (評判)、最高所持金とその店長の名前、来店したお客様
+		/// </summary>
+		private void UpdateRecords()
+		{
+			UserData udat = UserData.GetInstance();
+			if (udat.shopManageP_[18] > sysSave_.lngs[SYSSAVEL_HIGHSCORE])
+			{
+				sysSave_.lngs[SYSSAVEL_HIGHSCORE] = udat.shopManageP_[18];
+				sysSave_.strs[SYSSAVES_HIGHSCORE_NAME] = save_.strs[SAVES_NAME];
+			}
+			if (save_.lngs[SAVEL_MONEY] > sysSave_.lngs[SYSSAVEL_MONEY_HIGHSCORE])
+			{
+				sysSave_.lngs[SYSSAVEL_MONEY_HIGHSCORE] = save_.lngs[SAVEL_MONEY];
+				sysSave_.strs[SYSSAVES_MONEY_HIGHSCORE_NAME] = save_.strs[SAVES_NAME];
+			}
+			byte[] old = sysSave_.bins[SYSSAVEB_GUEST_STATE];
+			java.io.ByteArrayOutputStream os = new java.io.ByteArrayOutputStream();
+			for (int i = 0; i < guestData_.Length; i++)
+			{
+				bool seen = guestData_[i].comeEventState_ == 2 || (old != null && old.Length >= i * 2 + 2 && (old[i * 2] | old[i * 2 + 1]) != 0);
+				StreamUtil.WriteShort(os, (short)(seen ? 1 : 0));
+			}
+			sysSave_.bins[SYSSAVEB_GUEST_STATE] = os.ToByteArray();
+			os.Close();
 		}
 
 		public string GetHttpErrorText()

@@ -147,7 +147,11 @@ namespace kairo.unity.ui {
 			if (top == null) return false;
 			if (!initialized_.Contains(top)) {
 				initialized_.Add(top);
-				top.Init();
+				if (!top.Init()) {
+					// 初期化を断ったﾌｫｰﾑは閉じる
+					Remove(top);
+					return false;
+				}
 			}
 			bool result = top.Update();
 			Updated();
