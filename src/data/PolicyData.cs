@@ -56,6 +56,8 @@ namespace data
 		public int eventHoldDifficult_;
 		// 出現までの体力の初期値
 		public int xlsInitappearHp_;
+		// 実施の費用 (市長の予算から払う)
+		public int cost_;
 
 		//===============================================
 		// [ゲームごと]

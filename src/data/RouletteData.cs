@@ -14,6 +14,8 @@ namespace data
 		public int selectRate_;
 		// 候補に入る条件スクリプト
 		public int[][] termsScript_;
+		// 当たったときの賞品 (AppData.ExecuteScript のスクリプト)
+		public int[][] execsScript_;
 
 		public RouletteData()
 		{

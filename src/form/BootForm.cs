@@ -104,6 +104,8 @@ namespace form
 			}
 			else
 			{
+				// 初めての起動: 何も保存していないシステムデータから
+				apdat_.sysSave_ = new Property(AppData.SYSSAVEP_END, AppData.SYSSAVEI_END, AppData.SYSSAVEL_END, AppData.SYSSAVES_END, AppData.SYSSAVEB_END);
 				apdat_.sysSave_.ints[AppData.SYSSAVEI_VER] = AppData.APPLI_VERSION;
 				apdat_.sysSave_.ints[AppData.SYSSAVEI_BGM_LEVEL] = 3;
 				apdat_.sysSave_.ints[AppData.SYSSAVEI_SE_LEVEL] = 3;

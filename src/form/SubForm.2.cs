@@ -22,6 +22,10 @@ namespace form
 		private const int MENU_ATTRACTION = 7;
 		private const int MENU_COMPANYTRIP = 8;
 
+		// セーブ・ロードのウィンドウ (6) の段階と、ロードに進む選択肢
+		private const int SV_PAGE_LOAD = 1;
+		private const int SV_LOAD = -1;
+
 		// 建設ウィンドウ (14) の段階
 		private const int BUILD_PAGE_SHELF = 0;
 		private const int BUILD_PAGE_GOODS = 1;
@@ -51,22 +55,9 @@ namespace form
 					canBack_ = false;
 					break;
 				case TYPE_MENU_STORE:
-					title_ = AppData.softLabels_[AppData.SOFT_MENU];
-					AddItem("建設", MENU_BUILD);
-					AddItem("お店の情報", MENU_STORE_INFO);
-					AddItem("マップ", MENU_MAP);
-					AddItem("会社ランキング", MENU_COMPANY_RANK);
-					AddItem("ヘルプ", MENU_HELP);
-					AddItem("セーブ", MENU_SAVE);
-					break;
 				case TYPE_MENU_TOWN:
 					title_ = AppData.softLabels_[AppData.SOFT_MENU];
-					AddItem("出店", MENU_VACANT);
-					AddItem("誘致", MENU_ATTRACTION);
-					AddItem("社員旅行", MENU_COMPANYTRIP);
-					AddItem("会社ランキング", MENU_COMPANY_RANK);
-					AddItem("ヘルプ", MENU_HELP);
-					AddItem("セーブ", MENU_SAVE);
+					AddMenuItems(type_ == TYPE_MENU_TOWN);
 					break;
 				case TYPE_DIALOG:
 					break;
@@ -81,9 +72,22 @@ namespace form
 					AddText("戻る：ひとつ前に戻る");
 					break;
 				case FORM_SV_LOAD:
+					// セーブはスロット1か2、ロードはスロットかオートセーブ (値は TitleForm のスロットの番号)
+					if (page_ == SV_PAGE_LOAD)
+					{
+						title_ = "ロード";
+						AddText("どのデータを読み込みますか?");
+						for (int i = 0; i < 4; i++)
+						{
+							AddItem(TitleForm.GetSlotText(i), i);
+						}
+						break;
+					}
 					title_ = "セーブ";
-					AddText("ゲームを保存しますか?");
-					AddYesNo();
+					AddText("どこに保存しますか?");
+					AddItem(TitleForm.GetSlotText(0), 0);
+					AddItem(TitleForm.GetSlotText(1), 1);
+					AddItem("ロード", SV_LOAD);
 					break;
 				case FORM_COMMON_LIST:
 				case 94:
@@ -172,13 +176,36 @@ namespace form
 					AddText(LT("経験値 +<0>", (long)value1_));
 					break;
 				case 67:
-					title_ = "撤退した店舗";
-					AddText(LT("場所 (<0>,<1>)", workInt_[3] + "\t" + workInt_[4]));
+					title_ = "任せたお店";
+					AddStoreLeaveInfo(workInt_);
+					break;
+				case FORM_RESEARCH_SELECT:
+					title_ = MINIMENU_NAME[11];
+					AddResearchSelectItems();
+					break;
+				case FORM_STORE_LEAVE:
+					title_ = "店を任せる";
+					AddStoreLeaveItems();
+					break;
+				case FORM_INVITE:
+					title_ = MINIMENU_NAME[12];
+					AddInviteItems();
+					break;
+				case FORM_ITEM_SELECT:
+					title_ = MINIMENU_NAME[5];
+					AddItemSelectItems();
 					break;
 				case 71:
 					title_ = "市長選挙";
 					AddText(LT("市長：<0>", udat_.GetMayorName()));
 					AddText(LT("立候補の費用 <0>", AppData.CommaSeparate(udat_.GetMayorCandidacyCost())));
+					AddElectionItems();
+					break;
+				case FORM_MAYOR_ROOM:
+					AddMayorRoom();
+					break;
+				case FORM_POLICY_LIST:
+					AddPolicyList();
 					break;
 				case 74:
 					title_ = "支持率100%!";
@@ -186,6 +213,7 @@ namespace form
 					AddText(LT("<0>を手に入れました!", apdat_.itemData_[0].name_));
 					break;
 				case 75:
+					TakeMayorOffice();
 					title_ = "市長就任";
 					AddText(LT("<0>が市長になりました", udat_.GetMayorName()));
 					break;
@@ -247,11 +275,13 @@ namespace form
 					title_ = "イベント開催";
 					AddText(policyData_.name_);
 					AddText(LT("成功率 <0>%", (long)udat_.GetEventHoldSuccessRate(policyData_)));
+					AddEventHoldItems();
 					break;
 				case 130:
 				case 132:
 					title_ = "スタッフ候補";
 					AddGuestInfo(guestData_);
+					AddText(LT("給料 <0>円", AppData.CommaSeparate(guestData_.GetSallary())));
 					AddText("雇いますか?");
 					AddYesNo();
 					break;
@@ -267,6 +297,7 @@ namespace form
 				case 138:
 					title_ = rouletteData_.name_;
 					AddText(rouletteData_.explain_);
+					GiveRoulettePrize();
 					break;
 				case 149:
 					canBack_ = false;
@@ -294,6 +325,7 @@ namespace form
 						break;
 					}
 					AddGuestInfo(guestData_);
+					AddText(LT("給料 <0>円", AppData.CommaSeparate(guestData_.GetSallary())));
 					AddText("雇いますか?");
 					AddYesNo();
 					break;
@@ -337,9 +369,16 @@ namespace form
 				case 153:
 				case 154:
 					title_ = "お知らせ";
+					if (type_ != 152)
+					{
+						AddText(LT("No.<0>", (long)value1_));
+					}
 					break;
 				default:
-					title_ = "お知らせ";
+					if (!BuildMenuEntryWindow())
+					{
+						title_ = "お知らせ";
+					}
 					break;
 			}
 			if (notice_ != null)
@@ -361,13 +400,7 @@ namespace form
 					DecideMenu(IntValue(value));
 					return;
 				case FORM_SV_LOAD:
-					if (IntValue(value) == 0)
-					{
-						apdat_.SaveGame(false);
-						ChangeForm(MakeDialog("セーブしました"));
-						return;
-					}
-					Back();
+					DecideSaveLoad(IntValue(value));
 					return;
 				case 14:
 				case 50:
@@ -399,6 +432,15 @@ namespace form
 				case 132:
 					if (IntValue(value) == 0)
 					{
+						// 雇うには給料 (毎月5時に払う) を払えるお金がいる
+						if (!apdat_.ChPayMoney(guestData_.GetSallary()))
+						{
+							notice_ = "お金が足りません";
+							int cursor = cursor_;
+							BuildWindow();
+							cursor_ = cursor;
+							return;
+						}
 						udat_.EmployClerk(guestData_);
 						string place = (guestData_.map_ == null) ? "控室" : (guestData_.map_.mapIndex_ + 1) + "号店";
 						apdat_.AddPopupMessage(14, GuestData.GetName12(guestData_) + "\t" + place);
@@ -408,6 +450,31 @@ namespace form
 				case 158:
 					DecideStoreForm((StoreFormData)value);
 					return;
+				case FORM_RESEARCH_SELECT:
+					DecideResearchSelect(value);
+					return;
+				case FORM_STORE_LEAVE:
+					DecideStoreLeave(value);
+					return;
+				case FORM_INVITE:
+					DecideInvite((GuestData)value);
+					return;
+				case FORM_ITEM_SELECT:
+					DecideItemSelect((ItemData)value);
+					return;
+				case 71:
+					DecideElection(value);
+					return;
+				case FORM_MAYOR_ROOM:
+					DecideMayorRoom((PolicyData)value);
+					return;
+				case 120:
+					DecideEventHold(IntValue(value));
+					return;
+			}
+			if (DecideMenuEntryWindow(value))
+			{
+				return;
 			}
 			result_ = IntValue(value);
 			Pop();
@@ -464,8 +531,44 @@ namespace form
 						town.ChangeState(menu == MENU_VACANT ? TownForm.STATE_VACANT_SELECT : TownForm.STATE_COMPANYTRIP_SELECT);
 						return;
 					}
+				default:
+					DecideMenuEntry(menu);
+					return;
 			}
 			Push(form);
+		}
+
+		//--------------------------------------------------
+		// セーブ・ロード (6)
+
+		private void DecideSaveLoad(int value)
+		{
+			if (page_ != SV_PAGE_LOAD)
+			{
+				if (value == SV_LOAD)
+				{
+					page_ = SV_PAGE_LOAD;
+					BuildWindow();
+					cursor_ = 0;
+					return;
+				}
+				// このスロットに保存する (この後のオートセーブも同じ番号のオートに書く)
+				AppData.currentSaveSlot_ = value;
+				apdat_.sysSave_.ints[AppData.SYSSAVEI_CURRENT_SAVE] = value;
+				apdat_.SaveGame(false);
+				ChangeForm(MakeDialog(LT("スロット<0>にセーブしました", (long)(value + 1))));
+				return;
+			}
+			if (!TitleForm.IsSlotSaved(value))
+			{
+				notice_ = "データがありません";
+				int cursor = cursor_;
+				BuildWindow();
+				cursor_ = cursor;
+				return;
+			}
+			CloseAll();
+			TitleForm.ContinueGame(value);
 		}
 
 		//--------------------------------------------------
@@ -687,7 +790,8 @@ namespace form
 				cursor_ = 0;
 				return;
 			}
-			ShelfData.ChangeTBMode(0);
+			// 道 (setType_ 2) は始点を選ぶモード 1 から
+			ShelfData.ChangeTBMode(apdat_.shelfData_[ShelfData.buildGameDataIndex].setType_ == 2 ? 1 : 0);
 			StartGameBuild();
 		}
 

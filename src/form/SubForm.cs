@@ -31,10 +31,10 @@ namespace form
 		/// <summary>通信のエラー (MakeNoMymenu)</summary>
 		private const int TYPE_NO_MYMENU = 5;
 
-		/// <summary>ヘルプ (町では 6 で作る)</summary>
-		public const int FORM_HELP = 6;
-		/// <summary>セーブ</summary>
-		public const int FORM_SV_LOAD = 7;
+		/// <summary>ヘルプ</summary>
+		public const int FORM_HELP = 7;
+		/// <summary>セーブ・ロード (町のソフトキー「セーブ」は 6 で作る)</summary>
+		public const int FORM_SV_LOAD = 6;
 		/// <summary>お客様の情報</summary>
 		public const int FORM_COMMON_LIST = 8;
 		/// <summary>ライバルの情報</summary>

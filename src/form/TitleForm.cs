@@ -25,6 +25,7 @@ namespace form
 		private const int STATE_NEW_FACE = 5;
 		private const int STATE_NEW_GROWTYPE = 6;
 		private const int STATE_NEW_BONUS = 7;
+		private const int STATE_NEW_CONTINUE = 8;
 
 		private const int TOP_NEWGAME = 0;
 		private const int TOP_CONTINUE = 1;
@@ -32,6 +33,11 @@ namespace form
 		private static readonly string[] TOP_MENU = { "はじめから", "つづきから", "ランキング" };
 		private static readonly string[] GENDER_NAME = { "男性", "女性" };
 		private static readonly string[] BONUS_NAME = { "体力", "接客", "仕入", "企画", "人望" };
+		// つづきからの項目 (0, 1: スロット, 2, 3: オートセーブ) と、その日付・名前・所持金の sysSave_ の添字
+		private static readonly string[] SLOT_NAME = { "スロット1", "スロット2", "オート1", "オート2" };
+		private static readonly int[] SLOT_DATE = { AppData.SYSSAVEI_SAVE1_DATE, AppData.SYSSAVEI_SAVE2_DATE, AppData.SYSSAVEI_AUTO1_DATE, AppData.SYSSAVEI_AUTO2_DATE };
+		private static readonly int[] SLOT_SAVE_NAME = { AppData.SYSSAVES_SAVE1_NAME, AppData.SYSSAVES_SAVE2_NAME, AppData.SYSSAVES_AUTO1_NAME, AppData.SYSSAVES_AUTO2_NAME };
+		private static readonly int[] SLOT_MONEY = { AppData.SYSSAVES_SAVE1_MONEY, AppData.SYSSAVES_SAVE2_MONEY, AppData.SYSSAVES_AUTO1_MONEY, AppData.SYSSAVES_AUTO2_MONEY };
 
 		// 顔の数
 		private const int FACE_NUM = 8;
@@ -112,11 +118,7 @@ namespace form
 				case STATE_TOP:
 					return TOP_MENU;
 				case STATE_CONTINUE:
-					return new string[] {
-						GetSlotText("スロット1", AppData.SYSSAVEI_SAVE1_DATE, AppData.SYSSAVES_SAVE1_NAME, AppData.SYSSAVES_SAVE1_MONEY),
-						GetSlotText("スロット2", AppData.SYSSAVEI_SAVE2_DATE, AppData.SYSSAVES_SAVE2_NAME, AppData.SYSSAVES_SAVE2_MONEY),
-						GetSlotText("オート1", AppData.SYSSAVEI_AUTO1_DATE, AppData.SYSSAVES_AUTO1_NAME, AppData.SYSSAVES_AUTO1_MONEY),
-						GetSlotText("オート2", AppData.SYSSAVEI_AUTO2_DATE, AppData.SYSSAVES_AUTO2_NAME, AppData.SYSSAVES_AUTO2_MONEY) };
+					return new string[] { GetSlotText(0), GetSlotText(1), GetSlotText(2), GetSlotText(3) };
 				case STATE_NEW_TOWNMAP:
 				{
 					string[] items = new string[apdat_.townMapData_.Length];
@@ -143,6 +145,22 @@ namespace form
 					for (int i = 0; i < items.Length; i++) items[i] = apdat_.growTypeData_[i].name_;
 					return items;
 				}
+				case STATE_NEW_CONTINUE:
+				{
+					// 引き継がない + 引き継ぎのデータのあるスロット
+					FastVector items = new FastVector();
+					items.AddElement(LT("引き継がない"));
+					for (int slot = 0; slot < 2; slot++)
+					{
+						if (HasContinueGameData(slot))
+						{
+							items.AddElement(LT("スロット<0>から引き継ぐ", (long)(slot + 1)));
+						}
+					}
+					string[] texts = new string[items.Size()];
+					for (int i = 0; i < texts.Length; i++) texts[i] = (string)items.ElementAt(i);
+					return texts;
+				}
 				case STATE_NEW_BONUS:
 				{
 					string[] items = new string[newGame_bonusP_.Length + 1];
@@ -155,16 +173,27 @@ namespace form
 		}
 
 		/// <summary>
-		/// セーブスロットの概要 (日付は 年*100+月)
+		/// セーブスロットに保存してあるか (AppData.SaveGame がスロットの所持金を書く)。index 0, 1: スロット, 2, 3: オートセーブ
 		/// </summary>
-		private string GetSlotText(string label, int dateIndex, int nameIndex, int moneyIndex)
+		public static bool IsSlotSaved(int index)
 		{
-			int date = apdat_.sysSave_.ints[dateIndex];
-			if (date <= 0)
+			string money = AppData.GetInstance().sysSave_.strs[SLOT_MONEY[index]];
+			return money != null && money.Length > 0;
+		}
+
+		/// <summary>
+		/// セーブスロットの概要 (日付は AppData.SaveGame の 年*10000+月*100+週、どれも 0 から)
+		/// </summary>
+		public static string GetSlotText(int index)
+		{
+			Property sysSave = AppData.GetInstance().sysSave_;
+			if (!IsSlotSaved(index))
 			{
-				return label + " " + LT("データなし");
+				return SLOT_NAME[index] + " " + LT("データなし");
 			}
-			return label + " " + apdat_.sysSave_.strs[nameIndex] + " " + LT("<0>年目", (long)(date / 100)) + LT("<0>月", (long)(date % 100)) + " " + apdat_.sysSave_.strs[moneyIndex] + "円";
+			int date = sysSave.ints[SLOT_DATE[index]];
+			string dateText = LT("<0>年<1>月<2>週", (date / 10000 + 1) + "\t" + (date / 100 % 100 + 1) + "\t" + (date % 100 + 1));
+			return SLOT_NAME[index] + " " + sysSave.strs[SLOT_SAVE_NAME[index]] + " " + dateText + " " + sysSave.strs[SLOT_MONEY[index]] + "円";
 		}
 
 		public override bool Update()
@@ -190,7 +219,7 @@ namespace form
 			}
 			if (state_ != STATE_TOP && apdat_.IsPushSoftLabel(3))
 			{
-				ChangeState(state_ == STATE_CONTINUE || state_ == STATE_NEW_TOWNMAP ? STATE_TOP : state_ - 1);
+				ChangeState(state_ == STATE_CONTINUE || state_ == STATE_NEW_TOWNMAP || state_ == STATE_NEW_CONTINUE ? STATE_TOP : state_ - 1);
 				return true;
 			}
 			if (items.Length > 0 && canvas_.CheckKeyPulse(1 << 20))
@@ -207,7 +236,9 @@ namespace form
 				case STATE_TOP:
 					if (index == TOP_NEWGAME)
 					{
-						ChangeState(STATE_NEW_TOWNMAP);
+						// 終わったゲームの引き継ぎのデータがあれば、引き継ぐかを先に聞く
+						SetContinueSlot(-1);
+						ChangeState(HasContinueGameData(0) || HasContinueGameData(1) ? STATE_NEW_CONTINUE : STATE_NEW_TOWNMAP);
 					}
 					else if (index == TOP_CONTINUE)
 					{
@@ -220,6 +251,16 @@ namespace form
 					break;
 				case STATE_CONTINUE:
 					return Continue(index);
+				case STATE_NEW_CONTINUE:
+					for (int slot = 0; slot < 2 && index > 0; slot++)
+					{
+						if (HasContinueGameData(slot) && --index == 0)
+						{
+							SetContinueSlot(slot);
+						}
+					}
+					ChangeState(STATE_NEW_TOWNMAP);
+					break;
 				case STATE_NEW_TOWNMAP:
 					newGameTownMapData_ = apdat_.townMapData_[index];
 					ChangeState(STATE_NEW_STOREFORM);
@@ -263,6 +304,7 @@ namespace form
 		/// </summary>
 		public void StartNewGame()
 		{
+			UserData udat = apdat_.NewUserData();
 			apdat_.save_ = new Property(apdat_.defSaveP_, apdat_.defSaveI_, apdat_.defSaveL_, apdat_.defSaveS_, apdat_.defSaveB_);
 			apdat_.save_.ints[AppData.SAVEI_SAVEVER] = AppData.APPLI_VERSION;
 			apdat_.save_.strs[AppData.SAVES_NAME] = name_;
@@ -270,7 +312,6 @@ namespace form
 			apdat_.delayEvents_ = new FastVector();
 			apdat_.maps_ = new Map[0];
 			MapTown.CreateMap(newGameTownMapData_.id_);
-			UserData udat = UserData.GetInstance();
 			udat.NewGame();
 			udat.NewGame_camera();
 			udat.Update_storeList();
@@ -282,21 +323,75 @@ namespace form
 		}
 
 		/// <summary>
-		/// つづきから (0, 1: スロット, 2, 3: オートセーブ)
+		/// スロット slot (0, 1) に、終わったゲームの引き継ぎのデータ (UserData.SetContinueGameData) があるか
+		/// </summary>
+		private bool HasContinueGameData(int slot)
+		{
+			byte[] data = apdat_.sysSave_.bins[AppData.SYSSAVEB_ROUNDPLAY_STOREFORM + slot];
+			return data != null && data.Length > 0;
+		}
+
+		/// <summary>
+		/// 新しいゲームに引き継ぐスロット (-1: 引き継がない)。主人公は表のデータに引き継いだ値を読んでおく (UserData.SetInitClerk が使う)
+		/// </summary>
+		private void SetContinueSlot(int slot)
+		{
+			refrectContinueGameDataSlot_ = slot;
+			for (int i = 0; i < apdat_.guestData_.Length; i++)
+			{
+				GuestData hero = apdat_.guestData_[i];
+				if (hero.charaType_ != 1 || !BitUtil.Check(hero.flag_, 1) || !BitUtil.Check(hero.flag_, 64))
+				{
+					continue;
+				}
+				hero.flag_ = BitUtil.Off(hero.flag_, GuestData.FLAG_CONTINUE_HERO);
+				if (slot != -1 && apdat_.sysSave_.bins[AppData.SYSSAVEB_ROUNDPLAY_CLERK_HERO + slot] != null)
+				{
+					UserData.GetInstance().ReflectContinueGameData_heroClerkData(hero, slot);
+				}
+			}
+		}
+
+		/// <summary>
+		/// つづきから (0, 1: スロット, 2, 3: オートセーブ)。保存していないスロットでは何もしない
 		/// </summary>
 		private bool Continue(int index)
 		{
-			int[] dateIndex = { AppData.SYSSAVEI_SAVE1_DATE, AppData.SYSSAVEI_SAVE2_DATE, AppData.SYSSAVEI_AUTO1_DATE, AppData.SYSSAVEI_AUTO2_DATE };
-			if (apdat_.sysSave_.ints[dateIndex[index]] <= 0)
+			if (IsSlotSaved(index))
 			{
-				return true;
+				ContinueGame(index);
 			}
-			apdat_.LoadGame(index % 2, index >= 2);
-			UserData udat = UserData.GetInstance();
-			apdat_.frmTown_.isGameStart_ = false;
-			apdat_.frmGame_.isGameStart_ = false;
-			formMan_.ChangeCurrentForm(udat.isTownField_ ? (kairo.unity.form.FormBase)apdat_.frmTown_ : apdat_.frmGame_, false);
 			return true;
+		}
+
+		/// <summary>
+		/// スロット index (0, 1: スロット, 2, 3: オートセーブ) のゲームを読み込み、保存したときの画面 (街かお店) から始める
+		/// </summary>
+		public static void ContinueGame(int index)
+		{
+			AppData apdat = AppData.GetInstance();
+			FormManager formMan = FormManager.GetInstance();
+			apdat.NewUserData();
+			apdat.LoadGame(index % 2, index >= 2);
+			apdat.frmTown_.isGameStart_ = false;
+			apdat.frmGame_.isGameStart_ = false;
+			kairo.unity.form.FormBase form;
+			if (UserData.GetInstance().isTownField_)
+			{
+				apdat.frmTown_.initChangeState_ = TownForm.STATE_MAIN;
+				form = apdat.frmTown_;
+			}
+			else
+			{
+				apdat.frmGame_.initChangeState_ = GameForm.STATE_MAIN;
+				form = apdat.frmGame_;
+			}
+			// ゲームの中から読み込んだときも、画面を始めから (Init から) 動かす
+			if (formMan.GetCurrentForm() == form)
+			{
+				formMan.ChangeCurrentForm(apdat.frmTitle_, false);
+			}
+			formMan.ChangeCurrentForm(form, false);
 		}
 
 		public override void Draw(Graphics g)
@@ -315,6 +410,7 @@ namespace form
 				case STATE_NEW_FACE: title = LT("店長の顔"); break;
 				case STATE_NEW_GROWTYPE: title = LT("店長の成長タイプ"); break;
 				case STATE_NEW_BONUS: title = LT("ボーナスポイントを振り分けてください"); break;
+				case STATE_NEW_CONTINUE: title = LT("前のゲームから引き継ぎますか?"); break;
 				default: title = LT("お店経営ゲーム"); break;
 			}
 			g.DrawString(title, w / 2, 40, Graphics.HCENTER);

@@ -62,7 +62,7 @@ namespace game
 		public const int YEARPARAM_ARRESTED_NUM = 6;
 
 		// 市長パラメータ mayorP_ の番号
-		public const int MAYORP_WORK = 0;
+		public const int MAYORP_WORK = 14;
 		public const int MAYORP_TARGET_CLERK_INDEX = 3;
 
 		// その他の番号
@@ -293,6 +293,15 @@ namespace game
 		//========================================================
 		// 生成
 		//========================================================
+		/// <summary>
+		/// 新しいゲームやロードの前に、前のゲームのデータを捨てて作り直す
+		/// </summary>
+		public static UserData NewInstance()
+		{
+			new UserData();
+			return instance_;
+		}
+
 		public static UserData GetInstance()
 		{
 			if (instance_ == null)
@@ -309,7 +318,14 @@ namespace game
 			apdat_ = AppData.GetInstance();
 			formMan_ = FormManager.GetInstance();
 			canvas_ = Canvas.GetInstance();
+			InitGameData();
+		}
 
+		/// <summary>
+		/// 1つのゲームのデータを初めの状態にする (生成したときと、新規ゲームで前のゲームを残さないため)
+		/// </summary>
+		private void InitGameData()
+		{
 			nowMapIndex_ = 0;
 			researchPoint_ = new int[2];
 			trophy_ = new int[128];
@@ -744,7 +760,7 @@ namespace game
 				camera_cursor_pos.y_ = spos[y][x][1];
 				SetCameraRect();
 			}
-			UpdateCameraAddress();
+			// マスはカーソルを動かした時だけ求め直す (空き地・公園の選択は camera_address を決めてカメラだけずらす)
 		}
 
 		/// <summary>

@@ -29,8 +29,8 @@ namespace game
 		private const int TOWNTENANTCATEGORY_RIVAL = 11;
 		// 公園を作らない、近くの公園までの距離 (マス)
 		private const int PARK_SPACE = 2;
-		// ライバル店の出現: 1 日あたり 1/(治安 shopManageP_[28] × この日数) の確率
-		private const int RIVAL_APPEAR_DAYS = 30;
+		// ライバル店の出現: AppearRival は 24 時間 (= 1 か月) に 1 回 (5 時) 呼ばれ、1/(治安 shopManageP_[28] × この月数) の確率
+		private const int RIVAL_APPEAR_DAYS = 1;
 
 		// 先月から工事中の区画 (この月の街作りで完成する)
 		private FastVector constructionList_ = new FastVector();

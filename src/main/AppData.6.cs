@@ -53,6 +53,17 @@ namespace main
 
 		public Canvas canvas_;
 
+		/// <summary>
+		/// 新しいゲームやロードの前に、前のゲームの UserData を捨てる
+		/// </summary>
+		public UserData NewUserData()
+		{
+			udat_ = UserData.NewInstance();
+			frmGame_.udat_ = udat_;
+			frmTown_.Setting();
+			return udat_;
+		}
+
 		// ソフトキーの表示 (フォームの softLabels_ が添字で指す)
 		public static string[] softLabels_ = {
 			"", "決定", "終了", "戻る", "はい", "いいえ", "確認", "セーブ", "メニュー", "マップ",
@@ -528,11 +539,11 @@ namespace main
 		#region ポップアップ
 		// ポップアップの文面。<x> に引数 (タブ区切りの1つ目), <y> に2つ目が入る
 		private static string[] POPUP_MESSAGE = {
-			"<x>", "<x>", "<x>を手に入れた", "<x>円の収入", "<x>円の支出", "<x>円の支出",
+			"<x>", "<x>", "<x>を手に入れた", "<x>円の収入", "ハート+<x>", "コイン+<x>",
 			"維持費 <x>", "<x>が設置できるようになった", "<x>が誘致できるようになった", "<x>が販売できるようになった",
-			"<x>を手に入れた", "<x>を<y>個手に入れた", "<x>", "<x>", "<x>が<y>", "<x>の作り方を覚えた",
-			"<x>が強化された", "<x>が登場した", "<x>", "評判+<x>", "仕入れ <x>個 <y>円", "<x>が誘致された",
-			"新しいお客さんが来るようになった", "<x>", "営業時間 <x>" };
+			"<x>を手に入れた", "<x>を<y>個手に入れた", "<x>", "<x>", "<x>を雇った (<y>)", "<x>の作り方を覚えた",
+			"<x>が使えるようになった", "<x>が登場した", "<x>", "評判+<x>", "仕入れ <x>個 <y>円", "<x>が誘致された",
+			"ショップにアイテムが入荷した", "<x>", "営業時間 <x> が選べるようになった" };
 		private FastVector popupMessages_;
 		private const int POPUP_TIME = 60;
 

@@ -1,5 +1,6 @@
 // Stand-in for the kairo framework's sprite sheet (an element of ResourceManager.seb): frames with no art.
-// A sprite is int[6] { image index, src x, src y, flags, width, height }; a blank sheet's sprites are all 0.
+// A sprite is int[8] as the game reads it: [1] image index, [2] src x, [3] src y, [4] width, [5] height,
+// [6] x offset, [7] y offset (UserData.Draw_effTrophy); a blank sheet's sprites are all 0.
 namespace kairo.unity.ui {
 	public class Seb {
 
@@ -19,7 +20,7 @@ namespace kairo.unity.ui {
 		}
 
 		public int[] GetSprite(int frame, int part) {
-			return new int[6];
+			return new int[8];
 		}
 
 		// ｱﾆﾒを1ｺﾏ進める

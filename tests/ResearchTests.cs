@@ -1,0 +1,438 @@
+using System.Collections.Generic;
+using data;
+using form;
+using game;
+using main;
+using kairo.unity.ui;
+using Xunit;
+
+namespace tests
+{
+	/// <summary>
+	/// The store menu's jobs: research, leaving a store to a clerk, using an item, inviting a guest.
+	/// </summary>
+	public class ResearchTests
+	{
+		[Fact]
+		public void AResearchFindsARecipeAndItsNewGoodsSell()
+		{
+			StartFirstStore();
+			AppData ad = AppData.GetInstance();
+			UserData udat = UserData.GetInstance();
+			Map map = ad.maps_[0];
+			// the research menu opens (script 23,11) and there is a herb
+			udat.OnEventFlg(UserData.EVENTFLG_MENUOPEN_RESEARCH);
+			ad.itemData_[5].AddItem(true);
+			int clerks = map.clerkList_.Size();
+
+			// menu > 研究: the first clerk, the store's form, 洗剤 with ハーブ
+			Game.Keys(Game.SOFT2);
+			ChooseItem("研究");
+			Assert.True(Game.Shows("研究する店員を選んでください"), string.Join("|", Graphics.Frame));
+			Game.Keys(Game.SELECT, Game.SELECT);
+			ChooseItem("洗剤");
+			ChooseItem("ハーブ");
+			Assert.True(Game.Shows("使うアイテム (1/3)"), string.Join("|", Graphics.Frame));
+			ChooseItem("研究開始");
+			Assert.Equal(58, TopWindowType());
+			Assert.NotEqual(100, udat.researchP_[0]);
+			Assert.Equal(0, ad.itemData_[5].haveNum_);
+			Assert.Equal(clerks - 1, map.clerkList_.Size());
+			Game.Keys(Game.SELECT);
+
+			// the clerk left the floor for the research (the store is closed at night), and comes back when it ends with the recipe
+			List<int> windows = RunUntil(() => udat.researchP_[0] == 100, 400);
+			windows.AddRange(RunUntil(() => TopWindowType() == -1, 10));
+			Assert.Equal(100, udat.researchP_[0]);
+			Assert.Contains(59, windows);
+			Assert.Contains(61, windows);
+			Assert.Equal(1, ad.goodsCombiData_[0].state_);
+			GoodsData soap = ad.goodsData_[ad.goodsCombiData_[0].goods_product_];
+			Assert.Equal(2, soap.state_);
+			Assert.Equal(1, soap.haveNum_);
+			Assert.Equal(clerks, map.clerkList_.Size());
+
+			// menu > 建設 > 商品棚 > 高級石けん, placed on the floor
+			Game.Keys(Game.SOFT2);
+			ChooseItem("建設");
+			ChooseItem("商品棚");
+			ChooseItem(soap.name_);
+			Shelf shelf = PlaceShelf(map, soap);
+			Assert.NotNull(shelf);
+
+			// a customer buys it: the goods gain experience
+			RunUntil(() => soap.exp_ > 0 || soap.lv_ > 1, 1000);
+			Assert.True(soap.exp_ > 0 || soap.lv_ > 1);
+		}
+
+		[Fact]
+		public void AStoreLeftToAClerkBringsIncomeAtTheMonthsEnd()
+		{
+			StartFirstStore();
+			AppData ad = AppData.GetInstance();
+			UserData udat = UserData.GetInstance();
+			Map first = ad.maps_[0];
+			// the first store opens (the night's time skipped, with its costs) and sells for a while
+			int[] record = first.store_.record_[0][ad.save_.ints[AppData.SAVEI_MONTH]];
+			// (to before eight, when the customers known from the start first come: SubForm 122)
+			SkipTo(8 * HOUR_TIME - HOUR_TIME / 4);
+			RunUntil(() => record[0] > record[1], 600);
+			Assert.True(record[0] > record[1]);
+			CloseWindows();
+			// a manager is hired (script 45) and a second store opens: town > menu > 出店 > 出店する > the first store form
+			GuestData manager = GuestData.CreateClerkData(ad.guestData_[12], true, false);
+			udat.EmployClerk(manager);
+			Assert.Same(first, manager.map_);
+			Game.Keys(Game.SOFT1, Game.RIGHT);
+			Game.Frames(30);
+			Game.Keys(Game.SOFT2);
+			ChooseItem("出店");
+			Game.Frames(10);
+			Game.Keys(Game.SELECT);
+			Game.Frames(10);
+			CloseTalks();
+			Assert.Equal(158, TopWindowType());
+			Game.Keys(Game.SELECT);
+			Game.Frames(10);
+			CloseWindows();
+			Assert.Equal(2, ad.maps_.Length);
+			Assert.Equal(1, udat.nowMapIndex_);
+			// back to the first store: menu > 店を任せる > the new manager > はい
+			Game.Keys(Game.SOFT1, Game.LEFT);
+			Game.Frames(30);
+			Assert.Equal(0, udat.nowMapIndex_);
+			Game.Keys(Game.SOFT2);
+			ChooseItem("店を任せる");
+			ChooseItem(GuestData.GetName12(manager));
+			Assert.True(Game.Shows("にお店を任せますか?"), string.Join("|", Graphics.Frame));
+			ChooseItem("はい");
+			Game.Frames(10);
+			Assert.IsType<TownForm>(FormManager.GetInstance().GetCurrentForm());
+			Assert.Single(ad.maps_);
+			Assert.Equal(1, udat.storeLeaveList_.Size());
+			Assert.True(udat.IsExistLeaveStore(manager.uid_));
+			Assert.Equal(-3, udat.GetBelongId(manager));
+			Assert.Null(manager.map_);
+			int[] leave = (int[])udat.storeLeaveList_.ElementAt(0);
+			// its monthly income comes from its average revenue
+			Assert.True(leave[5] > 0);
+
+			// the month ends: the left store's income comes in
+			SkipTo(AppData.WEEKDAY_NUM * AppData.DAY_FRAME - 10);
+			long money = ad.save_.lngs[AppData.SAVEL_MONEY];
+			int month = ad.save_.ints[AppData.SAVEI_MONTH];
+			ad.frmGame_.ProgressTime(20, 0);
+			Assert.NotEqual(month, ad.save_.ints[AppData.SAVEI_MONTH]);
+			Assert.True(leave[10] > 0);
+			Assert.Equal(money + leave[10], ad.save_.lngs[AppData.SAVEL_MONEY]);
+		}
+
+		[Fact]
+		public void AnItemAClerkPicksUpIsUsedOnAShelf()
+		{
+			StartFirstStore();
+			AppData ad = AppData.GetInstance();
+			UserData udat = UserData.GetInstance();
+			Map map = ad.maps_[0];
+			// the clerk in the staff room works until the room drops an item, and a clerk picks it up
+			RunUntil(() => udat.mainGetItemList_.Size() > 0, 600);
+			Assert.True(udat.mainGetItemList_.Size() > 0);
+			int[] found = (int[])udat.mainGetItemList_.ElementAt(0);
+			Assert.Equal(5, found[2]);
+			ItemData item = ad.itemData_[found[3]];
+			int have = item.haveNum_;
+
+			// at the month's end the report and the found items show; then the item is in hand
+			SkipTo(AppData.WEEKDAY_NUM * AppData.DAY_FRAME - 1000);
+			RunUntil(() => item.haveNum_ > have, 300, true);
+			Assert.True(item.haveNum_ > have);
+			int inHand = item.haveNum_;
+			CloseWindows();
+
+			// menu > アイテム (its menu opens with script 23,5) > the item: the store waits for a place to use it
+			udat.OnEventFlg(8L << 5);
+			MoveCursorToCell(map, EmptyCell(map));
+			Game.Keys(Game.SOFT2);
+			ChooseItem("アイテム");
+			ChooseItem(item.name_);
+			Assert.Equal(GameForm.STATE_ITEM_USE, ad.frmGame_.state_);
+			Shelf target = null;
+			for (int i = 0; i < map.shelfList_.Size() && target == null; i++)
+			{
+				Shelf shelf = (Shelf)map.shelfList_.ElementAt(i);
+				if (ad.frmGame_.IsUseItem(shelf, item))
+				{
+					target = shelf;
+				}
+			}
+			Assert.NotNull(target);
+			MoveCursorToCell(map, target.GetBelongAddress2()[0]);
+			Game.Keys(Game.SELECT);
+			Assert.Equal(inHand - 1, item.haveNum_);
+			if (item.useType_ == ItemData.TP_1)
+			{
+				Assert.True(kairo.unity.util.BitUtil.Check(target.flag_, Shelf.FLG_SALE));
+			}
+			else
+			{
+				Assert.True(target.itemUseChageSpeedUpCnt_ > 0);
+			}
+		}
+
+		[Fact]
+		public void AnItemIsRefusedOnAPlaceWithoutAShelfForIt()
+		{
+			StartFirstStore();
+			AppData ad = AppData.GetInstance();
+			Map map = ad.maps_[0];
+			// the item menu opens with 特売チラシ (scripts 23,5 and 41,2)
+			UserData.GetInstance().OnEventFlg(8L << 5);
+			ItemData flyer = ad.itemData_[2];
+			flyer.AddItem(true);
+			MoveCursorToCell(map, EmptyCell(map));
+			Game.Keys(Game.SOFT2);
+			ChooseItem("アイテム");
+			ChooseItem(flyer.name_);
+			Assert.Equal(GameForm.STATE_ITEM_USE, ad.frmGame_.state_);
+			Game.Keys(Game.SELECT);
+			Assert.True(Game.Shows("そこには使用できません"), string.Join("|", Graphics.Frame));
+			Assert.Equal(1, flyer.haveNum_);
+			Assert.Equal(GameForm.STATE_ITEM_USE, ad.frmGame_.state_);
+			// the cancel key leaves the item use
+			Game.Keys(Game.SOFT2);
+			Assert.Equal(GameForm.STATE_NONE, ad.frmGame_.state_);
+		}
+
+		[Fact]
+		public void AnInvitedGuestComesTwoHoursAfterOpening()
+		{
+			StartFirstStore();
+			AppData ad = AppData.GetInstance();
+			UserData udat = UserData.GetInstance();
+			Map map = ad.maps_[0];
+			// new customers hear of the store (script 20) and the advertising menu opens; hearts to pay with (script 1)
+			udat.ChNewCustomerCome();
+			CloseWindows();
+			udat.AddResearchPoint(1, 500);
+			int hearts = udat.researchPoint_[1];
+			GuestData guest = null;
+			int index = -1;
+			for (int i = 0; i < ad.guestData_.Length && guest == null; i++)
+			{
+				if (ad.guestData_[i].charaType_ == 0 && ad.guestData_[i].state_ == 1)
+				{
+					guest = ad.guestData_[i];
+					index = i;
+				}
+			}
+			Assert.NotNull(guest);
+
+			// menu > 宣伝 > the guest
+			MoveCursorToCell(map, EmptyCell(map));
+			Game.Keys(Game.SOFT2);
+			ChooseItem("宣伝");
+			ChooseItem(GuestData.GetName12(guest));
+			Assert.True(Game.Shows("を招待しました"), string.Join("|", Graphics.Frame));
+			Assert.Equal(hearts - guest.GetInviteExp(), udat.researchPoint_[1]);
+			Assert.Equal(1, udat.invite_[UserData.INVITE_0_FLAG]);
+			Assert.Equal(index, udat.invite_[UserData.INVITE_1_HUMAN_INDEX]);
+			CloseWindows();
+
+			// two hours after opening the guest comes with the event's talk and the guest's own, and the camera goes to the guest
+			int hour = udat.shopManageP_[UserData.MANAGEP_SHILE_1ST_3RD_OPEN] + 2;
+			SkipTo(hour * HOUR_TIME - HOUR_TIME / 4);
+			for (int i = 0; i < 200 && udat.invite_[UserData.INVITE_0_FLAG] != 2; i++)
+			{
+				Game.Frames(10);
+				if (TopWindowType() != -1 && udat.invite_[UserData.INVITE_0_FLAG] != 2)
+				{
+					Game.Press(Game.SELECT);
+				}
+			}
+			Assert.Equal(2, udat.invite_[UserData.INVITE_0_FLAG]);
+			Human human = udat.camera_subPlayer_;
+			Assert.NotNull(human);
+			Assert.Equal(index, human.charaDataId_);
+			Assert.Contains(human, EnumerateHumans(map));
+			Assert.Equal(GameForm.STATE_CAMERA, ad.frmGame_.state_);
+			// the talks: the event's and then the guest's own (its script, talk.txt line N)
+			string seen = string.Empty;
+			for (int i = 0; i < 10 && TopWindowType() == 0; i++)
+			{
+				foreach (string line in Graphics.Frame)
+				{
+					seen += line.Substring(line.IndexOf(") ") + 2);
+				}
+				Game.Press(Game.SELECT);
+				Game.Frames(5);
+			}
+			string guestTalk = AppData.talks_[guest.execsScript1_[0][1]].Split('\t')[0].Replace("\\n", string.Empty);
+			Assert.Contains("招待した" + GuestData.GetName1(guest) + "さんがお店に来てくれました!", seen);
+			Assert.Contains(guestTalk, seen);
+		}
+
+		//--------------------------------------------------
+
+		/// <summary>A new game with its first store on the vacant lot (4,4), its opening talk closed.</summary>
+		private static void StartFirstStore()
+		{
+			Game.NewGameToTown();
+			Game.Keys(Game.LEFT, Game.LEFT, Game.DOWN, Game.DOWN, Game.SELECT);
+			Game.Frames(10);
+			Game.Press(Game.SELECT);
+			Game.Frames(10);
+			CloseWindows();
+			Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
+		}
+
+		/// <summary>Closes the windows on top of the store: talks and notices with SELECT, the menu with its back key.</summary>
+		private static void CloseWindows()
+		{
+			for (int i = 0; i < 10 && !(FormManager.GetInstance().GetTopForm() is GameForm); i++)
+			{
+				Game.Press(TopWindowType() == 2 ? Game.SOFT2 : Game.SELECT);
+				Game.Frames(10);
+			}
+		}
+
+		// 1 hour of game time (a day is AppData.WEEKDAY_NUM * AppData.DAY_FRAME, 24 hours)
+		private const int HOUR_TIME = AppData.WEEKDAY_NUM * AppData.DAY_FRAME / 24;
+
+		/// <summary>
+		/// Skips the day's time forward to time (0 .. a day) with GameForm.ProgressTime, the step the forms take each frame.
+		/// </summary>
+		private static void SkipTo(int time)
+		{
+			AppData ad = AppData.GetInstance();
+			int now = ad.save_.ints[AppData.SAVEI_WEEK] * AppData.DAY_FRAME + ad.save_.ints[AppData.SAVEI_TIME];
+			if (time > now)
+			{
+				ad.frmGame_.ProgressTime(time - now, 0);
+			}
+		}
+
+		/// <summary>A cell of the floor with no shelf on it.</summary>
+		private static int[] EmptyCell(Map map)
+		{
+			int[] cell = { UserData.camera_address2[0], UserData.camera_address2[1] + 3 };
+			Assert.Equal(0, Shelf.SetShelfListFromAddress(cell[0], cell[1], map).Size());
+			return cell;
+		}
+
+		/// <summary>Moves the store's cursor (one mini cell a key) to the cell.</summary>
+		private static void MoveCursorToCell(Map map, int[] cell)
+		{
+			for (int i = 0; i < 60; i++)
+			{
+				int[] now = UserData.camera_address2;
+				if (now[0] < cell[0]) Game.Keys(Game.RIGHT);
+				else if (now[0] > cell[0]) Game.Keys(Game.LEFT);
+				else if (now[1] < cell[1]) Game.Keys(Game.UP);
+				else if (now[1] > cell[1]) Game.Keys(Game.DOWN);
+				else return;
+			}
+			Assert.Fail("the cursor does not reach " + cell[0] + "," + cell[1]);
+		}
+
+		private static List<Human> EnumerateHumans(Map map)
+		{
+			List<Human> humans = new List<Human>();
+			for (int i = 0; i < map.humans_.Size(); i++)
+			{
+				humans.Add((Human)map.humans_.ElementAt(i));
+			}
+			return humans;
+		}
+
+		/// <summary>Closes the talks on top (SELECT until something else is on top).</summary>
+		private static void CloseTalks()
+		{
+			for (int i = 0; i < 10 && TopWindowType() == 0; i++)
+			{
+				Game.Press(Game.SELECT);
+				Game.Frames(10);
+			}
+		}
+
+		private static int TopWindowType()
+		{
+			SubForm form = FormManager.GetInstance().GetTopForm() as SubForm;
+			return form == null ? -1 : form.type_;
+		}
+
+		/// <summary>
+		/// Runs the game in steps of 20 frames until done (at most steps), closing each window that opens;
+		/// returns the types of the windows seen.
+		/// </summary>
+		private static List<int> RunUntil(System.Func<bool> done, int steps, bool closeReports = false)
+		{
+			UserData udat = UserData.GetInstance();
+			List<int> windows = new List<int>();
+			for (int i = 0; i < steps && !done(); i++)
+			{
+				Game.Frames(20);
+				int type = TopWindowType();
+				if (type != -1)
+				{
+					windows.Add(type);
+					Game.Press(Game.SELECT);
+				}
+				else if (closeReports && (udat.monthReport_[0] == 1 || udat.mrRivalCommon_[0] != 0 || udat.mrGetItemParam_[0] != 0))
+				{
+					// the month report, the rival report and the found items go on with SELECT
+					Game.Press(Game.SELECT);
+				}
+			}
+			return windows;
+		}
+
+		/// <summary>In the build mode, tries the cursor's cell and the cells around it until the shelf with goods stands.</summary>
+		private static Shelf PlaceShelf(Map map, GoodsData goods)
+		{
+			int[] moves = { Game.UP, Game.UP, Game.LEFT, Game.LEFT, Game.DOWN, Game.DOWN, Game.DOWN, Game.RIGHT, Game.RIGHT, Game.RIGHT, Game.UP, Game.UP, Game.UP };
+			foreach (int move in moves)
+			{
+				Game.Keys(Game.SELECT);
+				Game.Frames(5);
+				for (int i = 0; i < map.shelfList_.Size(); i++)
+				{
+					Shelf shelf = (Shelf)map.shelfList_.ElementAt(i);
+					if (shelf.GetGoodsData() == goods)
+					{
+						return shelf;
+					}
+				}
+				Game.Keys(move);
+			}
+			return null;
+		}
+
+		/// <summary>Moves the cursor of the top window down to the item that starts with text and selects it.</summary>
+		private static void ChooseItem(string text)
+		{
+			for (int i = 0; i < 30; i++)
+			{
+				// the top window is drawn last: its cursor and items are the last ones in the frame
+				int cursorY = -1, itemY = -1;
+				foreach (string line in Graphics.Frame)
+				{
+					int comma = line.IndexOf(',');
+					int close = line.IndexOf(") ");
+					int y = int.Parse(line.Substring(comma + 1, close - comma - 1));
+					string s = line.Substring(close + 2);
+					if (s == "▶") cursorY = y;
+					// choices may start with a mark (★ new or chosen, 　 not chosen)
+					else if (s.TrimStart('★', '　').StartsWith(text)) itemY = y;
+				}
+				// (a window's cursor within 2 dots of the one below it is recorded once)
+				if (itemY != -1 && System.Math.Abs(cursorY - itemY) <= 2)
+				{
+					Game.Keys(Game.SELECT);
+					return;
+				}
+				Game.Keys(Game.DOWN);
+			}
+			Assert.Fail("the cursor does not reach " + text + ": " + string.Join("|", Graphics.Frame));
+		}
+	}
+}

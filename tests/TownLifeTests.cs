@@ -1,0 +1,271 @@
+using System;
+using data;
+using form;
+using game;
+using main;
+using kairo.unity.ui;
+using Xunit;
+
+namespace tests
+{
+	/// <summary>
+	/// Town life: the mayor's election and term, policies paid from the mayor's budget, reputation and
+	/// the roulette (lucky event), trophies.
+	/// </summary>
+	public class TownLifeTests
+	{
+		private static AppData Ad
+		{
+			get { return AppData.GetInstance(); }
+		}
+
+		private static UserData Ud
+		{
+			get { return UserData.GetInstance(); }
+		}
+
+		private static long Money
+		{
+			get { return Ad.save_.lngs[AppData.SAVEL_MONEY]; }
+		}
+
+		/// <summary>A new game, the first store on the vacant lot (4,4), the opening talk closed.</summary>
+		private static void ToStore()
+		{
+			Game.NewGameToTown();
+			Game.Keys(Game.LEFT, Game.LEFT, Game.DOWN, Game.DOWN, Game.SELECT);
+			Game.Frames(10);
+			Game.Press(Game.SELECT);
+			Game.Frames(10);
+			for (int i = 0; i < 8 && !(FormManager.GetInstance().GetTopForm() is GameForm); i++)
+			{
+				Game.Press(Game.SELECT);
+				Game.Frames(10);
+			}
+			Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
+		}
+
+		/// <summary>Closes the windows on top of the store (talks, cut-ins, notices) with the select key.</summary>
+		private static void CloseWindows()
+		{
+			for (int i = 0; i < 20 && FormManager.GetInstance().GetTopForm() is SubForm; i++)
+			{
+				Game.Press(Game.SELECT);
+				Game.Frames(5);
+			}
+			Game.Frames(2);
+		}
+
+		/// <summary>Selects through the windows (talks, a cut-in) until text shows.</summary>
+		private static void PassUntil(string text)
+		{
+			for (int i = 0; i < 30 && !Game.Shows(text); i++)
+			{
+				Game.Press(Game.SELECT);
+				Game.Frames(10);
+			}
+			Assert.True(Game.Shows(text), text + ": " + string.Join("|", Graphics.Frame));
+		}
+
+		/// <summary>The choice under the ▶ of the top window holds name.</summary>
+		private static bool Selected(string name)
+		{
+			string[] frame = Graphics.Frame;
+			int at = Array.FindLastIndex(frame, s => s.StartsWith("(16,") && s.EndsWith(" ▶"));
+			if (at < 0)
+			{
+				return false;
+			}
+			string y = frame[at].Substring(4, frame[at].IndexOf(')') - 4);
+			return Array.FindIndex(frame, at, s => s.StartsWith("(32," + y + ") ") && s.Contains(name)) >= 0;
+		}
+
+		private static void Choose(string name)
+		{
+			for (int i = 0; i < 30 && !Selected(name); i++)
+			{
+				Game.Press(Game.DOWN);
+				Game.Frames(1);
+			}
+			Assert.True(Selected(name), name + ": " + string.Join("|", Graphics.Frame));
+			Game.Press(Game.SELECT);
+			Game.Frames(3);
+		}
+
+		/// <summary>The mayor's term runs out: the monthly term update (GameForm, 15 o'clock) opens the election.</summary>
+		private static void OpenElection()
+		{
+			Ud.mayorP_[1] = 1;
+			Ud.Update_mayorPMonth();
+			PassUntil("立候補の費用");
+		}
+
+		[Fact]
+		public void AClerkWinsTheElectionAgainstAnUnpopularMayorAndTakesOfficeTheNextMonth()
+		{
+			ToStore();
+			// the mayor's approval has fallen to the bottom: the candidate gets the votes
+			Ud.Add_mayorApprovalRating(-100);
+			Assert.Equal(1, Ud.mayorP_[16]);
+			OpenElection();
+			GuestData clerk = (GuestData)Ud.clerkDataList_.ElementAt(0);
+			long money = Money;
+			Choose(GuestData.GetName12(clerk) + " Lv");
+			Assert.True(Game.Shows("当選しました"), string.Join("|", Graphics.Frame));
+			Assert.Equal(money - Ud.GetMayorCandidacyCost(), Money);
+			Assert.Equal(2, Ud.mayorP_[0]);
+			Assert.Equal(clerk.uid_, Ud.mayorP_[4]);
+			CloseWindows();
+
+			// the next month's term update: the election's talk, the cut-in and the new mayor
+			Ud.Update_mayorPMonth();
+			PassUntil("が市長になりました");
+			Assert.Equal(1, Ud.mayorP_[0]);
+			Assert.Equal(1, Ud.mayorP_[14]);
+			Assert.Equal(clerk.uid_, Ud.mayorP_[3]);
+			Assert.Equal(36, Ud.mayorP_[1]);
+			Assert.Equal(GuestData.GetName12(clerk), Ud.GetMayorName());
+			Assert.Equal(1, Ud.shopManageP_[UserData.SHOPMANAGEP_ELECTED_NUM]);
+			CloseWindows();
+		}
+
+		[Fact]
+		public void AClerkLosesTheElectionToAPopularMayorWhoStaysForAnotherTerm()
+		{
+			ToStore();
+			Ud.Add_mayorApprovalRating(40);
+			Assert.Equal(90, Ud.mayorP_[16]);
+			string mayor = Ud.GetMayorName();
+			OpenElection();
+			GuestData clerk = (GuestData)Ud.clerkDataList_.ElementAt(0);
+			long money = Money;
+			Choose(GuestData.GetName12(clerk) + " Lv");
+			Assert.True(Game.Shows("落選しました"), string.Join("|", Graphics.Frame));
+			Assert.Equal(money - Ud.GetMayorCandidacyCost(), Money);
+			Assert.Equal(1, Ud.mayorP_[0]);
+			Assert.Equal(0, Ud.mayorP_[14]);
+			Assert.Equal(36, Ud.mayorP_[1]);
+			Assert.Equal(mayor, Ud.GetMayorName());
+			CloseWindows();
+		}
+
+		[Fact]
+		public void APolicyChosenInTheMayorsRoomIsPaidFromTheBudgetAndTakesEffect()
+		{
+			ToStore();
+			// the second year's event opens the policy and mayor's room menus and readies the policies
+			Ad.ExecEvent(162);
+			CloseWindows();
+			PolicyData tax = PolicyData.data_taxIncrease;
+			PolicyData taxCut = PolicyData.data_taxCut;
+			Assert.Equal(PolicyData.ST_1_READY, tax.state_);
+			// months of the mayor's work (GameForm's month change) have brought both to the mayor's room
+			tax.appearHp_ = 0;
+			taxCut.appearHp_ = 0;
+			Ud.AddMayorBudget(tax.cost_ + taxCut.cost_ - 1);
+			int budget = Ud.mayorP_[15];
+			int bonus = Ud.GetMayorBonus();
+
+			Game.Keys(Game.SOFT1, Game.RIGHT);
+			Game.Frames(30);
+			Assert.IsType<TownForm>(FormManager.GetInstance().GetCurrentForm());
+			Game.Press(Game.SOFT2);
+			Game.Frames(3);
+			Choose("市長室");
+			Assert.True(Game.Shows("予算 " + budget), string.Join("|", Graphics.Frame));
+			Choose("増税");
+			Assert.Equal(budget - tax.cost_, Ud.mayorP_[15]);
+			Assert.Equal(PolicyData.ST_2_PREPARE, tax.state_);
+			Assert.False(Game.Shows("増税  予算"));
+			// the rest of the budget does not pay for the tax cut
+			Choose("減税");
+			Assert.True(Game.Shows("予算が足りません"), string.Join("|", Graphics.Frame));
+			Assert.Equal(PolicyData.ST_1_READY, taxCut.state_);
+			Assert.Equal(budget - tax.cost_, Ud.mayorP_[15]);
+			for (int i = 0; i < 4 && FormManager.GetInstance().GetTopForm() is SubForm; i++)
+			{
+				Game.Press(Game.SOFT2);
+				Game.Frames(3);
+			}
+
+			// its preparing hours (the hourly update) run out: it acts
+			tax.hourCnt_ = tax.pripareTime_ - 1;
+			for (int i = 0; i < 1200 && tax.state_ != PolicyData.ST_3_ACTING; i++)
+			{
+				Game.Frames(1);
+			}
+			Assert.Equal(PolicyData.ST_3_ACTING, tax.state_);
+			int rank = tax.GetPolicyRank();
+			// the mayor's budget income rises, and at the month change the approval falls
+			Assert.Equal(bonus * (100 + tax.GetPolicyValue(rank, 6)) / 100, Ud.GetMayorBonus());
+			int approval = Ud.mayorP_[16];
+			PolicyData.Update_approvalRatingBonus();
+			Assert.Equal(approval + tax.GetPolicyValue(rank, PolicyData.VALUE_0_APPROVAL), Ud.mayorP_[16]);
+			Assert.True(Ud.mayorP_[16] < approval);
+		}
+
+		[Fact]
+		public void ReputationGivesARouletteTicketAndTheSpinsWeightedPickGivesItsPrize()
+		{
+			ToStore();
+			int tickets = Ud.reputationUp_[8];
+			// 30 points of reputation (as the first three buildings give) are a ticket
+			Ud.Regist_historyAchieveStoreReputation(30, 0);
+			Assert.Equal(tickets + 1, Ud.reputationUp_[8]);
+			// the banner ends, then the ticket starts the roulette
+			for (int i = 0; i < 400 && Ud.rouletteParam_[0] == 0; i++)
+			{
+				Game.Frames(1);
+			}
+			Assert.Equal(tickets, Ud.reputationUp_[8]);
+			Assert.NotEqual(0, Ud.rouletteParam_[0]);
+			Assert.True(Ud.rouletteParam_[0] < 4);
+			// the candidates are the prizes whose terms hold: the jackpot needs two stores
+			Assert.Equal(3, Ud.rouletteDataList_.Size());
+			// only a prize with weight can be picked: leave the coins alone with weight
+			for (int i = 0; i < Ud.rouletteDataList_.Size(); i++)
+			{
+				int[] entry = (int[])Ud.rouletteDataList_.ElementAt(i);
+				entry[1] = Ad.rouletteData_[entry[0]].name_ == "コイン10枚" ? 30 : 0;
+			}
+			int coins = Ud.researchPoint_[0];
+			for (int i = 0; i < 400 && !Game.Shows("コインを10枚もらえます"); i++)
+			{
+				Game.Frames(1);
+			}
+			Assert.True(Game.Shows("コインを10枚もらえます"), string.Join("|", Graphics.Frame));
+			Assert.Equal(coins + 10, Ud.researchPoint_[0]);
+			CloseWindows();
+			Assert.Equal(coins + 10, Ud.researchPoint_[0]);
+		}
+
+		[Fact]
+		public void ATrophyIsWonWhenItsConditionIsMetAndShowsOnItsBanner()
+		{
+			ToStore();
+			// いらっしゃいませ: its first stage is met by the customers that have come (trophy term 4)
+			int id = Array.FindIndex(Ad.trophyData_, t => t.name_ == "いらっしゃいませ");
+			TrophyData trophy = Ad.trophyData_[id];
+			Assert.Equal(TrophyData.STATE_APPEAR, trophy.state_);
+			int target = (int)trophy.termModeValue_[0];
+			int have = Ud.trophyTermValue_[4];
+			Assert.True(have < target - 1);
+			TrophyData.UpdateTermValue(4, target - 1 - have);
+			TrophyData.ChTerm(4);
+			Assert.Equal(0, Ud.trophy_[id]);
+			Assert.Equal(TrophyData.STATE_APPEAR, trophy.state_);
+
+			TrophyData.UpdateTermValue(4, 1);
+			TrophyData.ChTerm(4);
+			Assert.Equal(1, Ud.trophy_[id]);
+			Assert.Equal(TrophyData.STATE_COMP_WAIT, trophy.state_);
+			Assert.True(trophy.new_);
+			// its banner comes after any banner already in line (110 frames each)
+			for (int i = 0; i < 600 && !Game.Shows(trophy.GetMessage(0)); i++)
+			{
+				Game.Frames(1);
+			}
+			Assert.True(Game.Shows(trophy.GetMessage(0)), string.Join("|", Graphics.Frame));
+		}
+	}
+}
