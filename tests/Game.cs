@@ -51,6 +51,16 @@ namespace tests
 			Frames(1);
 		}
 
+		/// <summary>Taps the screen at (x, y), as the Player's touch does.</summary>
+		public static void Touch(int x, int y)
+		{
+			form.FormManager fm = form.FormManager.GetInstance();
+			fm.Touch(0, x, y);
+			Frames(1);
+			fm.Touch(1, x, y);
+			Frames(1);
+		}
+
 		/// <summary>Presses each key in turn, with a few frames after each.</summary>
 		public static void Keys(params int[] codes)
 		{

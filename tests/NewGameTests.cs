@@ -42,6 +42,13 @@ namespace tests
 			Game.Keys(Game.SOFT1, Game.LEFT);
 			Game.Frames(30);
 			Assert.IsType<GameForm>(FormManager.GetInstance().GetCurrentForm());
+			// and with the top bar's next-map button
+			Game.Touch(200, 20);
+			Game.Frames(30);
+			Assert.IsType<TownForm>(FormManager.GetInstance().GetCurrentForm());
+			Game.Touch(200, 20);
+			Game.Frames(30);
+			Assert.IsType<GameForm>(FormManager.GetInstance().GetCurrentForm());
 		}
 
 		[Fact]

@@ -50,6 +50,16 @@ namespace form
 				Update_buildable(true);
 				return;
 			}
+			// 上のバーの次のマップ (お店か街) へ
+			if ((type & unchecked((int)0xffff0000)) == (23 << 16))
+			{
+				if (value == TownForm.TOWN_MAPINDEX)
+				{
+					apdat_.frmTown_.initChangeState_ = TownForm.STATE_MAIN;
+				}
+				udat_.ChangeMap(false, value);
+				return;
+			}
 			base.SetTouchValue(type, value);
 		}
 	}
