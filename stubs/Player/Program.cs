@@ -7,6 +7,7 @@
 //                         NAME: LEFT UP RIGHT DOWN SELECT SOFT1 SOFT2 0-9 * #, or BACK (the phone's back key)
 //   touch X Y             press and release at virtual-screen coordinates (a frame after each)
 //   drag X1 Y1 X2 Y2 [N]  press at X1,Y1, move to X2,Y2 in N steps (default 5), release (a frame after each)
+//   pinch X Y AMOUNT      spread (AMOUNT > 0) or pinch (< 0) two fingers at X,Y (a frame after)
 //   wait N                run N frames
 //   screen                print the strings the last frame drew, one a line, with their x,y
 //   status                print what the game's top bar would show (the art is blank): form, date, money, stores, people
@@ -69,6 +70,10 @@ namespace player {
 				case "drag":
 					Drag(int.Parse(words[1]), int.Parse(words[2]), int.Parse(words[3]), int.Parse(words[4]),
 						words.Length > 5 ? int.Parse(words[5]) : DRAG_STEPS);
+					break;
+				case "pinch":
+					app_.GetFormManager().Pinch(int.Parse(words[1]), int.Parse(words[2]), int.Parse(words[3]));
+					RunFrame(0);
 					break;
 				case "wait":
 					for (int i = 0; i < int.Parse(words[1]) && !app_.IsTerminated(); i++) {

@@ -15,6 +15,7 @@ namespace kairo.unity.ui {
 		private const int TOUCH_RELEASE = 1;
 		private const int TOUCH_CLICK = 5;
 		private const int TOUCH_MOVE = 8;
+		private const int TOUCH_PINCH = 12;
 		// これ以上動いたらﾄﾞﾗｯｸﾞ (ｸﾘｯｸにならない)
 		private const int DRAG_THRESHOLD = 4;
 		// 値の上位16ﾋﾞｯﾄがこれなら、下位16ﾋﾞｯﾄのｺｰﾄﾞのｷｰを押す
@@ -264,6 +265,20 @@ namespace kairo.unity.ui {
 				if (dragged || !c.Contains(x, y) || top != GetTopForm()) return;
 				if (top.OnTouchEvent(new TouchEvent(c, TOUCH_CLICK, x, y, 0, 0))) {
 					Click(top, c);
+				}
+			}
+		}
+
+		// 画面 (x, y) を中心に2本指で広げる (amount > 0)・つまむ (amount < 0): その場所の領域に ﾋﾟﾝﾁ(12) を届ける
+		public void Pinch(int x, int y, int amount) {
+			FormBase top = GetTopForm();
+			if (top == null) return;
+			for (int i = 0; i < touches_.Count; i++) {
+				if ((touchOwners_[i] == top || touchOwners_[i] == null) && touches_[i].Contains(x, y)) {
+					TouchEvent e = new TouchEvent(touches_[i], TOUCH_PINCH, x, y, 0, 0);
+					e.pinch = amount;
+					top.OnTouchEvent(e);
+					return;
 				}
 			}
 		}
