@@ -32,31 +32,6 @@ namespace tests
 			get { return Ad.save_.lngs[AppData.SAVEL_MONEY]; }
 		}
 
-		/// <summary>A new game, the first store on the vacant lot (4,4), the opening talk closed.</summary>
-		private static void ToStore()
-		{
-			Game.NewGameToTown();
-			Game.Keys(Game.LEFT, Game.LEFT, Game.DOWN, Game.DOWN, Game.SELECT);
-			Game.Frames(10);
-			Game.Press(Game.SELECT);
-			Game.Frames(10);
-			for (int i = 0; i < 8 && !(FormManager.GetInstance().GetTopForm() is GameForm); i++)
-			{
-				Game.Press(Game.SELECT);
-				Game.Frames(10);
-			}
-			Assert.True(FormManager.GetInstance().GetTopForm() is GameForm, FormManager.GetInstance().GetTopForm() + " " + string.Join("|", kairo.unity.ui.Graphics.Frame));
-		}
-
-		private static void CloseTalks()
-		{
-			for (int i = 0; i < 10 && FormManager.GetInstance().GetTopForm() is SubForm sf && sf.type_ == 0; i++)
-			{
-				Game.Press(Game.SELECT);
-				Game.Frames(3);
-			}
-		}
-
 		/// <summary>Moves the cursor with the keys (right/left: x, up/down: y); a window that comes up on the way is closed.</summary>
 		private static void CursorTo(int x, int y)
 		{
@@ -78,42 +53,17 @@ namespace tests
 			Assert.Equal(y, UserData.camera_address2[1]);
 		}
 
-		/// <summary>The choice under the ▶ of the top window starts with name.</summary>
-		private static bool Selected(string name)
-		{
-			string[] frame = kairo.unity.ui.Graphics.Frame;
-			int at = Array.FindLastIndex(frame, s => s.StartsWith("(16,") && s.EndsWith(" ▶"));
-			if (at < 0)
-			{
-				return false;
-			}
-			string y = frame[at].Substring(4, frame[at].IndexOf(')') - 4);
-			return Array.FindIndex(frame, at, s => s.StartsWith("(32," + y + ") " + name)) >= 0;
-		}
-
-		private static void Choose(string name)
-		{
-			for (int i = 0; i < 30 && !Selected(name); i++)
-			{
-				Game.Press(Game.DOWN);
-				Game.Frames(1);
-			}
-			Assert.True(Selected(name), name + ": " + string.Join("|", kairo.unity.ui.Graphics.Frame));
-			Game.Press(Game.SELECT);
-			Game.Frames(3);
-		}
-
 		/// <summary>Menu (SOFT2) → 建設 → the given choices, then the first-time talk closed.</summary>
 		private static void OpenBuild(params string[] names)
 		{
 			Game.Press(Game.SOFT2);
 			Game.Frames(3);
-			Choose("建設");
+			Game.Choose("建設");
 			foreach (string name in names)
 			{
-				Choose(name);
+				Game.Choose(name);
 			}
-			CloseTalks();
+			Game.CloseTalks(3);
 			Assert.True(GameForm.STATE_BUILD == Ad.frmGame_.state_, FormManager.GetInstance().GetTopForm() + " " + string.Join("|", kairo.unity.ui.Graphics.Frame));
 		}
 
@@ -193,13 +143,13 @@ namespace tests
 		{
 			Ad.ExecEvent(163);
 			Game.Frames(3);
-			CloseTalks();
+			Game.CloseTalks(3);
 		}
 
 		[Fact]
 		public void AShelfIsPlacedAndPaidFor()
 		{
-			ToStore();
+			Game.ToStore();
 			long money = Money;
 			int n = NowMap.shelfList_.Size();
 			OpenBuild("レジ");
@@ -222,7 +172,7 @@ namespace tests
 		[Fact]
 		public void PlacingIsRefusedNearTheDoorOutsideOnAShelfAndOffItsFloor()
 		{
-			ToStore();
+			Game.ToStore();
 			long money = Money;
 			int n = NowMap.shelfList_.Size();
 			OpenBuild("レジ");
@@ -245,7 +195,7 @@ namespace tests
 		[Fact]
 		public void AWallItemIsRefusedOffAWallAndOnAWallThatIsTaken()
 		{
-			ToStore();
+			Game.ToStore();
 			UnlockMonth2();
 			long money = Money;
 			OpenBuild("ポスター");
@@ -263,7 +213,7 @@ namespace tests
 		[Fact]
 		public void PlacingIsRefusedWhenTheBuildPointsAreFull()
 		{
-			ToStore();
+			Game.ToStore();
 			OpenBuild("観葉植物");
 			// 観葉植物 takes 2 of the store's 100 build points; along the floor until they are full
 			int x = 2;
@@ -281,7 +231,7 @@ namespace tests
 			Assert.True(Game.Shows("設置コストが満杯です"));
 			Assert.True(Game.Shows("設置コストがいっぱいです"));
 			Assert.True(NowMap.GetStoreBuildCost() + 2 > NowMap.GetStoreBuildCostMax());
-			CloseTalks();
+			Game.CloseTalks(3);
 			int n = NowMap.shelfList_.Size();
 			long money = Money;
 			Game.Press(Game.SELECT);
@@ -293,7 +243,7 @@ namespace tests
 		[Fact]
 		public void PlacingIsRefusedWhenTheMoneyIsShort()
 		{
-			ToStore();
+			Game.ToStore();
 			// build and take away a キッチン (10,000) on the staff floor until the money runs short
 			for (int i = 0; i < 20 && Money >= 10000; i++)
 			{
@@ -310,7 +260,7 @@ namespace tests
 			OpenBuild("キッチン", "材料");
 			SelectAt(14, 12);
 			Assert.True(Game.Shows("お金が足りません"));
-			CloseTalks();
+			Game.CloseTalks(3);
 			Assert.Equal(n, NowMap.shelfList_.Size());
 			Assert.Equal(money, Money);
 		}
@@ -318,7 +268,7 @@ namespace tests
 		[Fact]
 		public void ARoadIsBuiltAndRemoved()
 		{
-			ToStore();
+			Game.ToStore();
 			long money = Money;
 			OpenBuild("タイルの道");
 			Assert.Equal(1, ShelfData.buildMode);
@@ -348,7 +298,7 @@ namespace tests
 		[Fact]
 		public void AShelfIsDemolishedAndOneOfSeveralIsChosen()
 		{
-			ToStore();
+			Game.ToStore();
 			UnlockMonth2();
 			int n = NowMap.shelfList_.Size();
 			long money = Money;
@@ -368,7 +318,7 @@ namespace tests
 			SelectAt(2, 10);
 			Game.Frames(2);
 			Assert.True(FormManager.GetInstance().GetTopForm() is SubForm sf && sf.type_ == SubForm.SUB_FORM_TYPE_CONFIRM_DESTRUCT_SHELFS);
-			Choose("ポスター");
+			Game.Choose("ポスター");
 			Game.Frames(2);
 			Assert.Equal(new List<string> { "冷蔵ケース" }, NamesAt(2, 10));
 		}
@@ -376,7 +326,7 @@ namespace tests
 		[Fact]
 		public void AShelfIsMovedForThreeHundred()
 		{
-			ToStore();
+			Game.ToStore();
 			long money = Money;
 			int n = NowMap.shelfList_.Size();
 			int goods = ShelfAt(14, 6, "ワゴン").goods_[0];
@@ -398,7 +348,7 @@ namespace tests
 		[Fact]
 		public void AShelfIsRotatedBeforeItIsPlaced()
 		{
-			ToStore();
+			Game.ToStore();
 			OpenBuild("ベンチ");
 			Assert.Equal(0, ShelfData.buildMapchipDirect);
 			// soft label 36 (回転) on SOFT1
@@ -416,7 +366,7 @@ namespace tests
 		[Fact]
 		public void SelectingAShelfShowsItsWindow()
 		{
-			ToStore();
+			Game.ToStore();
 			UnlockMonth2();
 			// one shelf: its info window
 			InspectAt(14, 14);
@@ -436,7 +386,7 @@ namespace tests
 			Leave();
 			InspectAt(2, 10);
 			Assert.True(FormManager.GetInstance().GetTopForm() is SubForm which && which.type_ == 19, Top());
-			Choose("ポスター");
+			Game.Choose("ポスター");
 			Game.Frames(2);
 			Assert.True(FormManager.GetInstance().GetTopForm() is SubForm poster && poster.type_ == 47, Top());
 			Assert.True(Game.Shows("ポスター"));
@@ -446,7 +396,7 @@ namespace tests
 		[Fact]
 		public void ATapMovesTheCursorATapOnItPlacesAndTheCloseMarkLeaves()
 		{
-			ToStore();
+			Game.ToStore();
 			long money = Money;
 			OpenBuild("レジ");
 			CursorTo(12, 12);

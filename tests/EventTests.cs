@@ -70,7 +70,7 @@ namespace tests
 		[Fact]
 		public void EachLineOfAScriptChangesItsState()
 		{
-			StartFirstStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			UserData ud = UserData.GetInstance();
 			long money = ad.save_.lngs[AppData.SAVEL_MONEY];
@@ -131,7 +131,7 @@ namespace tests
 		[Fact]
 		public void TermsNegateHoldRangesAndAndTheirLines()
 		{
-			StartFirstStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			long money = ad.save_.lngs[AppData.SAVEL_MONEY];
 			int m = (int)money;
@@ -168,7 +168,7 @@ namespace tests
 		[Fact]
 		public void EveryEntryOfTheStoreAndTownMenusReachesItsWindow()
 		{
-			StartFirstStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			UserData ud = UserData.GetInstance();
 			bool[] wasOpen = new bool[30];
@@ -348,20 +348,6 @@ namespace tests
 			int index = Array.FindIndex(table, locked);
 			Assert.True(index >= 0);
 			return index;
-		}
-
-		/// <summary>
-		/// A new game with its first store open and its opening windows closed.
-		/// </summary>
-		private static void StartFirstStore()
-		{
-			Game.NewGameToTown();
-			Game.Keys(Game.LEFT, Game.LEFT, Game.DOWN, Game.DOWN, Game.SELECT);
-			Game.Frames(10);
-			Game.Press(Game.SELECT);
-			Game.Frames(10);
-			CloseWindows();
-			Game.Frames(2);
 		}
 	}
 }

@@ -102,6 +102,126 @@ namespace tests
 
 		public static bool IsRestartNeeded;
 
+		/// <summary>A new game, the first store on the vacant lot (4,4), the opening talk closed.</summary>
+		public static void ToStore()
+		{
+			NewGameToTown();
+			Keys(LEFT, LEFT, DOWN, DOWN, SELECT);
+			Frames(10);
+			Press(SELECT);
+			Frames(10);
+			SelectUntilStore();
+			Assert.True(form.FormManager.GetInstance().GetTopForm() is form.GameForm, form.FormManager.GetInstance().GetTopForm() + " " + Screen());
+		}
+
+		/// <summary>Selects through the talks and windows the game opens over the store until the store is on top.</summary>
+		public static void SelectUntilStore(int tries = 20)
+		{
+			for (int i = 0; i < tries && !(form.FormManager.GetInstance().GetTopForm() is form.GameForm); i++)
+			{
+				Press(SELECT);
+				Frames(10);
+			}
+		}
+
+		/// <summary>Closes the windows on top (talks, cut-ins, notices) with the select key.</summary>
+		public static void CloseWindows()
+		{
+			for (int i = 0; i < 20 && form.FormManager.GetInstance().GetTopForm() is form.SubForm; i++)
+			{
+				Press(SELECT);
+				Frames(5);
+			}
+			Frames(2);
+		}
+
+		/// <summary>Closes the talks on top (SELECT until something else is on top).</summary>
+		public static void CloseTalks(int wait = 10)
+		{
+			for (int i = 0; i < 10 && form.FormManager.GetInstance().GetTopForm() is form.SubForm sf && sf.type_ == 0; i++)
+			{
+				Press(SELECT);
+				Frames(wait);
+			}
+		}
+
+		/// <summary>Selects through the windows (talks, a cut-in) until text shows.</summary>
+		public static void PassUntil(string text)
+		{
+			for (int i = 0; i < 30 && !Shows(text); i++)
+			{
+				Press(SELECT);
+				Frames(10);
+			}
+			Assert.True(Shows(text), text + ": " + Screen());
+		}
+
+		/// <summary>The choice under the ▶ of the top window holds name.</summary>
+		public static bool Selected(string name)
+		{
+			string[] frame = Graphics.Frame;
+			int at = Array.FindLastIndex(frame, s => s.StartsWith("(16,") && s.EndsWith(" ▶"));
+			if (at < 0)
+			{
+				return false;
+			}
+			string y = frame[at].Substring(4, frame[at].IndexOf(')') - 4);
+			return Array.FindIndex(frame, at, s => s.StartsWith("(32," + y + ") ") && s.Contains(name)) >= 0;
+		}
+
+		/// <summary>Moves the ▶ down (one frame a key) to the choice that holds name and selects it.</summary>
+		public static void Choose(string name)
+		{
+			for (int i = 0; i < 30 && !Selected(name); i++)
+			{
+				Press(DOWN);
+				Frames(1);
+			}
+			Assert.True(Selected(name), name + ": " + Screen());
+			Press(SELECT);
+			Frames(3);
+		}
+
+		/// <summary>Moves the cursor of the top window down to the item that starts with text and leaves it there.</summary>
+		public static void MoveCursorTo(string text)
+		{
+			for (int i = 0; i < 30; i++)
+			{
+				// the top window is drawn last: its cursor and items are the last ones in the frame
+				int cursorY = -1, itemY = -1;
+				foreach (string line in Graphics.Frame)
+				{
+					int comma = line.IndexOf(',');
+					int close = line.IndexOf(") ");
+					int y = int.Parse(line.Substring(comma + 1, close - comma - 1));
+					string s = line.Substring(close + 2);
+					if (s == "▶") cursorY = y;
+					// choices may start with a mark (★ new or chosen, 　 not chosen)
+					else if (s.TrimStart('★', '　').StartsWith(text)) itemY = y;
+				}
+				// (a window's cursor within 2 dots of the one below it is recorded once)
+				if (itemY != -1 && Math.Abs(cursorY - itemY) <= 2)
+				{
+					return;
+				}
+				Keys(DOWN);
+			}
+			Assert.Fail("the cursor does not reach " + text + ": " + Screen());
+		}
+
+		/// <summary>Moves the cursor of the top window down to the item that starts with text and selects it.</summary>
+		public static void ChooseItem(string text)
+		{
+			MoveCursorTo(text);
+			Keys(SELECT);
+		}
+
+		/// <summary>The last frame's text, for assertion messages.</summary>
+		public static string Screen()
+		{
+			return string.Join("|", Graphics.Frame);
+		}
+
 		public static bool Shows(string text)
 		{
 			return Array.Exists(Graphics.Frame, s => s.Contains(text));

@@ -16,7 +16,7 @@ namespace tests
 		[Fact]
 		public void AResearchFindsARecipeAndItsNewGoodsSell()
 		{
-			StartFirstStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			UserData udat = UserData.GetInstance();
 			Map map = ad.maps_[0];
@@ -27,13 +27,13 @@ namespace tests
 
 			// menu > 研究: the first clerk, the store's form, 洗剤 with ハーブ
 			Game.Keys(Game.SOFT2);
-			ChooseItem("研究");
+			Game.ChooseItem("研究");
 			Assert.True(Game.Shows("研究する店員を選んでください"), string.Join("|", Graphics.Frame));
 			Game.Keys(Game.SELECT, Game.SELECT);
-			ChooseItem("洗剤");
-			ChooseItem("ハーブ");
+			Game.ChooseItem("洗剤");
+			Game.ChooseItem("ハーブ");
 			Assert.True(Game.Shows("使うアイテム (1/3)"), string.Join("|", Graphics.Frame));
-			ChooseItem("研究開始");
+			Game.ChooseItem("研究開始");
 			Assert.Equal(58, TopWindowType());
 			Assert.NotEqual(100, udat.researchP_[0]);
 			Assert.Equal(0, ad.itemData_[5].haveNum_);
@@ -54,9 +54,9 @@ namespace tests
 
 			// menu > 建設 > 商品棚 > 高級石けん, placed on the floor
 			Game.Keys(Game.SOFT2);
-			ChooseItem("建設");
-			ChooseItem("商品棚");
-			ChooseItem(soap.name_);
+			Game.ChooseItem("建設");
+			Game.ChooseItem("商品棚");
+			Game.ChooseItem(soap.name_);
 			Shelf shelf = PlaceShelf(map, soap);
 			Assert.NotNull(shelf);
 
@@ -68,7 +68,7 @@ namespace tests
 		[Fact]
 		public void AStoreLeftToAClerkBringsIncomeAtTheMonthsEnd()
 		{
-			StartFirstStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			UserData udat = UserData.GetInstance();
 			Map first = ad.maps_[0];
@@ -86,11 +86,11 @@ namespace tests
 			Game.Keys(Game.SOFT1, Game.RIGHT);
 			Game.Frames(30);
 			Game.Keys(Game.SOFT2);
-			ChooseItem("出店");
+			Game.ChooseItem("出店");
 			Game.Frames(10);
 			Game.Keys(Game.SELECT);
 			Game.Frames(10);
-			CloseTalks();
+			Game.CloseTalks();
 			Assert.Equal(158, TopWindowType());
 			Game.Keys(Game.SELECT);
 			Game.Frames(10);
@@ -102,10 +102,10 @@ namespace tests
 			Game.Frames(30);
 			Assert.Equal(0, udat.nowMapIndex_);
 			Game.Keys(Game.SOFT2);
-			ChooseItem("店を任せる");
-			ChooseItem(GuestData.GetName12(manager));
+			Game.ChooseItem("店を任せる");
+			Game.ChooseItem(GuestData.GetName12(manager));
 			Assert.True(Game.Shows("にお店を任せますか?"), string.Join("|", Graphics.Frame));
-			ChooseItem("はい");
+			Game.ChooseItem("はい");
 			Game.Frames(10);
 			Assert.IsType<TownForm>(FormManager.GetInstance().GetCurrentForm());
 			Assert.Single(ad.maps_);
@@ -130,7 +130,7 @@ namespace tests
 		[Fact]
 		public void AnItemAClerkPicksUpIsUsedOnAShelf()
 		{
-			StartFirstStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			UserData udat = UserData.GetInstance();
 			Map map = ad.maps_[0];
@@ -153,8 +153,8 @@ namespace tests
 			udat.OnEventFlg(8L << 5);
 			MoveCursorToCell(map, EmptyCell(map));
 			Game.Keys(Game.SOFT2);
-			ChooseItem("アイテム");
-			ChooseItem(item.name_);
+			Game.ChooseItem("アイテム");
+			Game.ChooseItem(item.name_);
 			Assert.Equal(GameForm.STATE_ITEM_USE, ad.frmGame_.state_);
 			Shelf target = null;
 			for (int i = 0; i < map.shelfList_.Size() && target == null; i++)
@@ -182,7 +182,7 @@ namespace tests
 		[Fact]
 		public void AnItemIsRefusedOnAPlaceWithoutAShelfForIt()
 		{
-			StartFirstStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			Map map = ad.maps_[0];
 			// the item menu opens with 特売チラシ (scripts 23,5 and 41,2)
@@ -191,8 +191,8 @@ namespace tests
 			flyer.AddItem(true);
 			MoveCursorToCell(map, EmptyCell(map));
 			Game.Keys(Game.SOFT2);
-			ChooseItem("アイテム");
-			ChooseItem(flyer.name_);
+			Game.ChooseItem("アイテム");
+			Game.ChooseItem(flyer.name_);
 			Assert.Equal(GameForm.STATE_ITEM_USE, ad.frmGame_.state_);
 			Game.Keys(Game.SELECT);
 			Assert.True(Game.Shows("そこには使用できません"), string.Join("|", Graphics.Frame));
@@ -206,7 +206,7 @@ namespace tests
 		[Fact]
 		public void AnInvitedGuestComesTwoHoursAfterOpening()
 		{
-			StartFirstStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			UserData udat = UserData.GetInstance();
 			Map map = ad.maps_[0];
@@ -230,8 +230,8 @@ namespace tests
 			// menu > 宣伝 > the guest
 			MoveCursorToCell(map, EmptyCell(map));
 			Game.Keys(Game.SOFT2);
-			ChooseItem("宣伝");
-			ChooseItem(GuestData.GetName12(guest));
+			Game.ChooseItem("宣伝");
+			Game.ChooseItem(GuestData.GetName12(guest));
 			Assert.True(Game.Shows("を招待しました"), string.Join("|", Graphics.Frame));
 			Assert.Equal(hearts - guest.GetInviteExp(), udat.researchPoint_[1]);
 			Assert.Equal(1, udat.invite_[UserData.INVITE_0_FLAG]);
@@ -272,18 +272,6 @@ namespace tests
 		}
 
 		//--------------------------------------------------
-
-		/// <summary>A new game with its first store on the vacant lot (4,4), its opening talk closed.</summary>
-		private static void StartFirstStore()
-		{
-			Game.NewGameToTown();
-			Game.Keys(Game.LEFT, Game.LEFT, Game.DOWN, Game.DOWN, Game.SELECT);
-			Game.Frames(10);
-			Game.Press(Game.SELECT);
-			Game.Frames(10);
-			CloseWindows();
-			Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
-		}
 
 		/// <summary>Closes the windows on top of the store: talks and notices with SELECT, the menu with its back key.</summary>
 		private static void CloseWindows()
@@ -344,16 +332,6 @@ namespace tests
 			return humans;
 		}
 
-		/// <summary>Closes the talks on top (SELECT until something else is on top).</summary>
-		private static void CloseTalks()
-		{
-			for (int i = 0; i < 10 && TopWindowType() == 0; i++)
-			{
-				Game.Press(Game.SELECT);
-				Game.Frames(10);
-			}
-		}
-
 		private static int TopWindowType()
 		{
 			SubForm form = FormManager.GetInstance().GetTopForm() as SubForm;
@@ -405,34 +383,6 @@ namespace tests
 				Game.Keys(move);
 			}
 			return null;
-		}
-
-		/// <summary>Moves the cursor of the top window down to the item that starts with text and selects it.</summary>
-		private static void ChooseItem(string text)
-		{
-			for (int i = 0; i < 30; i++)
-			{
-				// the top window is drawn last: its cursor and items are the last ones in the frame
-				int cursorY = -1, itemY = -1;
-				foreach (string line in Graphics.Frame)
-				{
-					int comma = line.IndexOf(',');
-					int close = line.IndexOf(") ");
-					int y = int.Parse(line.Substring(comma + 1, close - comma - 1));
-					string s = line.Substring(close + 2);
-					if (s == "▶") cursorY = y;
-					// choices may start with a mark (★ new or chosen, 　 not chosen)
-					else if (s.TrimStart('★', '　').StartsWith(text)) itemY = y;
-				}
-				// (a window's cursor within 2 dots of the one below it is recorded once)
-				if (itemY != -1 && System.Math.Abs(cursorY - itemY) <= 2)
-				{
-					Game.Keys(Game.SELECT);
-					return;
-				}
-				Game.Keys(Game.DOWN);
-			}
-			Assert.Fail("the cursor does not reach " + text + ": " + string.Join("|", Graphics.Frame));
 		}
 	}
 }

@@ -28,14 +28,14 @@ namespace tests
 
 		private static void SaveAndLoadInSlot2()
 		{
-			StartFirstStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			Game.Frames(200);
 			Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
 
 			// menu > セーブ > スロット2
 			OpenSaveWindow();
-			ChooseItem("スロット2");
+			Game.ChooseItem("スロット2");
 			Assert.True(Game.Shows("スロット2にセーブしました"), string.Join("|", Graphics.Frame));
 			string saved = Snapshot();
 			int[] date = { ad.save_.ints[AppData.SAVEI_YEAR], ad.save_.ints[AppData.SAVEI_MONTH], ad.save_.ints[AppData.SAVEI_WEEK] };
@@ -55,11 +55,11 @@ namespace tests
 			Assert.Equal(date[0] * 10000 + date[1] * 100 + date[2], ad.sysSave_.ints[AppData.SYSSAVEI_AUTO2_DATE]);
 			Assert.True(TitleForm.IsSlotSaved(3));
 			Assert.NotEqual(saved, Snapshot());
-			CloseWindows();
+			Game.SelectUntilStore(10);
 
 			// menu > セーブ > ロード > スロット2: the running game goes back to what was saved
 			OpenSaveWindow();
-			ChooseItem("ロード");
+			Game.ChooseItem("ロード");
 			ChooseItemKeepDown("スロット2");
 			Assert.Equal(saved, Snapshot());
 			Game.Frames(3);
@@ -105,7 +105,7 @@ namespace tests
 		[Fact]
 		public void ANewGameTakesOverTheManagerAndPointsOfAFinishedGame()
 		{
-			StartFirstStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			UserData udat = UserData.GetInstance();
 			GuestData hero = FindHero(udat);
@@ -171,73 +171,18 @@ namespace tests
 			return null;
 		}
 
-		/// <summary>A new game with its first store on the vacant lot (4,4), its opening talk closed.</summary>
-		private static void StartFirstStore()
-		{
-			Game.NewGameToTown();
-			Game.Keys(Game.LEFT, Game.LEFT, Game.DOWN, Game.DOWN, Game.SELECT);
-			Game.Frames(10);
-			Game.Press(Game.SELECT);
-			Game.Frames(10);
-			for (int i = 0; i < 10 && !(FormManager.GetInstance().GetTopForm() is GameForm); i++)
-			{
-				Game.Press(Game.SELECT);
-				Game.Frames(10);
-			}
-		}
-
-		private static void CloseWindows()
-		{
-			for (int i = 0; i < 10 && !(FormManager.GetInstance().GetTopForm() is GameForm); i++)
-			{
-				Game.Press(Game.SELECT);
-				Game.Frames(10);
-			}
-		}
-
 		private static void OpenSaveWindow()
 		{
 			Game.Keys(Game.SOFT2);
-			ChooseItem("セーブ");
+			Game.ChooseItem("セーブ");
 			Assert.True(Game.Shows("どこに保存しますか?"), string.Join("|", Graphics.Frame));
-		}
-
-		/// <summary>Moves the cursor of the top window down to the item that starts with text and selects it.</summary>
-		private static void ChooseItem(string text)
-		{
-			MoveCursorTo(text);
-			Game.Keys(Game.SELECT);
 		}
 
 		/// <summary>As ChooseItem, but holds SELECT for the one frame that decides (no frame runs after it).</summary>
 		private static void ChooseItemKeepDown(string text)
 		{
-			MoveCursorTo(text);
+			Game.MoveCursorTo(text);
 			Game.Frames(1, 1 << Game.SELECT);
-		}
-
-		private static void MoveCursorTo(string text)
-		{
-			for (int i = 0; i < 30; i++)
-			{
-				// the top window is drawn last: its cursor and items are the last ones in the frame
-				int cursorY = -1, itemY = -1;
-				foreach (string line in Graphics.Frame)
-				{
-					int comma = line.IndexOf(',');
-					int close = line.IndexOf(") ");
-					int y = int.Parse(line.Substring(comma + 1, close - comma - 1));
-					string s = line.Substring(close + 2);
-					if (s == "▶") cursorY = y;
-					else if (s.StartsWith(text)) itemY = y;
-				}
-				if (itemY != -1 && cursorY == itemY)
-				{
-					return;
-				}
-				Game.Keys(Game.DOWN);
-			}
-			Assert.Fail("the cursor does not reach " + text + ": " + string.Join("|", Graphics.Frame));
 		}
 
 		/// <summary>Date, money, stores, and per store the shelves and clerks, as text.</summary>

@@ -29,133 +29,70 @@ namespace tests
 			get { return Ad.save_.lngs[AppData.SAVEL_MONEY]; }
 		}
 
-		/// <summary>A new game, the first store on the vacant lot (4,4), the opening talk closed.</summary>
-		private static void ToStore()
-		{
-			Game.NewGameToTown();
-			Game.Keys(Game.LEFT, Game.LEFT, Game.DOWN, Game.DOWN, Game.SELECT);
-			Game.Frames(10);
-			Game.Press(Game.SELECT);
-			Game.Frames(10);
-			for (int i = 0; i < 8 && !(FormManager.GetInstance().GetTopForm() is GameForm); i++)
-			{
-				Game.Press(Game.SELECT);
-				Game.Frames(10);
-			}
-			Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
-		}
-
-		/// <summary>Closes the windows on top of the store (talks, cut-ins, notices) with the select key.</summary>
-		private static void CloseWindows()
-		{
-			for (int i = 0; i < 20 && FormManager.GetInstance().GetTopForm() is SubForm; i++)
-			{
-				Game.Press(Game.SELECT);
-				Game.Frames(5);
-			}
-			Game.Frames(2);
-		}
-
-		/// <summary>Selects through the windows (talks, a cut-in) until text shows.</summary>
-		private static void PassUntil(string text)
-		{
-			for (int i = 0; i < 30 && !Game.Shows(text); i++)
-			{
-				Game.Press(Game.SELECT);
-				Game.Frames(10);
-			}
-			Assert.True(Game.Shows(text), text + ": " + string.Join("|", Graphics.Frame));
-		}
-
-		/// <summary>The choice under the ▶ of the top window holds name.</summary>
-		private static bool Selected(string name)
-		{
-			string[] frame = Graphics.Frame;
-			int at = Array.FindLastIndex(frame, s => s.StartsWith("(16,") && s.EndsWith(" ▶"));
-			if (at < 0)
-			{
-				return false;
-			}
-			string y = frame[at].Substring(4, frame[at].IndexOf(')') - 4);
-			return Array.FindIndex(frame, at, s => s.StartsWith("(32," + y + ") ") && s.Contains(name)) >= 0;
-		}
-
-		private static void Choose(string name)
-		{
-			for (int i = 0; i < 30 && !Selected(name); i++)
-			{
-				Game.Press(Game.DOWN);
-				Game.Frames(1);
-			}
-			Assert.True(Selected(name), name + ": " + string.Join("|", Graphics.Frame));
-			Game.Press(Game.SELECT);
-			Game.Frames(3);
-		}
-
 		/// <summary>The mayor's term runs out: the monthly term update (GameForm, 15 o'clock) opens the election.</summary>
 		private static void OpenElection()
 		{
 			Ud.mayorP_[1] = 1;
 			Ud.Update_mayorPMonth();
-			PassUntil("立候補の費用");
+			Game.PassUntil("立候補の費用");
 		}
 
 		[Fact]
 		public void AClerkWinsTheElectionAgainstAnUnpopularMayorAndTakesOfficeTheNextMonth()
 		{
-			ToStore();
+			Game.ToStore();
 			// the mayor's approval has fallen to the bottom: the candidate gets the votes
 			Ud.Add_mayorApprovalRating(-100);
 			Assert.Equal(1, Ud.mayorP_[16]);
 			OpenElection();
 			GuestData clerk = (GuestData)Ud.clerkDataList_.ElementAt(0);
 			long money = Money;
-			Choose(GuestData.GetName12(clerk) + " Lv");
+			Game.Choose(GuestData.GetName12(clerk) + " Lv");
 			Assert.True(Game.Shows("当選しました"), string.Join("|", Graphics.Frame));
 			Assert.Equal(money - Ud.GetMayorCandidacyCost(), Money);
 			Assert.Equal(2, Ud.mayorP_[0]);
 			Assert.Equal(clerk.uid_, Ud.mayorP_[4]);
-			CloseWindows();
+			Game.CloseWindows();
 
 			// the next month's term update: the election's talk, the cut-in and the new mayor
 			Ud.Update_mayorPMonth();
-			PassUntil("が市長になりました");
+			Game.PassUntil("が市長になりました");
 			Assert.Equal(1, Ud.mayorP_[0]);
 			Assert.Equal(1, Ud.mayorP_[14]);
 			Assert.Equal(clerk.uid_, Ud.mayorP_[3]);
 			Assert.Equal(36, Ud.mayorP_[1]);
 			Assert.Equal(GuestData.GetName12(clerk), Ud.GetMayorName());
 			Assert.Equal(1, Ud.shopManageP_[UserData.SHOPMANAGEP_ELECTED_NUM]);
-			CloseWindows();
+			Game.CloseWindows();
 		}
 
 		[Fact]
 		public void AClerkLosesTheElectionToAPopularMayorWhoStaysForAnotherTerm()
 		{
-			ToStore();
+			Game.ToStore();
 			Ud.Add_mayorApprovalRating(40);
 			Assert.Equal(90, Ud.mayorP_[16]);
 			string mayor = Ud.GetMayorName();
 			OpenElection();
 			GuestData clerk = (GuestData)Ud.clerkDataList_.ElementAt(0);
 			long money = Money;
-			Choose(GuestData.GetName12(clerk) + " Lv");
+			Game.Choose(GuestData.GetName12(clerk) + " Lv");
 			Assert.True(Game.Shows("落選しました"), string.Join("|", Graphics.Frame));
 			Assert.Equal(money - Ud.GetMayorCandidacyCost(), Money);
 			Assert.Equal(1, Ud.mayorP_[0]);
 			Assert.Equal(0, Ud.mayorP_[14]);
 			Assert.Equal(36, Ud.mayorP_[1]);
 			Assert.Equal(mayor, Ud.GetMayorName());
-			CloseWindows();
+			Game.CloseWindows();
 		}
 
 		[Fact]
 		public void APolicyChosenInTheMayorsRoomIsPaidFromTheBudgetAndTakesEffect()
 		{
-			ToStore();
+			Game.ToStore();
 			// the second year's event opens the policy and mayor's room menus and readies the policies
 			Ad.ExecEvent(162);
-			CloseWindows();
+			Game.CloseWindows();
 			PolicyData tax = PolicyData.data_taxIncrease;
 			PolicyData taxCut = PolicyData.data_taxCut;
 			Assert.Equal(PolicyData.ST_1_READY, tax.state_);
@@ -171,14 +108,14 @@ namespace tests
 			Assert.IsType<TownForm>(FormManager.GetInstance().GetCurrentForm());
 			Game.Press(Game.SOFT2);
 			Game.Frames(3);
-			Choose("市長室");
+			Game.Choose("市長室");
 			Assert.True(Game.Shows("予算 " + budget), string.Join("|", Graphics.Frame));
-			Choose("増税");
+			Game.Choose("増税");
 			Assert.Equal(budget - tax.cost_, Ud.mayorP_[15]);
 			Assert.Equal(PolicyData.ST_2_PREPARE, tax.state_);
 			Assert.False(Game.Shows("増税  予算"));
 			// the rest of the budget does not pay for the tax cut
-			Choose("減税");
+			Game.Choose("減税");
 			Assert.True(Game.Shows("予算が足りません"), string.Join("|", Graphics.Frame));
 			Assert.Equal(PolicyData.ST_1_READY, taxCut.state_);
 			Assert.Equal(budget - tax.cost_, Ud.mayorP_[15]);
@@ -207,7 +144,7 @@ namespace tests
 		[Fact]
 		public void ReputationGivesARouletteTicketAndTheSpinsWeightedPickGivesItsPrize()
 		{
-			ToStore();
+			Game.ToStore();
 			int tickets = Ud.reputationUp_[8];
 			// 30 points of reputation (as the first three buildings give) are a ticket
 			Ud.Regist_historyAchieveStoreReputation(30, 0);
@@ -235,14 +172,14 @@ namespace tests
 			}
 			Assert.True(Game.Shows("コインを10枚もらえます"), string.Join("|", Graphics.Frame));
 			Assert.Equal(coins + 10, Ud.researchPoint_[0]);
-			CloseWindows();
+			Game.CloseWindows();
 			Assert.Equal(coins + 10, Ud.researchPoint_[0]);
 		}
 
 		[Fact]
 		public void ATrophyIsWonWhenItsConditionIsMetAndShowsOnItsBanner()
 		{
-			ToStore();
+			Game.ToStore();
 			// いらっしゃいませ: its first stage is met by the customers that have come (trophy term 4)
 			int id = Array.FindIndex(Ad.trophyData_, t => t.name_ == "いらっしゃいませ");
 			TrophyData trophy = Ad.trophyData_[id];

@@ -30,38 +30,23 @@ namespace tests
 			get { return Ad.save_.lngs[AppData.SAVEL_MONEY]; }
 		}
 
-		private static string Screen()
-		{
-			return string.Join("|", Graphics.Frame);
-		}
-
 		/// <summary>A new game, the first store on the vacant lot (4,4), then to the town, browsing (TownForm.STATE_MAIN).</summary>
 		private static void ToTown()
 		{
-			Game.NewGameToTown();
-			Game.Keys(Game.LEFT, Game.LEFT, Game.DOWN, Game.DOWN, Game.SELECT);
-			Game.Frames(10);
-			Game.Press(Game.SELECT);
-			Game.Frames(10);
-			for (int i = 0; i < 8 && !(FormManager.GetInstance().GetTopForm() is GameForm); i++)
-			{
-				Game.Press(Game.SELECT);
-				Game.Frames(10);
-			}
-			Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
+			Game.ToStore();
 			ToTownFromStore();
 			// the talks that wait a while after the first store (DelayEvent) come before the test's own steps
 			for (int i = 0; i < 80 && Ad.delayEvents_.Size() > 0; i++)
 			{
 				Game.Frames(10);
-				CloseWindows();
+				Game.CloseWindows();
 			}
 		}
 
 		/// <summary>From the last store: the map switch, right to the town, and the select key to browse.</summary>
 		private static void ToTownFromStore()
 		{
-			CloseWindows();
+			Game.CloseWindows();
 			if (Ad.frmGame_.state_ != GameForm.STATE_CHANGE_MAP)
 			{
 				Game.Keys(Game.SOFT1);
@@ -70,7 +55,7 @@ namespace tests
 			Game.Frames(10);
 			Assert.IsType<TownForm>(FormManager.GetInstance().GetCurrentForm());
 			Game.Keys(Game.SELECT);
-			CloseWindows();
+			Game.CloseWindows();
 			Assert.Equal(TownForm.STATE_MAIN, Ad.frmTown_.state_);
 		}
 
@@ -97,58 +82,11 @@ namespace tests
 			Assert.Equal(y, UserData.camera_address[1]);
 		}
 
-		/// <summary>Closes the windows on top (talks, notices) with the select key.</summary>
-		private static void CloseWindows()
-		{
-			for (int i = 0; i < 20 && FormManager.GetInstance().GetTopForm() is SubForm; i++)
-			{
-				Game.Press(Game.SELECT);
-				Game.Frames(5);
-			}
-			Game.Frames(2);
-		}
-
-		/// <summary>Selects through the windows until text shows.</summary>
-		private static void PassUntil(string text)
-		{
-			for (int i = 0; i < 20 && !Game.Shows(text); i++)
-			{
-				Game.Press(Game.SELECT);
-				Game.Frames(10);
-			}
-			Assert.True(Game.Shows(text), text + ": " + Screen());
-		}
-
-		/// <summary>The choice under the ▶ of the top window holds name.</summary>
-		private static bool Selected(string name)
-		{
-			string[] frame = Graphics.Frame;
-			int at = Array.FindLastIndex(frame, s => s.StartsWith("(16,") && s.EndsWith(" ▶"));
-			if (at < 0)
-			{
-				return false;
-			}
-			string y = frame[at].Substring(4, frame[at].IndexOf(')') - 4);
-			return Array.FindIndex(frame, at, s => s.StartsWith("(32," + y + ") ") && s.Contains(name)) >= 0;
-		}
-
-		private static void Choose(string name)
-		{
-			for (int i = 0; i < 30 && !Selected(name); i++)
-			{
-				Game.Press(Game.DOWN);
-				Game.Frames(1);
-			}
-			Assert.True(Selected(name), name + ": " + Screen());
-			Game.Press(Game.SELECT);
-			Game.Frames(3);
-		}
-
 		/// <summary>The town menu (soft key 2) and one of its items.</summary>
 		private static void Menu(string item)
 		{
 			Game.Keys(Game.SOFT2);
-			Choose(item);
+			Game.Choose(item);
 			Game.Frames(10);
 		}
 
@@ -194,7 +132,7 @@ namespace tests
 				Game.Frames(10);
 			}
 			Assert.True(Ud.monthReport_[0] == 0 && Ud.mrRivalCommon_[0] == 0 && !Ud.isWithdrawalProc_);
-			CloseWindows();
+			Game.CloseWindows();
 		}
 
 		private static Store FindRival()
@@ -218,13 +156,13 @@ namespace tests
 			GoTo(5, 4);
 			Game.Keys(Game.SELECT);
 			Assert.Equal(9, ((SubForm)FormManager.GetInstance().GetTopForm()).type_);
-			Assert.True(Game.Shows("住宅") && Game.Shows("地価"), Screen());
+			Assert.True(Game.Shows("住宅") && Game.Shows("地価"), Game.Screen());
 			Game.Keys(Game.SOFT2);
 			// the player's store: its store's window
 			GoTo(4, 4);
 			Game.Keys(Game.SELECT);
 			Assert.Equal(63, ((SubForm)FormManager.GetInstance().GetTopForm()).type_);
-			Assert.True(Game.Shows(Ad.maps_[0].store_.name_) && Game.Shows("1号店"), Screen());
+			Assert.True(Game.Shows(Ad.maps_[0].store_.name_) && Game.Shows("1号店"), Game.Screen());
 			Game.Keys(Game.SOFT2);
 			Assert.IsType<TownForm>(FormManager.GetInstance().GetTopForm());
 
@@ -276,13 +214,13 @@ namespace tests
 			Menu("出店");
 			Assert.Equal(TownForm.STATE_VACANT_SELECT, Ad.frmTown_.state_);
 			Game.Keys(Game.SELECT);
-			Assert.True(Game.Shows("先に店長を雇いましょう"), Screen());
-			CloseWindows();
+			Assert.True(Game.Shows("先に店長を雇いましょう"), Game.Screen());
+			Game.CloseWindows();
 			// a manager, but the land costs more than the money
 			HireManager();
 			Game.Keys(Game.SELECT);
-			Assert.True(Game.Shows("お金が足りません"), Screen());
-			CloseWindows();
+			Assert.True(Game.Shows("お金が足りません"), Game.Screen());
+			Game.CloseWindows();
 			Assert.Single(Ad.maps_);
 			Assert.Equal(1000, Money);
 
@@ -291,10 +229,10 @@ namespace tests
 			long land = lot.GetLandPriceQuotaCost_openStore(false);
 			Ad.AddMoney(land, 0);
 			Game.Keys(Game.SELECT);
-			PassUntil("店の形式");
+			Game.PassUntil("店の形式");
 			Assert.Equal(158, ((SubForm)FormManager.GetInstance().GetTopForm()).type_);
 			Game.Keys(Game.SELECT);
-			Assert.True(Game.Shows("お金が足りません"), Screen());
+			Assert.True(Game.Shows("お金が足りません"), Game.Screen());
 			Game.Keys(Game.SOFT2);
 			Assert.Single(Ad.maps_);
 
@@ -302,14 +240,14 @@ namespace tests
 			Ad.AddMoney(300000, 0);
 			long money = Money;
 			Game.Keys(Game.SELECT);
-			PassUntil("店の形式");
+			Game.PassUntil("店の形式");
 			StoreFormData storeForm = Ad.storeFormData_[0];
 			Game.Keys(Game.SELECT);
 			Assert.Equal(2, Ad.maps_.Length);
 			Assert.Equal(money - land - storeForm.openingCost_, Money);
 			Assert.Same(lot.store_, Ad.maps_[1].store_);
 			Assert.Equal(Store.TYPE_STORE_MY, lot.store_.type_);
-			CloseWindows();
+			Game.CloseWindows();
 			Assert.IsType<GameForm>(FormManager.GetInstance().GetCurrentForm());
 			Assert.Equal(1, Ud.nowMapIndex_);
 
@@ -330,15 +268,15 @@ namespace tests
 			HireManager();
 			Menu("出店");
 			Game.Keys(Game.SELECT);
-			PassUntil("店の形式");
+			Game.PassUntil("店の形式");
 			Game.Keys(Game.SELECT);
 			Assert.Equal(3, Ad.maps_.Length);
 			ToTownFromStore();
 			Ad.SubMoney(Money, 5);
 			Menu("出店");
 			Game.Keys(Game.SELECT);
-			Assert.True(Game.Shows("3店までしか"), Screen());
-			CloseWindows();
+			Assert.True(Game.Shows("3店までしか"), Game.Screen());
+			Game.CloseWindows();
 			Assert.Equal(3, Ad.maps_.Length);
 		}
 
@@ -355,7 +293,7 @@ namespace tests
 					park = Ad.townTenantData_[i];
 				}
 			}
-			Choose("公園");
+			Game.Choose("公園");
 			Assert.Equal(TownForm.STATE_BUILD, Ad.frmTown_.state_);
 			Assert.Same(park, TownTenantData.townTenantData_attraction);
 
@@ -363,7 +301,7 @@ namespace tests
 			long money = Money;
 			GoTo(5, 4);
 			Game.Keys(Game.SELECT);
-			Assert.True(Game.Shows("そこには誘致できません"), Screen());
+			Assert.True(Game.Shows("そこには誘致できません"), Game.Screen());
 			Assert.Equal(money, Money);
 			Assert.Equal(TownForm.STATE_BUILD, Ad.frmTown_.state_);
 
@@ -371,8 +309,8 @@ namespace tests
 			Ad.SubMoney(Money - 1000, 5);
 			GoTo(6, 1);
 			Game.Keys(Game.SELECT);
-			Assert.True(Game.Shows("お金が足りません"), Screen());
-			CloseWindows();
+			Assert.True(Game.Shows("お金が足りません"), Game.Screen());
+			Game.CloseWindows();
 			MapchipTown lot = Ad.mapchipTown_[1][6];
 			Assert.Equal(0, lot.state_);
 			Assert.Equal(1000, Money);
@@ -416,20 +354,20 @@ namespace tests
 			Game.Keys(Game.SELECT);
 			Assert.Equal(109, ((SubForm)FormManager.GetInstance().GetTopForm()).type_);
 			Store park = ((SubForm)FormManager.GetInstance().GetTopForm()).store_;
-			Choose("出発する");
-			Assert.True(Game.Shows("行くスタッフを選んでください"), Screen());
+			Game.Choose("出発する");
+			Assert.True(Game.Shows("行くスタッフを選んでください"), Game.Screen());
 			for (int i = 0; i < Ud.clerkDataList_.Size(); i++)
 			{
-				Choose(GuestData.GetName12((GuestData)Ud.clerkDataList_.ElementAt(i)));
+				Game.Choose(GuestData.GetName12((GuestData)Ud.clerkDataList_.ElementAt(i)));
 			}
 			// no hearts
 			Ud.AddResearchPoint(1, -Ud.researchPoint_[1]);
-			Choose("出発する");
-			Assert.True(Game.Shows("ハートが足りません"), Screen());
+			Game.Choose("出発する");
+			Assert.True(Game.Shows("ハートが足りません"), Game.Screen());
 
 			// with the hearts: the staff leave the store for the park
 			Ud.AddResearchPoint(1, park.GetParkSearchCost());
-			Choose("出発する");
+			Game.Choose("出発する");
 			Assert.Equal(0, Ud.researchPoint_[1]);
 			Assert.IsType<TownForm>(FormManager.GetInstance().GetTopForm());
 			Assert.NotEqual(0, Ud.searchP_[0]);
@@ -440,9 +378,9 @@ namespace tests
 			Game.Keys(Game.SELECT);
 			Game.Frames(20);
 			Game.Keys(Game.SELECT);
-			Assert.True(Game.Shows("お出かけ中"), Screen());
+			Assert.True(Game.Shows("お出かけ中"), Game.Screen());
 			Assert.False(FormManager.GetInstance().GetTopForm() is SubForm s && s.type_ == 109);
-			CloseWindows();
+			Game.CloseWindows();
 
 			// walking, enemies and chests to the end: back with the treasures, or run home beaten
 			bool result = false;
@@ -475,14 +413,14 @@ namespace tests
 			Store mine = Ad.maps_[0].store_;
 			// the rival opens on a vacant lot near the player's store
 			Ud.AppearRival(true);
-			PassUntil("ライバル出現");
+			Game.PassUntil("ライバル出現");
 			Store rival = FindRival();
 			Assert.NotNull(rival);
-			Assert.True(Game.Shows(rival.name_), Screen());
+			Assert.True(Game.Shows(rival.name_), Game.Screen());
 			Assert.True(Math.Abs(rival.address_[0] - mine.address_[0]) <= Store.RIVALBATTLE_ADDRESS_DIS
 				&& Math.Abs(rival.address_[1] - mine.address_[1]) <= Store.RIVALBATTLE_ADDRESS_DIS);
 			Assert.Same(rival, Ad.mapchipTown_[rival.address_[1]][rival.address_[0]].store_);
-			CloseWindows();
+			Game.CloseWindows();
 
 			// the month's battle on sales: the player's store loses stamina; the rival, near its end, has none left,
 			// withdraws, and its manager asks for work (yes)

@@ -16,7 +16,7 @@ namespace tests
 		[Fact]
 		public void UpkeepAndWagesArePaidAtFive()
 		{
-			ToStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			UserData ud = UserData.GetInstance();
 			RunUntil(() => ad.frmGame_.GetTimeDayDispHour() == 4, 3000);
@@ -50,7 +50,7 @@ namespace tests
 		[Fact]
 		public void ACustomersPurchasePaysTheShelfsPrice()
 		{
-			ToStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			Map map = ad.maps_[0];
 			// customers come from eight (the first ones are found then)
@@ -105,7 +105,7 @@ namespace tests
 		[Fact]
 		public void TheStoreClosesAtItsClosingHour()
 		{
-			ToStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			UserData ud = UserData.GetInstance();
 			Map map = ad.maps_[0];
@@ -128,7 +128,7 @@ namespace tests
 		[Fact]
 		public void AClerkHiredFromTheMenuComesToWork()
 		{
-			ToStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			UserData ud = UserData.GetInstance();
 			Map map = ad.maps_[0];
@@ -136,7 +136,7 @@ namespace tests
 			ud.OnEventFlg(8L << 3);
 			SetClock(19, 0);
 			Game.Keys(Game.SOFT2);
-			SelectMenuItem("求人");
+			Game.MoveCursorTo("求人");
 			Game.Keys(Game.SELECT);
 			Assert.True(Game.Shows("アルバイトを募集しますか?"));
 			Game.Keys(Game.SELECT);
@@ -171,7 +171,7 @@ namespace tests
 		[Fact]
 		public void AHireWithTooLittleMoneyIsRefused()
 		{
-			ToStore();
+			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			UserData ud = UserData.GetInstance();
 			// the applicant's window, as the end of a 求人 opens it
@@ -186,18 +186,6 @@ namespace tests
 			Assert.True(Game.Shows("お金が足りません"));
 		}
 
-		/// <summary>A new game to its first store on the lot (4,4), with the opening windows closed.</summary>
-		private static void ToStore()
-		{
-			Game.NewGameToTown();
-			Game.Keys(Game.LEFT, Game.LEFT, Game.DOWN, Game.DOWN, Game.SELECT);
-			Game.Frames(10);
-			Game.Press(Game.SELECT);
-			Game.Frames(10);
-			CloseWindows();
-			Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
-		}
-
 		/// <summary>Sets the store's clock (a day of the store is a month: four weeks of WEEK_SECOND), as the debug menu sets the date.</summary>
 		private static void SetClock(int hour, int minute)
 		{
@@ -205,16 +193,6 @@ namespace tests
 			int time = hour * AppData.ONEHOUR_FRAMENUM + minute * AppData.ONEHOUR_FRAMENUM / 60;
 			ad.save_.ints[AppData.SAVEI_WEEK] = time / AppData.WEEK_SECOND;
 			ad.save_.ints[AppData.SAVEI_TIME] = time % AppData.WEEK_SECOND;
-		}
-
-		/// <summary>Closes the talks and windows the game opens over the store.</summary>
-		private static void CloseWindows()
-		{
-			for (int i = 0; i < 20 && !(FormManager.GetInstance().GetTopForm() is GameForm); i++)
-			{
-				Game.Press(Game.SELECT);
-				Game.Frames(10);
-			}
 		}
 
 		/// <summary>Runs the store a frame at a time (closing the talks and windows the game opens) until the condition holds.</summary>
@@ -246,39 +224,6 @@ namespace tests
 				}
 			}
 			return num;
-		}
-
-		/// <summary>Moves the menu's cursor to the item and leaves it there.</summary>
-		private static void SelectMenuItem(string name)
-		{
-			for (int i = 0; i < 20; i++)
-			{
-				int itemY = -1;
-				int cursorY = -2;
-				foreach (string s in kairo.unity.ui.Graphics.Frame)
-				{
-					// new entries have a ★
-					if (s.Substring(s.IndexOf(") ") + 2).Replace("★", "") == name)
-					{
-						itemY = Y(s);
-					}
-					if (s.EndsWith(") ▶"))
-					{
-						cursorY = Y(s);
-					}
-				}
-				if (itemY == cursorY)
-				{
-					return;
-				}
-				Game.Keys(Game.DOWN);
-			}
-			Assert.Fail("no menu item " + name + ": " + string.Join("|", kairo.unity.ui.Graphics.Frame));
-		}
-
-		private static int Y(string s)
-		{
-			return int.Parse(s.Substring(s.IndexOf(',') + 1, s.IndexOf(')') - s.IndexOf(',') - 1));
 		}
 	}
 }
