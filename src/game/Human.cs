@@ -1722,6 +1722,22 @@ namespace game {
 		}
 
 		/// <summary>
+		/// 店員部屋・厨房で作業を始める (始めていれば何もしない)
+		/// </summary>
+		private void StartBackyardWork(Shelf shelf, int seb) {
+			if (taskState_ == TASK_1_WORK) {
+				return;
+			}
+			ChangeTaskState(TASK_1_WORK);
+			FaceShelf(shelf);
+			ChangeSeb(seb);
+			AddShelfUser(shelf);
+			if (shelf.backyardP_ == null) {
+				shelf.backyardP_ = new int[] { 0, 0, 0, 0, 0, -1 };
+			}
+		}
+
+		/// <summary>
 		/// 店員部屋の仕事：作業をくり返し (Shelf.Update の backyardP_ が進めて、たまるとアイテムを落とす)
 		/// command[2] が残りの回数
 		/// </summary>
@@ -1730,15 +1746,7 @@ namespace game {
 			if (shelf == null) {
 				return true;
 			}
-			if (taskState_ != TASK_1_WORK) {
-				ChangeTaskState(TASK_1_WORK);
-				FaceShelf(shelf);
-				ChangeSeb(17);
-				AddShelfUser(shelf);
-				if (shelf.backyardP_ == null) {
-					shelf.backyardP_ = new int[] { 0, 0, 0, 0, 0, -1 };
-				}
-			}
+			StartBackyardWork(shelf, 17);
 			if (shelf.backyardP_[0] != 0) {
 				return false;
 			}
@@ -1761,15 +1769,7 @@ namespace game {
 			if (shelf == null) {
 				return true;
 			}
-			if (taskState_ != TASK_1_WORK) {
-				ChangeTaskState(TASK_1_WORK);
-				FaceShelf(shelf);
-				ChangeSeb(18);
-				AddShelfUser(shelf);
-				if (shelf.backyardP_ == null) {
-					shelf.backyardP_ = new int[] { 0, 0, 0, 0, 0, -1 };
-				}
-			}
+			StartBackyardWork(shelf, 18);
 			if (shelf.backyardP_[0] != 0) {
 				return false;
 			}
