@@ -6,6 +6,7 @@ using main;
 using data;
 using kairo.unity.util;
 using Xunit;
+using static tests.Game;
 
 namespace tests
 {
@@ -17,19 +18,9 @@ namespace tests
 	/// </summary>
 	public class BuildTests
 	{
-		private static AppData Ad
-		{
-			get { return AppData.GetInstance(); }
-		}
-
 		private static Map NowMap
 		{
 			get { return Ad.GetNowMap(); }
-		}
-
-		private static long Money
-		{
-			get { return Ad.save_.lngs[AppData.SAVEL_MONEY]; }
 		}
 
 		/// <summary>Moves the cursor with the keys (right/left: x, up/down: y); a window that comes up on the way is closed.</summary>

@@ -16,6 +16,21 @@ namespace tests
 		public static readonly string SaveDir = Path.Combine(Path.GetTempPath(), "program-tests-" + Guid.NewGuid().ToString("N"));
 		private static main.Main app_;
 
+		public static main.AppData Ad
+		{
+			get { return main.AppData.GetInstance(); }
+		}
+
+		public static game.UserData Ud
+		{
+			get { return game.UserData.GetInstance(); }
+		}
+
+		public static long Money
+		{
+			get { return Ad.save_.lngs[main.AppData.SAVEL_MONEY]; }
+		}
+
 		/// <summary>Starts the game once, and again after a test ended it.</summary>
 		public static main.Main Start()
 		{

@@ -5,6 +5,7 @@ using game;
 using main;
 using kairo.unity.ui;
 using Xunit;
+using static tests.Game;
 
 namespace tests
 {
@@ -14,21 +15,6 @@ namespace tests
 	/// </summary>
 	public class TownLifeTests
 	{
-		private static AppData Ad
-		{
-			get { return AppData.GetInstance(); }
-		}
-
-		private static UserData Ud
-		{
-			get { return UserData.GetInstance(); }
-		}
-
-		private static long Money
-		{
-			get { return Ad.save_.lngs[AppData.SAVEL_MONEY]; }
-		}
-
 		/// <summary>The mayor's term runs out: the monthly term update (GameForm, 15 o'clock) opens the election.</summary>
 		private static void OpenElection()
 		{

@@ -6,6 +6,7 @@ using main;
 using kairo.unity.surface;
 using kairo.unity.ui;
 using Xunit;
+using static tests.Game;
 
 namespace tests
 {
@@ -15,21 +16,6 @@ namespace tests
 	/// </summary>
 	public class TownTests
 	{
-		private static AppData Ad
-		{
-			get { return AppData.GetInstance(); }
-		}
-
-		private static UserData Ud
-		{
-			get { return UserData.GetInstance(); }
-		}
-
-		private static long Money
-		{
-			get { return Ad.save_.lngs[AppData.SAVEL_MONEY]; }
-		}
-
 		/// <summary>A new game, the first store on the vacant lot (4,4), then to the town, browsing (TownForm.STATE_MAIN).</summary>
 		private static void ToTown()
 		{
