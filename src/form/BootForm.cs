@@ -27,7 +27,6 @@ namespace form
 		// 画像・スプライト・音の数
 		public const int RES_IMG_NUM = 1024;
 		public const int RES_SEB_NUM = 256;
-		private const int RES_SOUND_NUM = 64;
 
 		private AppData apdat_;
 		private FormManager formMan_;

@@ -245,11 +245,6 @@ namespace main
 		#endregion
 
 		#region お金
-		public long GetMoney()
-		{
-			return save_.lngs[SAVEL_MONEY];
-		}
-
 		public bool ChPayMoney(long value)
 		{
 			return save_.lngs[SAVEL_MONEY] >= value;
