@@ -44,6 +44,8 @@ namespace tests
 			RunUntil(() => ad.frmGame_.GetTimeDayDispHour() == 5, 1500);
 			Assert.Equal(money - upkeep - wages, ad.save_.lngs[AppData.SAVEL_MONEY]);
 			Assert.Equal(wagesBooked + wages, ud.records_[month][2][1]);
+			// a talk that comes up at that time covers the popup until it is closed
+			Game.CloseTalks(2);
 			Assert.True(Game.Shows("維持費 " + AppData.CommaSeparate(upkeep + wages) + "円"));
 		}
 
