@@ -103,19 +103,38 @@ namespace tests
 		}
 
 		[Fact]
-		public void ANewGameTakesOverTheManagerAndPointsOfAFinishedGame()
+		public void TheEndingOfYear15LeavesACarryOverThatANewGameTakes()
 		{
 			Game.ToStore();
 			AppData ad = AppData.GetInstance();
 			UserData udat = UserData.GetInstance();
 			GuestData hero = FindHero(udat);
 			hero.lv_ = 12;
-			udat.researchPoint_[0] = 1234;
-			// the game in slot 2 is finished: its carry-over goes to the system data
+			ad.shelfData_[0].lv_ = 7;
+			ad.goodsData_[0].lv_ = 9;
+			// the game in slot 2 plays on from the last hour of year 15 into year 16
 			AppData.currentSaveSlot_ = 1;
-			udat.SetContinueGameData();
+			ad.save_.ints[AppData.SAVEI_YEAR] = AppData.ENDING_YEAR - 1;
+			ad.save_.ints[AppData.SAVEI_MONTH] = 11;
+			ad.save_.ints[AppData.SAVEI_WEEK] = AppData.WEEKDAY_NUM - 1;
+			ad.save_.ints[AppData.SAVEI_TIME] = AppData.DAY_FRAME - 100;
 			try
 			{
+				for (int i = 0; i < 20 && ad.save_.ints[AppData.SAVEI_YEAR] < AppData.ENDING_YEAR; i++)
+				{
+					Game.CloseTalks();
+					Game.Frames(10);
+				}
+				Assert.Equal(AppData.ENDING_YEAR, ad.save_.ints[AppData.SAVEI_YEAR]);
+				Game.PassUntil("15年間のお店経営、おつかれさまでし");
+				// the next year ends without the ending
+				Game.CloseWindows();
+				ad.save_.ints[AppData.SAVEI_MONTH] = 11;
+				ad.save_.ints[AppData.SAVEI_WEEK] = AppData.WEEKDAY_NUM - 1;
+				ad.save_.ints[AppData.SAVEI_TIME] = AppData.DAY_FRAME - 1;
+				ad.frmGame_.ProgressTime(AppData.FRAME_TIME1, 0);
+				Assert.Equal(AppData.ENDING_YEAR + 1, ad.save_.ints[AppData.SAVEI_YEAR]);
+				Assert.Equal(1, ad.eventNum_[AppData.EVENT_ED_1]);
 				Game.IsRestartNeeded = true;
 				Game.Start();
 				kfw.panel.MainPanel.Answers.Enqueue("テスト店長");
@@ -129,7 +148,6 @@ namespace tests
 				Game.Keys(Game.DOWN, Game.DOWN, Game.DOWN, Game.DOWN, Game.DOWN, Game.SELECT);
 				Game.Frames(30);
 				Assert.IsType<TownForm>(FormManager.GetInstance().GetCurrentForm());
-				Assert.Equal(1234, udat.researchPoint_[0]);
 				for (int i = 0; i < 6 && !Game.Shows("どこに建てますか"); i++)
 				{
 					Game.Press(Game.SELECT);
@@ -141,8 +159,10 @@ namespace tests
 				Game.Press(Game.SELECT);
 				Game.Frames(10);
 				Assert.Single(ad.maps_);
-				// the new game's manager has the level carried over (a new manager starts at 5)
+				// the new game's manager, shelves and goods have the levels carried over (a new manager starts at 5)
 				Assert.Equal(12, FindHero(udat).lv_);
+				Assert.Equal(7, ad.shelfData_[0].lv_);
+				Assert.Equal(9, ad.goodsData_[0].lv_);
 			}
 			finally
 			{
