@@ -110,6 +110,7 @@ namespace tests
 			UserData udat = UserData.GetInstance();
 			GuestData hero = FindHero(udat);
 			hero.lv_ = 12;
+			udat.researchPoint_[0] = 1234;
 			ad.shelfData_[0].lv_ = 7;
 			ad.goodsData_[0].lv_ = 9;
 			// the game in slot 2 plays on from the last hour of year 15 into year 16
@@ -120,12 +121,14 @@ namespace tests
 			ad.save_.ints[AppData.SAVEI_TIME] = AppData.DAY_FRAME - 100;
 			try
 			{
-				for (int i = 0; i < 20 && ad.save_.ints[AppData.SAVEI_YEAR] < AppData.ENDING_YEAR; i++)
+				for (int i = 0; i < 200 && ad.save_.ints[AppData.SAVEI_YEAR] < AppData.ENDING_YEAR; i++)
 				{
 					Game.CloseTalks();
-					Game.Frames(10);
+					Game.Frames(1);
 				}
 				Assert.Equal(AppData.ENDING_YEAR, ad.save_.ints[AppData.SAVEI_YEAR]);
+				// the coins of the year's turn are carried over (the store may find more after it)
+				int coins = udat.researchPoint_[0];
 				Game.PassUntil("15年間のお店経営、おつかれさまでし");
 				// the next year ends without the ending
 				Game.CloseWindows();
@@ -148,6 +151,7 @@ namespace tests
 				Game.Keys(Game.DOWN, Game.DOWN, Game.DOWN, Game.DOWN, Game.DOWN, Game.SELECT);
 				Game.Frames(30);
 				Assert.IsType<TownForm>(FormManager.GetInstance().GetCurrentForm());
+				Assert.Equal(coins, udat.researchPoint_[0]);
 				for (int i = 0; i < 6 && !Game.Shows("どこに建てますか"); i++)
 				{
 					Game.Press(Game.SELECT);
