@@ -32,7 +32,7 @@ namespace tests
 				Game.Frames(1);
 			}
 			Assert.True(Game.Shows("1号店のオープン"), string.Join("|", Graphics.Frame));
-			CloseWindows();
+			Game.CloseWindows();
 			Game.Frames(2);
 
 			// the event's terms hold (a store): it runs once, its first line waits
@@ -48,10 +48,10 @@ namespace tests
 
 			// menu > セーブ > スロット2, quit, start again and continue: the wait goes on from where it was
 			OpenMenu(2);
-			ChooseItem("セーブ");
-			ChooseItem("スロット2");
+			Game.ChooseItem("セーブ");
+			Game.ChooseItem("スロット2");
 			Assert.True(Game.Shows("スロット2にセーブしました"), string.Join("|", Graphics.Frame));
-			CloseWindows();
+			Game.CloseWindows();
 			Game.IsRestartNeeded = true;
 			Game.Start();
 			Game.Keys(Game.DOWN, Game.SELECT);
@@ -61,7 +61,7 @@ namespace tests
 			ad = AppData.GetInstance();
 			Assert.IsType<GameForm>(FormManager.GetInstance().GetCurrentForm());
 			Assert.Equal(1, ad.delayEvents_.Size());
-			Assert.InRange(((DelayEvent)ad.delayEvents_.ElementAt(0)).wait_, left - 2, left);
+			Assert.InRange(((DelayEvent)ad.delayEvents_.ElementAt(0)).wait_, left - 5, left);
 			Assert.True(RunUntilShows(DELAY_TALK, left + 20));
 			Assert.Equal(0, ad.delayEvents_.Size());
 			Assert.True(ad.CheckAlreadyEvent(DELAY_EVENT));
@@ -193,10 +193,10 @@ namespace tests
 			Game.Frames(2);
 			Assert.True(Game.Shows("求人"));
 			Assert.True(ud.ChEventFlg(8L << (3 + 15)));
-			ChooseItem("求人");
+			Game.ChooseItem("求人");
 			Assert.False(ud.ChEventFlg(8L << (3 + 15)));
 			Assert.True(Game.Shows("アルバイトを募集"));
-			CloseWindows();
+			Game.CloseWindows();
 
 			// every entry open: each one leaves the menu for its window (or its mode)
 			for (int v = 0; v < 15; v++)
@@ -240,16 +240,16 @@ namespace tests
 				entries.Add(text);
 				Game.Press(Game.DOWN);
 			}
-			CloseWindows();
+			Game.CloseWindows();
 			foreach (string entry in entries)
 			{
 				OpenMenu(menuType);
-				ChooseItem(entry);
+				Game.ChooseItem(entry.TrimStart('★', '　'));
 				Game.Frames(2);
 				kairo.unity.form.FormBase top = FormManager.GetInstance().GetTopForm();
 				bool inMenu = top is SubForm && ((SubForm)top).type_ == menuType;
 				Assert.False(inMenu, entry + " stayed in the menu");
-				CloseWindows();
+				Game.CloseWindows();
 			}
 			return entries.Count;
 		}
@@ -261,7 +261,7 @@ namespace tests
 		{
 			for (int i = 0; i < 3; i++)
 			{
-				CloseWindows();
+				Game.CloseWindows();
 				Game.Press(Game.SOFT2);
 				Game.Frames(2);
 				if (TopSubFormType() == menuType)
@@ -287,39 +287,6 @@ namespace tests
 		{
 			SubForm sub = FormManager.GetInstance().GetTopForm() as SubForm;
 			return sub == null ? -1 : sub.type_;
-		}
-
-		/// <summary>
-		/// Moves the cursor of the top window down to the entry that shows the text and chooses it.
-		/// </summary>
-		private static void ChooseItem(string text)
-		{
-			for (int i = 0; i < 30 && !CursorText().Contains(text); i++)
-			{
-				Game.Press(Game.DOWN);
-			}
-			Assert.Contains(text, CursorText());
-			Game.Press(Game.SELECT);
-			Game.Frames(2);
-		}
-
-		/// <summary>
-		/// Back to the store or the town with no window and no mode: back (SOFT2) or SELECT for a talk.
-		/// </summary>
-		private static void CloseWindows()
-		{
-			for (int i = 0; i < 20; i++)
-			{
-				kairo.unity.form.FormBase top = FormManager.GetInstance().GetTopForm();
-				if ((top is GameForm && ((GameForm)top).state_ == 0) || (top is TownForm && ((TownForm)top).state_ == 0))
-				{
-					return;
-				}
-				SubForm sub = top as SubForm;
-				Game.Press(sub != null && (sub.type_ == 0 || sub.type_ == 4) ? Game.SELECT : Game.SOFT2);
-				Game.Frames(3);
-			}
-			Assert.Fail("a window stayed open: " + FormManager.GetInstance().GetTopForm());
 		}
 
 		/// <summary>

@@ -139,12 +139,12 @@ namespace tests
 			}
 		}
 
-		/// <summary>Closes the windows on top (talks, cut-ins, notices) with the select key.</summary>
+		/// <summary>Closes the windows on top: talks and notices with the select key, menus and lists with their back key (SOFT2).</summary>
 		public static void CloseWindows()
 		{
-			for (int i = 0; i < 20 && form.FormManager.GetInstance().GetTopForm() is form.SubForm; i++)
+			for (int i = 0; i < 20 && form.FormManager.GetInstance().GetTopForm() is form.SubForm sub; i++)
 			{
-				Press(SELECT);
+				Press(sub.type_ == 0 || sub.type_ == 4 ? SELECT : SOFT2);
 				Frames(5);
 			}
 			Frames(2);

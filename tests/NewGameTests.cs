@@ -60,7 +60,9 @@ namespace tests
 			Game.Keys(Game.SELECT);
 			Game.Frames(10);
 			Assert.Empty(ad.maps_);
-			Assert.False(Game.Shows("新規出店"));
+			// its window: what stands there, no store to open
+			Assert.Equal(9, ((SubForm)FormManager.GetInstance().GetTopForm()).type_);
+			Assert.True(Game.Shows("公民館"), Game.Screen());
 		}
 	}
 }

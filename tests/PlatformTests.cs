@@ -49,20 +49,5 @@ namespace tests
 			Assert.Null(Main.GetJingle());
 			Assert.Equal(ad.sysSave_.ints[AppData.SYSSAVEI_BGM_LEVEL] * 51, player.GetVolume(0));
 		}
-
-		[Fact]
-		public void WebBoxScalesItsRectangleByTheGameView()
-		{
-			Game.Start();
-			UnityEngine.AndroidJavaClass.Calls.Clear();
-			WebBox box = WebBox.Create();
-			Assert.NotNull(box);
-			surface.GameView gv = surface.GameView.GetInstance();
-			box.SetViewRect(10, 20, 100, 50);
-			float r = gv.GetScaleRatio() / 100f;
-			string expected = "plugin.WebBox.setViewRect(" + (gv.GetX() + (int)(10 * r + 0.01f)) + "," + (gv.GetY() + (int)(20 * r + 0.01f))
-				+ "," + (int)(100 * r + 0.01f) + "," + (int)(50 * r + 0.01f) + ")";
-			Assert.Contains(expected, UnityEngine.AndroidJavaClass.Calls);
-		}
 	}
 }

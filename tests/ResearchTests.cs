@@ -78,7 +78,7 @@ namespace tests
 			SkipTo(8 * HOUR_TIME - HOUR_TIME / 4);
 			RunUntil(() => record[0] > record[1], 600);
 			Assert.True(record[0] > record[1]);
-			CloseWindows();
+			Game.CloseWindows();
 			// a manager is hired (script 45) and a second store opens: town > menu > 出店 > 出店する > the first store form
 			GuestData manager = GuestData.CreateClerkData(ad.guestData_[12], true, false);
 			udat.EmployClerk(manager);
@@ -94,7 +94,7 @@ namespace tests
 			Assert.Equal(158, TopWindowType());
 			Game.Keys(Game.SELECT);
 			Game.Frames(10);
-			CloseWindows();
+			Game.CloseWindows();
 			Assert.Equal(2, ad.maps_.Length);
 			Assert.Equal(1, udat.nowMapIndex_);
 			// back to the first store: menu > 店を任せる > the new manager > はい
@@ -147,7 +147,7 @@ namespace tests
 			RunUntil(() => item.haveNum_ > have, 300, true);
 			Assert.True(item.haveNum_ > have);
 			int inHand = item.haveNum_;
-			CloseWindows();
+			Game.CloseWindows();
 
 			// menu > アイテム (its menu opens with script 23,5) > the item: the store waits for a place to use it
 			udat.OnEventFlg(8L << 5);
@@ -212,7 +212,7 @@ namespace tests
 			Map map = ad.maps_[0];
 			// new customers hear of the store (script 20) and the advertising menu opens; hearts to pay with (script 1)
 			udat.ChNewCustomerCome();
-			CloseWindows();
+			Game.CloseWindows();
 			udat.AddResearchPoint(1, 500);
 			int hearts = udat.researchPoint_[1];
 			GuestData guest = null;
@@ -236,7 +236,7 @@ namespace tests
 			Assert.Equal(hearts - guest.GetInviteExp(), udat.researchPoint_[1]);
 			Assert.Equal(1, udat.invite_[UserData.INVITE_0_FLAG]);
 			Assert.Equal(index, udat.invite_[UserData.INVITE_1_HUMAN_INDEX]);
-			CloseWindows();
+			Game.CloseWindows();
 
 			// two hours after opening the guest comes with the event's talk and the guest's own, and the camera goes to the guest
 			int hour = udat.shopManageP_[UserData.MANAGEP_SHILE_1ST_3RD_OPEN] + 2;
@@ -272,16 +272,6 @@ namespace tests
 		}
 
 		//--------------------------------------------------
-
-		/// <summary>Closes the windows on top of the store: talks and notices with SELECT, the menu with its back key.</summary>
-		private static void CloseWindows()
-		{
-			for (int i = 0; i < 10 && !(FormManager.GetInstance().GetTopForm() is GameForm); i++)
-			{
-				Game.Press(TopWindowType() == 2 ? Game.SOFT2 : Game.SELECT);
-				Game.Frames(10);
-			}
-		}
 
 		// 1 hour of game time (a day is AppData.WEEKDAY_NUM * AppData.DAY_FRAME, 24 hours)
 		private const int HOUR_TIME = AppData.WEEKDAY_NUM * AppData.DAY_FRAME / 24;

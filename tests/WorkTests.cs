@@ -170,29 +170,11 @@ namespace tests
 			}, 1500);
 		}
 
-		[Fact]
-		public void AHireWithTooLittleMoneyIsRefused()
-		{
-			Game.ToStore();
-			AppData ad = AppData.GetInstance();
-			UserData ud = UserData.GetInstance();
-			// the applicant's window, as the end of a 求人 opens it
-			ad.Push(new SubForm(42));
-			Game.Frames(3);
-			SubForm window = (SubForm)FormManager.GetInstance().GetTopForm();
-			int clerks = ud.clerkDataList_.Size();
-			ad.save_.lngs[AppData.SAVEL_MONEY] = window.guestData_.GetSallary() - 1;
-			Game.Keys(Game.SELECT);
-			Assert.Equal(clerks, ud.clerkDataList_.Size());
-			Assert.Same(window, FormManager.GetInstance().GetTopForm());
-			Assert.True(Game.Shows("お金が足りません"));
-		}
-
 		/// <summary>Sets the store's clock (a day of the store is a month: four weeks of WEEK_SECOND), as the debug menu sets the date.</summary>
 		private static void SetClock(int hour, int minute)
 		{
 			AppData ad = AppData.GetInstance();
-			int time = hour * AppData.ONEHOUR_FRAMENUM + minute * AppData.ONEHOUR_FRAMENUM / 60;
+			int time = (hour * 60 + minute) * AppData.MINUTE_C_FRAME;
 			ad.save_.ints[AppData.SAVEI_WEEK] = time / AppData.WEEK_SECOND;
 			ad.save_.ints[AppData.SAVEI_TIME] = time % AppData.WEEK_SECOND;
 		}

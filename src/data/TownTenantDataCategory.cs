@@ -93,7 +93,7 @@ namespace data
 			int[][] footprint = MapchipTownData.DRAWTYPE_ADDRESS[build.GetMapchipTownData().drawType_];
 			for (int i = 0; i < footprint.Length; i++)
 			{
-				if (!apdat.frmTown_.ChBuild(address[0] + footprint[i][0], address[1] + footprint[i][1], false, false))
+				if (!apdat.frmTown_.ChBuild(address[0] + footprint[i][0], address[1] + footprint[i][1], false, false, null, 0))
 				{
 					return;
 				}

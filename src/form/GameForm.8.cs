@@ -1,12 +1,47 @@
 using kairo.unity.surface;
 using game;
+using main;
 using surface;
 
 namespace form
 {
-	/// <summary>ゲーム画面のタッチ (TownForm と同じ: 押したところにカーソル、カーソルのマスをもう一度タップで決定)</summary>
+	/// <summary>ゲーム画面の拡大率とタッチ (タッチは TownForm と同じ: 押したところにカーソル、カーソルのマスをもう一度タップで決定)</summary>
 	public partial class GameForm : MyFormBase
 	{
+		/// <summary>拡大率 (%)</summary>
+		public int scale_;
+
+		public void SetScale(int scale)
+		{
+			scale_ = AppData.Clamp(scale, GetScaleMin(), GetScaleMax());
+		}
+
+		public int GetScaleMin()
+		{
+			if (view_.GetGameWidth() > 240)
+			{
+				return 75;
+			}
+			return 60;
+		}
+
+		public int GetScaleMax()
+		{
+			return 200;
+		}
+
+		/// <summary>今の拡大率で画面に映るマップの幅</summary>
+		public int GetGameWidth()
+		{
+			return view_.GetGameWidth() * 100 / scale_;
+		}
+
+		/// <summary>今の拡大率で画面に映るマップの高さ</summary>
+		public int GetGameHeight()
+		{
+			return view_.GetGameHeight() * 100 / scale_;
+		}
+
 		// 押したときにカーソルのあるマスを押したか (離したときに決定キーにする)
 		private bool isClickOk_;
 

@@ -50,9 +50,6 @@ namespace form
 		/// <summary>ゲーム画面</summary>
 		public ViewManager view_;
 
-		/// <summary>拡大率 (%)</summary>
-		public int scale_;
-
 		// ソフトキーの文字 (左, 右, 3つめ, 4つめ)
 		private string[] softLabel_ = new string[4];
 
@@ -127,40 +124,6 @@ namespace form
 		}
 
 		//--------------------------------------------------
-		// 拡大率
-
-		public void SetScale(int scale)
-		{
-			scale_ = AppData.Clamp(scale, GetScaleMin(), GetScaleMax());
-		}
-
-		public int GetScaleMin()
-		{
-			if (view_.GetGameWidth() > 240)
-			{
-				return 75;
-			}
-			return 60;
-		}
-
-		public int GetScaleMax()
-		{
-			return 200;
-		}
-
-		/// <summary>今の拡大率で画面に映るマップの幅</summary>
-		public int GetGameWidth()
-		{
-			return view_.GetGameWidth() * 100 / scale_;
-		}
-
-		/// <summary>今の拡大率で画面に映るマップの高さ</summary>
-		public int GetGameHeight()
-		{
-			return view_.GetGameHeight() * 100 / scale_;
-		}
-
-		//--------------------------------------------------
 		// 時間
 
 		/// <summary>
@@ -171,7 +134,7 @@ namespace form
 			AppData apdat = AppData.GetInstance();
 			int dayFrame = AppData.WEEK_SECOND * AppData.WEEKDAY_NUM;
 			int now = apdat.save_.ints[AppData.SAVEI_TIME] + AppData.WEEK_SECOND * apdat.save_.ints[AppData.SAVEI_WEEK];
-			int morning = MORNING_HOUR * AppData.ONEHOUR_FRAMENUM;
+			int morning = MORNING_HOUR * AppData.ONEHOUR_FRAMENUM * AppData.FRAME_TIME1;
 			return (morning - now + dayFrame) % dayFrame;
 		}
 
@@ -275,7 +238,7 @@ namespace form
 					break;
 				case data.ItemData.TP_3_CHARGESPEEDUP:
 					// ハートを出す間隔が縮む (Shelf.GetEffRangeInterval)。棚の更新ごとに減る
-					shelf.itemUseChageSpeedUpCnt_ = itemData.useValue_ * AppData.ONEHOUR_FRAMENUM / AppData.FRAME_TIME1;
+					shelf.itemUseChageSpeedUpCnt_ = itemData.useValue_ * AppData.ONEHOUR_FRAMENUM;
 					break;
 				case data.ItemData.TP_4_STOCKUP:
 					shelf.goods_[game.Shelf.GOODS_STOCK_UP] = AppData.ClampMax(shelf.goods_[game.Shelf.GOODS_STOCK_UP] + itemData.useValue_, ITEMUSE_STOCK_MAX - shelf.GetShelfData().stockMax_);

@@ -432,15 +432,6 @@ namespace form
 				case 132:
 					if (IntValue(value) == 0)
 					{
-						// 雇うには給料 (毎月5時に払う) を払えるお金がいる
-						if (!apdat_.ChPayMoney(guestData_.GetSallary()))
-						{
-							notice_ = "お金が足りません";
-							int cursor = cursor_;
-							BuildWindow();
-							cursor_ = cursor;
-							return;
-						}
 						udat_.EmployClerk(guestData_);
 						string place = (guestData_.map_ == null) ? "控室" : (guestData_.map_.mapIndex_ + 1) + "号店";
 						apdat_.AddPopupMessage(14, GuestData.GetName12(guestData_) + "\t" + place);

@@ -348,7 +348,6 @@ namespace game {
 			buyInterestMeter_ = new int[3];
 			buyList_ = new FastVector();
 			haveIconValue_ = new int[][] { new int[2], new int[2] };
-			charaDataId_ = -1;
 			insertScriptIndex_ = -1;
 			workId_ = -1;
 			haveObj_ = -1;

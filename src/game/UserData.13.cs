@@ -202,7 +202,7 @@ namespace game
 					{
 						continue;
 					}
-					if (!apdat_.frmTown_.ChBuild(x, y, false, false))
+					if (!apdat_.frmTown_.ChBuild(x, y, false, false, null, 0))
 					{
 						continue;
 					}

@@ -532,22 +532,14 @@ namespace main
 		#endregion
 
 		#region ポップアップ
-		// ポップアップの文面。<x> に引数 (タブ区切りの1つ目), <y> に2つ目が入る
-		private static string[] POPUP_MESSAGE = {
-			"<x>", "<x>", "<x>を手に入れた", "<x>円の収入", "ハート+<x>", "コイン+<x>",
-			"維持費 <x>", "<x>が設置できるようになった", "<x>が誘致できるようになった", "<x>が販売できるようになった",
-			"<x>を手に入れた", "<x>を<y>個手に入れた", "<x>", "<x>", "<x>を雇った (<y>)", "<x>の作り方を覚えた",
-			"<x>が使えるようになった", "<x>が登場した", "<x>", "評判+<x>", "仕入れ <x>個 <y>円", "<x>が誘致された",
-			"ショップにアイテムが入荷した", "<x>", "営業時間 <x> が選べるようになった" };
 		private FastVector popupMessages_;
 		private const int POPUP_TIME = 60;
 
 		public void AddPopupMessage(int type, string arg)
 		{
-			string[] args = arg == null ? new string[0] : StringUtil.Split(arg, "\t");
-			string text = type >= 0 && type < POPUP_MESSAGE.Length ? POPUP_MESSAGE[type] : "<x>";
-			text = StringUtil.Replace(text, "<x>", args.Length > 0 ? args[0] : "");
-			text = StringUtil.Replace(text, "<y>", args.Length > 1 ? args[1] : "");
+			// 文面は UserData.PUP_STR、<0> <1> に引数 (タブ区切り)。<money> などはアイコン (絵は無い)
+			string text = form.MyFormBase.LT(UserData.PUP_STR[type], arg ?? "");
+			text = text.Replace("<money>", "").Replace("<heart>", "").Replace("<coin>", "");
 			popupMessages_.AddElement(new object[] { text, new int[] { POPUP_TIME, type } });
 		}
 
@@ -721,8 +713,9 @@ namespace main
 		public const int MINUTE_M_TIMEDAY = 60;
 		public const int HOUR_M_TIMEDAY = 24;
 		public const int DAY_M_TIMEDAY = 1;
-		public const int ONEHOUR_FRAMENUM = MINUTE_C_FRAME * MINUTE_M_TIMEDAY;
 		public const int FRAME_TIME1 = 20;
+		// 1時間のフレーム数 (1フレームに時刻が FRAME_TIME1 進む)
+		public const int ONEHOUR_FRAMENUM = MINUTE_C_FRAME * MINUTE_M_TIMEDAY / FRAME_TIME1;
 
 		public static int[][] DIRECT = { new int[] { 0, 1 }, new int[] { 1, 0 }, new int[] { 0, -1 }, new int[] { -1, 0 } };
 		public static int[][] DIRECT_RECT = {

@@ -102,9 +102,10 @@ namespace surface
 		{
 			screen_ = g;
 			GameView view = GetInstance();
-			global::form.MyFormBase screenForm = (global::form.MyFormBase)global::form.FormManager.GetInstance().GetCurrentForm();
-			int srcW = screenForm.GetGameWidth();
-			int srcH = screenForm.GetGameHeight();
+			global::form.TownForm town = global::form.FormManager.GetInstance().GetCurrentForm() as global::form.TownForm;
+			global::form.GameForm game = global::form.FormManager.GetInstance().GetCurrentForm() as global::form.GameForm;
+			int srcW = town != null ? town.GetGameWidth() : game.GetGameWidth();
+			int srcH = town != null ? town.GetGameHeight() : game.GetGameHeight();
 			for (int i = 0; i < delayTouches_.Size(); i++)
 			{
 				TouchComponent c = (TouchComponent)delayTouches_.ElementAt(i);

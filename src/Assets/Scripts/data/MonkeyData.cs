@@ -7,17 +7,13 @@ namespace Assets.Scripts.data
 	{
 		/// <summary>
 		/// セーブデータの写しを外部の保存領域に書く。
-		/// この環境ではセーブフォルダ ($PROGRAM_SAVE_DIR、既定は save/) の extern ファイル
+		/// この環境では外部の保存領域がないので、レコードストアのセーブの後ろのレコードに書く
 		/// </summary>
 		public static void SaveDataToAndroidExternDir(byte[] data)
 		{
-			string folder = System.Environment.GetEnvironmentVariable("PROGRAM_SAVE_DIR");
-			if (string.IsNullOrEmpty(folder))
-			{
-				folder = "save";
-			}
-			System.IO.Directory.CreateDirectory(folder);
-			System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "extern"), data);
+			kairo.unity.io.RecordStore rs = kairo.unity.io.RecordStore.OpenRecordStore(main.AppData.RS_SYSTEM);
+			rs.WriteRecord(main.AppData.RSSYS_AUTO2 + 1, data);
+			rs.CloseRecordStore();
 		}
 	}
 }

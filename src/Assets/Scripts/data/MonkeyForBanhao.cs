@@ -16,19 +16,11 @@ namespace Assets.Scripts.data
 
 		/// <summary>
 		/// 初回起動時に保存領域を用意する。
-		/// この環境では写すデータはなく、セーブフォルダ ($PROGRAM_SAVE_DIR、既定は save/) があることだけ確かめる
+		/// この環境では写すデータはなく、保存領域はレコードストアが書くときに用意する
 		/// </summary>
 		public IEnumerator FirstTimeCopyStorage()
 		{
-			string folder = System.Environment.GetEnvironmentVariable("PROGRAM_SAVE_DIR");
-			if (string.IsNullOrEmpty(folder))
-			{
-				folder = "save";
-			}
-			if (!System.IO.Directory.Exists(folder))
-			{
-				System.IO.Directory.CreateDirectory(folder);
-			}
+			kairo.unity.io.RecordStore.OpenRecordStore(main.AppData.RS_SYSTEM).CloseRecordStore();
 			yield break;
 		}
 	}
