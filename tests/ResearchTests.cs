@@ -79,7 +79,9 @@ namespace tests
 			RunUntil(() => record[0] > record[1], 600);
 			Assert.True(record[0] > record[1]);
 			CloseWindows();
-			// a manager is hired (script 45) and a second store opens: town > menu > 出店 > 出店する > the first store form
+			// two managers are hired (script 45), the first of them for a second store that opens (and where he goes to work):
+			// town > menu > 出店 > 出店する > the first store form
+			udat.EmployClerk(GuestData.CreateClerkData(ad.guestData_[12], true, false));
 			GuestData manager = GuestData.CreateClerkData(ad.guestData_[12], true, false);
 			udat.EmployClerk(manager);
 			Assert.Same(first, manager.map_);

@@ -233,6 +233,10 @@ namespace tests
 			Assert.Equal(money - land - storeForm.openingCost_, Money);
 			Assert.Same(lot.store_, Ad.maps_[1].store_);
 			Assert.Equal(Store.TYPE_STORE_MY, lot.store_.type_);
+			// the manager hired for it leaves 1号店 and works there
+			Assert.Equal(1, Ad.maps_[1].clerkList_.Size());
+			Assert.NotNull(Ad.maps_[1].GetClerkManagerData());
+			Assert.Same(Ad.maps_[0].GetClerkManagerData(), Ud.GetHeroClerkData());
 			Game.CloseWindows();
 			Assert.IsType<GameForm>(FormManager.GetInstance().GetCurrentForm());
 			Assert.Equal(1, Ud.nowMapIndex_);
