@@ -76,6 +76,17 @@ namespace tests
 			Game.Frames(10);
 		}
 
+		/// <summary>The items in hand, as the items window lists them.</summary>
+		private static int HaveItems()
+		{
+			int n = 0;
+			for (int i = 0; i < Ad.itemData_.Length; i++)
+			{
+				n += Ad.itemData_[i].haveNum_;
+			}
+			return n;
+		}
+
 		/// <summary>A manager candidate hired, as the candidate's window (SubForm 130) does on yes.</summary>
 		private static void HireManager()
 		{
@@ -370,10 +381,13 @@ namespace tests
 
 			// walking, enemies and chests to the end: back with the treasures, or run home beaten
 			bool result = false;
+			int chests = 0;
+			int items = HaveItems();
 			for (int i = 0; i < 400 && Ud.searchP_[0] != 0; i++)
 			{
 				Game.Frames(10);
 				result |= Game.Shows("探索失敗") || Game.Shows("お宝");
+				chests = Math.Max(chests, Ud.searchTresureList_.Size());
 				if (!(FormManager.GetInstance().GetTopForm() is TownForm))
 				{
 					Game.Press(Game.SELECT);
@@ -387,6 +401,10 @@ namespace tests
 				Game.Frames(10);
 			}
 			Assert.True(result);
+			// a new game's staff come back from the first park with chests, each one an item in hand (SubForm 115)
+			Assert.True(chests > 0);
+			Assert.Equal(items + chests, HaveItems());
+			Assert.Equal(0, Ud.searchTresureList_.Size());
 			// the staff come back to work
 			Game.Frames(120);
 			Assert.Equal(clerks, map.clerkList_.Size());

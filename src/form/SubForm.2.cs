@@ -265,7 +265,12 @@ namespace form
 				case 115:
 					title_ = "お宝";
 					AddText(store_.name_);
-					AddText(LT("お宝 <0>個", (long)udat_.searchTresureList_.Size()));
+					GiveTreasures();
+					AddText(LT("お宝 <0>個", (long)treasureItems_.Size()));
+					for (int i = 0; i < treasureItems_.Size(); i++)
+					{
+						AddText(LT("<0>を手に入れました!", ((ItemData)treasureItems_.ElementAt(i)).name_));
+					}
 					break;
 				case 117:
 					title_ = "ライバル出現";
@@ -909,6 +914,29 @@ namespace form
 			int cursor2 = cursor_;
 			BuildWindow();
 			cursor_ = cursor2;
+		}
+
+		//--------------------------------------------------
+		// お宝 (115): 探索で見つけた宝箱 (searchTresureList_) を 1 個ずつ、宝箱の種類の落とし物 (行ったスタッフの先頭が拾う) としてアイテムにする
+
+		private FastVector treasureItems_;
+
+		private void GiveTreasures()
+		{
+			if (treasureItems_ != null)
+			{
+				return;
+			}
+			treasureItems_ = new FastVector();
+			for (int i = 0; i < udat_.searchTresureList_.Size(); i++)
+			{
+				Human human = new Human();
+				UserData.SetDispPlayerData(0, (GuestData)udat_.searchJoinList_.ElementAt(0), 0, 0, 0, human, 100);
+				ItemData itemData = Item.GetDropItemDataCategory(((int[])udat_.searchTresureList_.ElementAt(i))[0], human);
+				itemData.AddItem(true);
+				treasureItems_.AddElement(itemData);
+			}
+			udat_.searchTresureList_.RemoveAllElements();
 		}
 
 		//--------------------------------------------------
