@@ -278,6 +278,25 @@ namespace tests
 		}
 
 		[Fact]
+		public void TheAttractionListOffersTheTenantsOpenedForItAtTheirPrice()
+		{
+			ToTown();
+			// the book store opened for attraction, as event 186 does (script 39)
+			Ad.ExecuteScript(new int[][] { new int[] { 39, 7 } }, true, null, null, 0);
+			Game.CloseWindows();
+			Menu("誘致");
+			bool books = false;
+			for (int i = 0; i < 20; i++)
+			{
+				books |= Game.Selected("本屋  40,000");
+				Assert.False(Game.Selected("森") || Game.Selected("川") || Game.Selected("ライバル店") || Game.Selected("計画地"), Game.Screen());
+				Game.Keys(Game.DOWN);
+			}
+			Assert.True(books, Game.Screen());
+			Game.CloseWindows();
+		}
+
+		[Fact]
 		public void AnAttractedFacilityIsPaidForAndBuiltOrGivenUpAtTheMonthsEnd()
 		{
 			ToTown();
