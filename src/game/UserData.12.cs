@@ -152,7 +152,7 @@ namespace game
 		public static readonly int[] TOWNEVA_STARNUM = new int[] { 500, 1500, 3000, 6000, 10000 };
 		public static readonly string[] TOWNEVA_NAME = new string[] { "村", "町", "市", "都市", "大都市" };
 		public const int RIVAL_MONTH_WITHDRAWAL = 6;
-		// 最初のライバル店の強さ {-, -, 月の売上, 経営体力, 回復}: 開店したばかりの1号店 (最初の月の売上 約1万円、経営体力 100 余り) より少し弱い
+		// 最初のライバル店の強さ {-, -, 月の売上, 経営体力, 回復}: 開店したばかりの1号店 (最初の月の売上 約1万円) より売上が少し少なく、経営体力も低い
 		public static readonly long[] MRRIVALCOMMON_INITP = new long[] { 0, 0, 8000, 100, 10 };
 
 		// 市長
