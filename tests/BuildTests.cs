@@ -161,6 +161,19 @@ namespace tests
 		}
 
 		[Fact]
+		public void TheGoodsTheFirstStoreMakesSellableComesOneInHandAndIsShelvedOnDayOne()
+		{
+			Game.ToStore();
+			// the first store's script 40,5: 食パン can be sold, one of it in hand
+			GoodsData bread = Ad.goodsData_[5];
+			Assert.Equal(1, bread.haveNum_);
+			OpenBuild("冷蔵ケース", "食パン");
+			SelectAt(10, 10);
+			Assert.Same(bread, ShelfAt(11, 11, "冷蔵ケース").GetGoodsData());
+			Assert.Equal(0, bread.haveNum_);
+		}
+
+		[Fact]
 		public void PlacingIsRefusedNearTheDoorOutsideOnAShelfAndOffItsFloor()
 		{
 			Game.ToStore();

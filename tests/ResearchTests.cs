@@ -59,6 +59,9 @@ namespace tests
 			Game.ChooseItem(soap.name_);
 			Shelf shelf = PlaceShelf(map, soap);
 			Assert.NotNull(shelf);
+			// out of the build window (the first goods are still in hand)
+			Game.Keys(Game.SOFT2, Game.SOFT2);
+			Assert.True(FormManager.GetInstance().GetTopForm() is GameForm g && g.state_ == GameForm.STATE_MAIN, Game.Screen());
 
 			// a customer buys it: the goods gain experience
 			RunUntil(() => soap.exp_ > 0 || soap.lv_ > 1, 1000);

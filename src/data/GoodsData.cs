@@ -100,6 +100,8 @@ namespace data
 			if (state_ != state && state == 2)
 			{
 				new_ = true;
+				// 販売できるようになった商品は1つ手に入る (棚に並べられる)
+				AddGoods(1);
 			}
 			state_ = state;
 		}
