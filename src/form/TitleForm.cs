@@ -276,7 +276,8 @@ namespace form
 					break;
 				case STATE_NEW_FACE:
 					newGame_faceImg_ = index;
-					name_ = new panel.MainPanel(LT("店長の名前"), LT("店長"), 8).Show(canvas_);
+					// 引き継いだ主人公は、その名前を変更する
+					name_ = new panel.MainPanel(LT("店長の名前"), newGame_changeName_ ? GuestData.GetName12(GuestData.data_heroCharaData_) : LT("店長"), 8).Show(canvas_);
 					if (name_ == null || name_.Length == 0)
 					{
 						name_ = LT("店長");
@@ -337,6 +338,7 @@ namespace form
 		private void SetContinueSlot(int slot)
 		{
 			refrectContinueGameDataSlot_ = slot;
+			newGame_changeName_ = false;
 			for (int i = 0; i < apdat_.guestData_.Length; i++)
 			{
 				GuestData hero = apdat_.guestData_[i];
