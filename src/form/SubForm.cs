@@ -743,6 +743,11 @@ namespace form
 			{
 				return apdat_.save_.strs[0];
 			}
+			// 案内役 (市長) は今の市長
+			if (data == GuestData.data_winInfoCharaData_)
+			{
+				return udat_.GetMayorName();
+			}
 			return data == null ? null : GuestData.GetName12(data);
 		}
 
