@@ -425,5 +425,33 @@ namespace tests
 			Assert.True(Ad.frmTown_.IsNumManagerOpenStore());
 			Assert.Single(Ad.maps_);
 		}
+
+		[Fact]
+		public void ALeftStoresLotShowsItsIncomeAfterTheMonthsEnd()
+		{
+			ToTown();
+			HireManager();
+			Menu("出店");
+			Game.Keys(Game.SELECT);
+			Game.PassUntil("店の形式");
+			Game.Keys(Game.SELECT);
+			Game.CloseWindows();
+			// the first store (4,4) left to its manager
+			Game.Keys(Game.SOFT1, Game.LEFT);
+			Game.Frames(10);
+			Game.CloseWindows();
+			Game.Keys(Game.SOFT2);
+			Game.Choose("店を任せる");
+			Game.Keys(Game.SELECT, Game.SELECT);
+			Game.CloseWindows();
+			Game.Keys(Game.SELECT);
+			Game.CloseWindows();
+			ToMonthEnd();
+			GoTo(4, 4);
+			Game.Keys(Game.SELECT);
+			int[] left = (int[])Ud.storeLeaveList_.ElementAt(0);
+			Assert.Equal(1, left[9]);
+			Assert.True(Game.Shows("これまでの収入 " + AppData.CommaSeparate(left[10])), Game.Screen());
+		}
 	}
 }

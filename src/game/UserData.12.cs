@@ -922,7 +922,8 @@ namespace game
 						}
 						StoreWithdrawal(store, false);
 					}
-					if (type != Store.TYPE_NONE)
+					// 店のない自店舗のマスは任せたお店 (自店舗は出店で建つ)
+					if (type != Store.TYPE_NONE && type != Store.TYPE_STORE_MY)
 					{
 						Store.Build_store(type, x, y, null);
 					}
