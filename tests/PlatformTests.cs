@@ -37,6 +37,19 @@ namespace tests
 		}
 
 		[Fact]
+		public void ASoftKeyPressActsOnceThoughTheLabelChangesInTheFrame()
+		{
+			Game.ToStore();
+			Game.CloseWindows();
+			// the store switcher's 戻る (soft key 2) closes it; the メニュー that soft key 2 shows then stays shut
+			Game.Keys(Game.SOFT1);
+			Assert.Equal(GameForm.STATE_CHANGE_MAP, AppData.GetInstance().frmGame_.state_);
+			Game.Keys(Game.SOFT2);
+			Assert.Equal(GameForm.STATE_NONE, AppData.GetInstance().frmGame_.state_);
+			Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
+		}
+
+		[Fact]
 		public void AJingleMutesTheBgmAndGivesItBack()
 		{
 			Game.Start();

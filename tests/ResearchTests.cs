@@ -85,7 +85,8 @@ namespace tests
 			Assert.Same(first, manager.map_);
 			Game.Keys(Game.SOFT1, Game.RIGHT);
 			Game.Frames(30);
-			Game.Keys(Game.SOFT2);
+			// 戻る closes the map switch, then メニュー
+			Game.Keys(Game.SOFT2, Game.SOFT2);
 			Game.ChooseItem("出店");
 			Game.Frames(10);
 			Game.Keys(Game.SELECT);
@@ -101,7 +102,7 @@ namespace tests
 			Game.Keys(Game.SOFT1, Game.LEFT);
 			Game.Frames(30);
 			Assert.Equal(0, udat.nowMapIndex_);
-			Game.Keys(Game.SOFT2);
+			Game.Keys(Game.SOFT2, Game.SOFT2);
 			Game.ChooseItem("店を任せる");
 			Game.ChooseItem(GuestData.GetName12(manager));
 			Assert.True(Game.Shows("にお店を任せますか?"), string.Join("|", Graphics.Frame));

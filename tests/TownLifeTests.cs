@@ -92,8 +92,8 @@ namespace tests
 			Game.Keys(Game.SOFT1, Game.RIGHT);
 			Game.Frames(30);
 			Assert.IsType<TownForm>(FormManager.GetInstance().GetCurrentForm());
-			Game.Press(Game.SOFT2);
-			Game.Frames(3);
+			// 戻る closes the map switch, then メニュー
+			Game.Keys(Game.SOFT2, Game.SOFT2);
 			Game.Choose("市長室");
 			Assert.True(Game.Shows("予算 " + budget), string.Join("|", Graphics.Frame));
 			Game.Choose("増税");

@@ -440,7 +440,7 @@ namespace tests
 			Game.Keys(Game.SOFT1, Game.LEFT);
 			Game.Frames(10);
 			Game.CloseWindows();
-			Game.Keys(Game.SOFT2);
+			Game.Keys(Game.SOFT2, Game.SOFT2);
 			Game.Choose("店を任せる");
 			Game.Keys(Game.SELECT, Game.SELECT);
 			Game.CloseWindows();

@@ -289,8 +289,12 @@ namespace main
 			MyFormBase form = FormManager.GetInstance().GetTopForm() as MyFormBase;
 			if (form == null) return false;
 			string label = softLabels_[id];
-			if (canvas_.CheckKeyPulse(1 << 21) && label.Equals(form.GetLeftSoftLabel())) return true;
-			if (canvas_.CheckKeyPulse(1 << 22) && label.Equals(form.GetRightSoftLabel())) return true;
+			if ((canvas_.CheckKeyPulse(1 << 21) && label.Equals(form.GetLeftSoftLabel())) || (canvas_.CheckKeyPulse(1 << 22) && label.Equals(form.GetRightSoftLabel())))
+			{
+				// 押されたキーは一度だけ効く: 同じフレームでラベルが変わっても、もう押されていない
+				canvas_.DecideKeyState();
+				return true;
+			}
 			return false;
 		}
 		#endregion
