@@ -1,5 +1,5 @@
 // Stand-in for the kairo framework's FormManagerBase: the form stack, run one frame at a time.
-// Execute: PreUpdate, the top form's Init on its first frame on top, its Update, Updated.
+// Execute: the touches handed in since the last frame, PreUpdate, the top form's Init on its first frame on top, its Update, Updated.
 // OnDraw: PreDraw (a new frame: touch areas cleared), the stack drawn from the current form up, Drawn.
 // The current form is the screen form (ChangeCurrentForm); Push(parent, form) puts a window just above its parent,
 // so windows pushed one after another show in the order they were pushed.
@@ -36,6 +36,8 @@ namespace kairo.unity.ui {
 		private int pressY_;
 		private int lastX_;
 		private int lastY_;
+		// 渡されたﾀｯﾁ: ｷｰと同じく、次のﾌﾚｰﾑの中 (Execute) でﾌｫｰﾑに届く
+		private List<System.Action> touchQueue_ = new List<System.Action>();
 
 		protected FormManagerBase() {
 		}
@@ -143,6 +145,11 @@ namespace kairo.unity.ui {
 				IApplication.GetCurrentApp().Terminate();
 				return false;
 			}
+			List<System.Action> touches = touchQueue_;
+			touchQueue_ = new List<System.Action>();
+			foreach (System.Action touch in touches) {
+				touch();
+			}
 			PreUpdate();
 			FormBase top = GetTopForm();
 			if (top == null) return false;
@@ -232,8 +239,12 @@ namespace kairo.unity.ui {
 			touchOwners_.Add(drawingForm_);
 		}
 
-		// 画面 (x, y) の押す(0)・動かす(8)・離す(1): 最後に描いたﾌﾚｰﾑの一番上のﾌｫｰﾑの領域 (先に登録した領域が優先) に届ける
+		// 画面 (x, y) の押す(0)・動かす(8)・離す(1): 次のﾌﾚｰﾑで、最後に描いたﾌﾚｰﾑの一番上のﾌｫｰﾑの領域 (先に登録した領域が優先) に届ける
 		public void Touch(int type, int x, int y) {
+			touchQueue_.Add(() => DeliverTouch(type, x, y));
+		}
+
+		private void DeliverTouch(int type, int x, int y) {
 			FormBase top = GetTopForm();
 			if (top == null) return;
 			if (type == TOUCH_PRESS) {
@@ -269,8 +280,12 @@ namespace kairo.unity.ui {
 			}
 		}
 
-		// 画面 (x, y) を中心に2本指で広げる (amount > 0)・つまむ (amount < 0): その場所の領域に ﾋﾟﾝﾁ(12) を届ける
+		// 画面 (x, y) を中心に2本指で広げる (amount > 0)・つまむ (amount < 0): 次のﾌﾚｰﾑで、その場所の領域に ﾋﾟﾝﾁ(12) を届ける
 		public void Pinch(int x, int y, int amount) {
+			touchQueue_.Add(() => DeliverPinch(x, y, amount));
+		}
+
+		private void DeliverPinch(int x, int y, int amount) {
 			FormBase top = GetTopForm();
 			if (top == null) return;
 			for (int i = 0; i < touches_.Count; i++) {
