@@ -5,8 +5,8 @@
 // Commands:
 //   key NAME [N]          hold a key for N frames (default 1), then release it for one frame
 //                         NAME: LEFT UP RIGHT DOWN SELECT SOFT1 SOFT2 0-9 * #, or BACK (the phone's back key)
-//   touch X Y             press and release at virtual-screen coordinates (a frame after each)
-//   drag X1 Y1 X2 Y2 [N]  press at X1,Y1, move to X2,Y2 in N steps (default 5), release (a frame after each)
+//   touch X Y             press and release at virtual-screen coordinates (a frame after each, and one for a key the tap clicks)
+//   drag X1 Y1 X2 Y2 [N]  press at X1,Y1, move to X2,Y2 in N steps (default 5), release (a frame after each, as touch)
 //   pinch X Y AMOUNT      spread (AMOUNT > 0) or pinch (< 0) two fingers at X,Y (a frame after)
 //   wait N                run N frames
 //   screen                print the strings the last frame drew, one a line, with their x,y
@@ -150,6 +150,8 @@ namespace player {
 			fm.Touch(1, x, y);
 			if (app_.IsTerminated()) return;
 			RunFrame(0);
+			// ﾀｯﾁはﾌﾚｰﾑの中で届き、ﾀｯﾁが押したｷｰ (KeyClick) は次のﾌﾚｰﾑで効く
+			if (!app_.IsTerminated()) RunFrame(0);
 		}
 
 		private static void Drag(int x1, int y1, int x2, int y2, int steps) {
@@ -165,6 +167,7 @@ namespace player {
 			if (app_.IsTerminated()) return;
 			fm.Touch(1, x2, y2);
 			RunFrame(0);
+			if (!app_.IsTerminated()) RunFrame(0);
 		}
 
 		// Unity の1ﾌﾚｰﾑ: ｷｰを読み、更新して描く
