@@ -102,8 +102,9 @@ namespace surface
 		{
 			screen_ = g;
 			GameView view = GetInstance();
-			global::form.TownForm town = global::form.FormManager.GetInstance().GetCurrentForm() as global::form.TownForm;
-			global::form.GameForm game = global::form.FormManager.GetInstance().GetCurrentForm() as global::form.GameForm;
+			kairo.unity.form.FormBase screenForm = global::form.FormManager.GetInstance().GetCurrentForm();
+			global::form.TownForm town = screenForm as global::form.TownForm;
+			global::form.GameForm game = screenForm as global::form.GameForm;
 			int srcW = town != null ? town.GetGameWidth() : game.GetGameWidth();
 			int srcH = town != null ? town.GetGameHeight() : game.GetGameHeight();
 			for (int i = 0; i < delayTouches_.Size(); i++)
