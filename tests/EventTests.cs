@@ -180,7 +180,7 @@ namespace tests
 			ud.OffEventFlg(8L << 3);
 			Game.Press(Game.SOFT2);
 			Game.Frames(2);
-			Assert.Equal(2, TopSubFormType());
+			Assert.Equal(2, Game.TopWindowType());
 			Assert.False(Game.Shows("求人"));
 			Assert.True(Game.Shows("建設"));
 			Game.Press(Game.SOFT2);
@@ -264,7 +264,7 @@ namespace tests
 				Game.CloseWindows();
 				Game.Press(Game.SOFT2);
 				Game.Frames(2);
-				if (TopSubFormType() == menuType)
+				if (Game.TopWindowType() == menuType)
 				{
 					return;
 				}
@@ -281,12 +281,6 @@ namespace tests
 			int k = Array.FindLastIndex(frame, s => s.EndsWith(") ▶"));
 			Assert.True(k >= 0 && k + 1 < frame.Length, "no cursor: " + string.Join("|", frame));
 			return frame[k + 1].Substring(frame[k + 1].IndexOf(") ") + 2);
-		}
-
-		private static int TopSubFormType()
-		{
-			SubForm sub = FormManager.GetInstance().GetTopForm() as SubForm;
-			return sub == null ? -1 : sub.type_;
 		}
 
 		/// <summary>

@@ -231,6 +231,13 @@ namespace tests
 			Keys(SELECT);
 		}
 
+		/// <summary>The type of the window on top, -1 when the top is not a window.</summary>
+		public static int TopWindowType()
+		{
+			form.SubForm sub = form.FormManager.GetInstance().GetTopForm() as form.SubForm;
+			return sub == null ? -1 : sub.type_;
+		}
+
 		/// <summary>The last frame's text, for assertion messages.</summary>
 		public static string Screen()
 		{

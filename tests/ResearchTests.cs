@@ -34,7 +34,7 @@ namespace tests
 			Game.ChooseItem("ハーブ");
 			Assert.True(Game.Shows("使うアイテム (1/3)"), string.Join("|", Graphics.Frame));
 			Game.ChooseItem("研究開始");
-			Assert.Equal(58, TopWindowType());
+			Assert.Equal(58, Game.TopWindowType());
 			Assert.NotEqual(100, udat.researchP_[0]);
 			Assert.Equal(0, ad.itemData_[5].haveNum_);
 			Assert.Equal(clerks - 1, map.clerkList_.Size());
@@ -42,7 +42,7 @@ namespace tests
 
 			// the clerk left the floor for the research (the store is closed at night), and comes back when it ends with the recipe
 			List<int> windows = RunUntil(() => udat.researchP_[0] == 100, 400);
-			windows.AddRange(RunUntil(() => TopWindowType() == -1, 10));
+			windows.AddRange(RunUntil(() => Game.TopWindowType() == -1, 10));
 			Assert.Equal(100, udat.researchP_[0]);
 			Assert.Contains(59, windows);
 			Assert.Contains(61, windows);
@@ -97,7 +97,7 @@ namespace tests
 			Game.Keys(Game.SELECT);
 			Game.Frames(10);
 			Game.CloseTalks();
-			Assert.Equal(158, TopWindowType());
+			Assert.Equal(158, Game.TopWindowType());
 			Game.Keys(Game.SELECT);
 			Game.Frames(10);
 			Game.CloseWindows();
@@ -250,7 +250,7 @@ namespace tests
 			for (int i = 0; i < 200 && udat.invite_[UserData.INVITE_0_FLAG] != 2; i++)
 			{
 				Game.Frames(10);
-				if (TopWindowType() != -1 && udat.invite_[UserData.INVITE_0_FLAG] != 2)
+				if (Game.TopWindowType() != -1 && udat.invite_[UserData.INVITE_0_FLAG] != 2)
 				{
 					Game.Press(Game.SELECT);
 				}
@@ -263,7 +263,7 @@ namespace tests
 			Assert.Equal(GameForm.STATE_CAMERA, ad.frmGame_.state_);
 			// the talks: the event's and then the guest's own (its script, talk.txt line N)
 			string seen = string.Empty;
-			for (int i = 0; i < 10 && TopWindowType() == 0; i++)
+			for (int i = 0; i < 10 && Game.TopWindowType() == 0; i++)
 			{
 				foreach (string line in Graphics.Frame)
 				{
@@ -328,12 +328,6 @@ namespace tests
 			return humans;
 		}
 
-		private static int TopWindowType()
-		{
-			SubForm form = FormManager.GetInstance().GetTopForm() as SubForm;
-			return form == null ? -1 : form.type_;
-		}
-
 		/// <summary>
 		/// Runs the game in steps of 20 frames until done (at most steps), closing each window that opens;
 		/// returns the types of the windows seen.
@@ -345,7 +339,7 @@ namespace tests
 			for (int i = 0; i < steps && !done(); i++)
 			{
 				Game.Frames(20);
-				int type = TopWindowType();
+				int type = Game.TopWindowType();
 				if (type != -1)
 				{
 					windows.Add(type);

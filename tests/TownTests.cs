@@ -93,6 +93,16 @@ namespace tests
 			Ud.EmployClerk(GuestData.CreateClerkData(GuestData.GetEmployClerkData(0), true, false));
 		}
 
+		/// <summary>A manager hired, then town menu > 出店 > 出店する on the first lot > the first store form.</summary>
+		private static void OpenAnotherStore()
+		{
+			HireManager();
+			Menu("出店");
+			Game.Keys(Game.SELECT);
+			Game.PassUntil("店の形式");
+			Game.Keys(Game.SELECT);
+		}
+
 		/// <summary>
 		/// Plays the town to the end of the month (from a little before it), through the month's windows, the
 		/// month report and the rival battle's report, with the cursor on a road (row or column 3) where the select
@@ -266,11 +276,7 @@ namespace tests
 
 			// a third store; then three stores are the most, before any other check
 			ToTownFromStore();
-			HireManager();
-			Menu("出店");
-			Game.Keys(Game.SELECT);
-			Game.PassUntil("店の形式");
-			Game.Keys(Game.SELECT);
+			OpenAnotherStore();
 			Assert.Equal(3, Ad.maps_.Length);
 			ToTownFromStore();
 			Ad.SubMoney(Money, 5);
@@ -471,11 +477,7 @@ namespace tests
 		public void ALeftStoresLotShowsItsIncomeAfterTheMonthsEnd()
 		{
 			ToTown();
-			HireManager();
-			Menu("出店");
-			Game.Keys(Game.SELECT);
-			Game.PassUntil("店の形式");
-			Game.Keys(Game.SELECT);
+			OpenAnotherStore();
 			Game.CloseWindows();
 			// the first store (4,4) left to its manager
 			Game.Keys(Game.SOFT1, Game.LEFT);
