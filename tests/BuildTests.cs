@@ -365,6 +365,14 @@ namespace tests
 			// a bench stands on two half tiles: turned, the second is below, not to the right
 			Assert.Same(bench, ShelfAt(10, 10, "ベンチ"));
 			Assert.Null(ShelfAt(11, 11, "ベンチ"));
+			// turned on an even half row, its second half lies in the mapchip below, the nearer one to a person under it
+			WaitHelp();
+			SelectAt(14, 10);
+			Human human = new Human();
+			human.map_ = NowMap;
+			human.address_[0] = 7;
+			human.address_[1] = 3;
+			Assert.Same(NowMap.GetMapchip(7, 4), ShelfAt(14, 9, "ベンチ").GetNearBelongMapchips(human));
 		}
 
 		[Fact]

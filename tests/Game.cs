@@ -150,6 +150,16 @@ namespace tests
 			Frames(2);
 		}
 
+		/// <summary>The talks that wait a while after the first store (DelayEvent), passed before a test's own steps.</summary>
+		public static void PassDelayedTalks()
+		{
+			for (int i = 0; i < 80 && Ad.delayEvents_.Size() > 0; i++)
+			{
+				Frames(10);
+				CloseWindows();
+			}
+		}
+
 		/// <summary>Closes the talks on top (SELECT until something else is on top).</summary>
 		public static void CloseTalks(int wait = 10)
 		{

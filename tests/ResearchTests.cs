@@ -17,6 +17,7 @@ namespace tests
 		public void AResearchFindsARecipeAndItsNewGoodsSell()
 		{
 			Game.ToStore();
+			Game.PassDelayedTalks();
 			AppData ad = AppData.GetInstance();
 			UserData udat = UserData.GetInstance();
 			Map map = ad.maps_[0];
@@ -66,6 +67,13 @@ namespace tests
 			// a customer buys it: the goods gain experience
 			RunUntil(() => soap.exp_ > 0 || soap.lv_ > 1, 1000);
 			Assert.True(soap.exp_ > 0 || soap.lv_ > 1);
+
+			// goods of a store form not opened yet (コーヒー, カフェ only) are not counted as goods in hand
+			int goods = udat.goodsNum_;
+			Assert.NotEqual(2, ad.storeFormData_[1].state_);
+			ad.goodsData_[8].state_ = 2;
+			Game.Frames(1);
+			Assert.Equal(goods, udat.goodsNum_);
 		}
 
 		[Fact]
@@ -120,8 +128,9 @@ namespace tests
 			Assert.Equal(-3, udat.GetBelongId(manager));
 			Assert.Null(manager.map_);
 			int[] leave = (int[])udat.storeLeaveList_.ElementAt(0);
-			// its monthly income comes from its average revenue
+			// its monthly income comes from its average revenue, which a month later still counts this year's first month
 			Assert.True(leave[5] > 0);
+			Assert.Equal(leave[5], first.store_.GetAverageRevenue(1, first));
 
 			// the month ends: the left store's income comes in
 			SkipTo(AppData.WEEKDAY_NUM * AppData.DAY_FRAME - 10);

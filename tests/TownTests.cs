@@ -21,12 +21,7 @@ namespace tests
 		{
 			Game.ToStore();
 			ToTownFromStore();
-			// the talks that wait a while after the first store (DelayEvent) come before the test's own steps
-			for (int i = 0; i < 80 && Ad.delayEvents_.Size() > 0; i++)
-			{
-				Game.Frames(10);
-				Game.CloseWindows();
-			}
+			Game.PassDelayedTalks();
 		}
 
 		/// <summary>From the last store: the map switch, right to the town, and the select key to browse.</summary>
@@ -398,6 +393,17 @@ namespace tests
 			Assert.IsType<TownForm>(FormManager.GetInstance().GetTopForm());
 			Assert.NotEqual(0, Ud.searchP_[0]);
 			Assert.Equal(0, map.clerkList_.Size());
+			// a first park buries one chest (type 1); the others on the way are enemies (type 0) with hit points
+			int chestsAhead = 0;
+			for (int i = 0; i < Ud.searchObjList_.Size(); i++)
+			{
+				int[] obj = (int[])Ud.searchObjList_.ElementAt(i);
+				chestsAhead += obj[0];
+				Assert.True(obj[0] == 1 || obj[4] > 0);
+			}
+			Assert.Equal(1, chestsAhead);
+			// the staff have the strength to get past the enemies (the team's 体力, searchP_[10])
+			Ud.searchP_[10] = 100000;
 
 			// no second trip while one runs
 			GoTo(4, 2);
@@ -430,7 +436,7 @@ namespace tests
 				Game.Frames(10);
 			}
 			Assert.True(result);
-			// a new game's staff come back from the first park with chests, each one an item in hand (SubForm 115)
+			// they come back with the chest, an item in hand (SubForm 115)
 			Assert.True(chests > 0);
 			Assert.Equal(items + chests, HaveItems());
 			Assert.Equal(0, Ud.searchTresureList_.Size());

@@ -1652,6 +1652,11 @@ namespace game {
 				flag_ = BitUtil.Off(flag_, FLAG_HIDE);
 				GetGuestData().shopInfo_[GuestData.CLERK_SI_0_HOUR_WORK] = GuestData.CLERK_HOUR_WORK_0_WORK;
 			}
+			if (carryCook_ != null && work_shelf_ != null) {
+				// 運べなかった料理は厨房へ戻す
+				carryCook_[Shelf.COOK_STATE] = Shelf.COOKSTATE_P1_GENERATE;
+				work_shelf_.cookList_.AddElement(carryCook_);
+			}
 			carryCook_ = null;
 			SetWorkId(WORKID_NONE);
 			work_shelf_ = null;

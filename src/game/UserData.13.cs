@@ -461,7 +461,7 @@ namespace game
 			for (int i = 0; i < trainStationPosList_.Size(); i++)
 			{
 				int stationPos = (int)((Vector3D)trainStationPosList_.ElementAt(i)).x_;
-				if (i == trainParam_[4] || stationPos < System.Math.Min(before, trainParam_[1]) || stationPos > System.Math.Max(before, trainParam_[1]))
+				if (i == trainParam_[4] || stationPos == before || stationPos < System.Math.Min(before, trainParam_[1]) || stationPos > System.Math.Max(before, trainParam_[1]))
 				{
 					continue;
 				}
