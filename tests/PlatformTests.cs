@@ -32,7 +32,7 @@ namespace tests
 			Assert.IsType<SpForm>(FormManager.GetInstance().GetTopForm());
 			Assert.True(Game.Shows("InvalidOperationException"));
 			// closing the report leaves no form: the game ends
-			Game.Press(20);
+			Game.Press(Game.SELECT);
 			Assert.True(app.IsTerminated());
 		}
 

@@ -199,15 +199,15 @@ namespace tests
 
 		private static int CountCustomers(Map map)
 		{
-			int num = 0;
+			int count = 0;
 			for (int i = 0; i < map.humans_.Size(); i++)
 			{
-				if (((Human)map.humans_.ElementAt(i)).charaType_ == 0)
+				if (((Human)map.humans_.ElementAt(i)).charaType_ == GuestData.GUEST_CHARATYPE_CLIENT)
 				{
-					num++;
+					count++;
 				}
 			}
-			return num;
+			return count;
 		}
 	}
 }

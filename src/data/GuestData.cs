@@ -645,15 +645,15 @@ namespace data
 		public static int GetCategoryNum(int clerkCategory)
 		{
 			FastVector clerkList = UserData.GetInstance().clerkDataList_;
-			int num = 0;
+			int count = 0;
 			for (int i = 0; i < clerkList.Size(); i++)
 			{
 				if (((GuestData)clerkList.ElementAt(i)).clerkCategory_ == clerkCategory)
 				{
-					num++;
+					count++;
 				}
 			}
-			return num;
+			return count;
 		}
 
 		public static string GetName1(GuestData data)

@@ -92,7 +92,7 @@ namespace data
 				Shelf.Draw_spShelf(g, x, y, frame, shelf, direct);
 				return;
 			}
-			apdat.resMapChip_.seb[mapchipData.seb_].DrawFrame(g, (float)x, (float)y, apdat.resMapChip_.img, frame + 4 * (layerNum - 1) - 4 * layerIndex, -1);
+			apdat.resMapChip_.seb[mapchipData.seb_].DrawFrame(g, x, y, apdat.resMapChip_.img, frame + 4 * (layerNum - 1) - 4 * layerIndex, -1);
 		}
 	}
 }

@@ -83,7 +83,7 @@ namespace data
 		public static void Draw_mapchip(kairo.unity.ui.Graphics g, int x, int y, int frame, MapchipTownData data, int layerNum, int layerIndex)
 		{
 			kairo.unity.ui.ResourceManager res = AppData.GetInstance().resMapChipTown_;
-			res.seb[data.id_].DrawFrame(g, (float)x, (float)y, res.img, frame + 4 * (layerNum - 1) - 4 * layerIndex, -1);
+			res.seb[data.id_].DrawFrame(g, x, y, res.img, frame + 4 * (layerNum - 1) - 4 * layerIndex, -1);
 		}
 	}
 }

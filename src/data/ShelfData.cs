@@ -393,7 +393,7 @@ namespace data
 		public static int BuildRoad(int[] address2, ShelfData shelfData, Map map, bool isCheck)
 		{
 			FastVector list = GetLineNodes(address2, map);
-			int num = 0;
+			int newRoadCount = 0;
 			for (int i = 0; i < list.Size(); i++)
 			{
 				MiniNode node = (MiniNode)list.ElementAt(i);
@@ -401,7 +401,7 @@ namespace data
 				{
 					continue;
 				}
-				num++;
+				newRoadCount++;
 				if (!isCheck)
 				{
 					node.roadDataId_ = shelfData.mapchipDataId_;
@@ -411,7 +411,7 @@ namespace data
 			{
 				UserData.GetInstance().Update_miniNodeInfo(map);
 			}
-			return num;
+			return newRoadCount;
 		}
 
 		/// <summary>
@@ -419,17 +419,17 @@ namespace data
 		public static int DestructRoad(Map map, int[] address2)
 		{
 			FastVector list = GetLineNodes(address2, map);
-			int num = 0;
+			int removedCount = 0;
 			for (int i = 0; i < list.Size(); i++)
 			{
 				MiniNode node = (MiniNode)list.ElementAt(i);
 				if (node.roadDataId_ != -1)
 				{
 					node.roadDataId_ = -1;
-					num++;
+					removedCount++;
 				}
 			}
-			return num;
+			return removedCount;
 		}
 
 		/// <summary>
@@ -452,11 +452,11 @@ namespace data
 		/// 設置物の占めるミニノードの範囲 {minX, minY, maxX, maxY} </summary>
 		private static void GetFootRect(ShelfData shelfData, int direct, int address2X, int address2Y, int[] rect)
 		{
-			int num = shelfData.mapchipPattern_ == 0 ? 1 : (shelfData.mapchipPattern_ == 1 ? 2 : 4);
+			int cellCount = shelfData.mapchipPattern_ == MapchipData.MAPCHIP_PATTERN_0_FULL ? 1 : (shelfData.mapchipPattern_ == MapchipData.MAPCHIP_PATTERN_1_SIDE_VERTICAL ? 2 : 4);
 			int[][] offset = Shelf.GetBelongAddress2_offset(shelfData, direct);
 			rect[0] = rect[2] = address2X + offset[0][0];
 			rect[1] = rect[3] = address2Y + offset[0][1];
-			for (int i = 1; i < num; i++)
+			for (int i = 1; i < cellCount; i++)
 			{
 				int x = address2X + offset[i][0];
 				int y = address2Y + offset[i][1];

@@ -12,8 +12,8 @@ namespace kairo.unity.io {
 		public JarInflater(byte[] data) {
 			ByteArrayInputStream stream = new ByteArrayInputStream(data);
 			try {
-				int num = StreamUtil.ReadInt(stream);
-				for (int i = 0; i < num; i++) {
+				int fileCount = StreamUtil.ReadInt(stream);
+				for (int i = 0; i < fileCount; i++) {
 					string name = StreamUtil.ReadString(stream);
 					byte[] bytes = new byte[StreamUtil.ReadInt(stream)];
 					for (int j = 0; j < bytes.Length; j++) {

@@ -61,11 +61,11 @@ namespace kairo.unity.util {
 		public void Load(byte[] data) {
 			ByteArrayInputStream stream = new ByteArrayInputStream(data);
 			try {
-				int num = StreamUtil.ReadInt(stream);
-				if (num > pros.Length) {
-					System.Array.Resize(ref pros, num);
+				int count = StreamUtil.ReadInt(stream);
+				if (count > pros.Length) {
+					System.Array.Resize(ref pros, count);
 				}
-				for (int i = 0; i < num; i++) {
+				for (int i = 0; i < count; i++) {
 					byte[] sub = ReadBytes(stream);
 					if (sub == null) {
 						pros[i] = null;
@@ -74,32 +74,32 @@ namespace kairo.unity.util {
 						pros[i].Load(sub);
 					}
 				}
-				num = StreamUtil.ReadInt(stream);
-				if (num > ints.Length) {
-					System.Array.Resize(ref ints, num);
+				count = StreamUtil.ReadInt(stream);
+				if (count > ints.Length) {
+					System.Array.Resize(ref ints, count);
 				}
-				for (int i = 0; i < num; i++) {
+				for (int i = 0; i < count; i++) {
 					ints[i] = StreamUtil.ReadInt(stream);
 				}
-				num = StreamUtil.ReadInt(stream);
-				if (num > lngs.Length) {
-					System.Array.Resize(ref lngs, num);
+				count = StreamUtil.ReadInt(stream);
+				if (count > lngs.Length) {
+					System.Array.Resize(ref lngs, count);
 				}
-				for (int i = 0; i < num; i++) {
+				for (int i = 0; i < count; i++) {
 					lngs[i] = StreamUtil.ReadLong(stream);
 				}
-				num = StreamUtil.ReadInt(stream);
-				if (num > strs.Length) {
-					System.Array.Resize(ref strs, num);
+				count = StreamUtil.ReadInt(stream);
+				if (count > strs.Length) {
+					System.Array.Resize(ref strs, count);
 				}
-				for (int i = 0; i < num; i++) {
+				for (int i = 0; i < count; i++) {
 					strs[i] = StreamUtil.ReadBoolean(stream) ? StreamUtil.ReadString(stream) : null;
 				}
-				num = StreamUtil.ReadInt(stream);
-				if (num > bins.Length) {
-					System.Array.Resize(ref bins, num);
+				count = StreamUtil.ReadInt(stream);
+				if (count > bins.Length) {
+					System.Array.Resize(ref bins, count);
 				}
-				for (int i = 0; i < num; i++) {
+				for (int i = 0; i < count; i++) {
 					bins[i] = ReadBytes(stream);
 				}
 			} finally {
