@@ -50,7 +50,7 @@ namespace game
 			wallFlag_ = new int[WALL_NUM];
 			ClearWall();
 			flag_ = 0;
-			cost = System.Int32.MaxValue;
+			cost = int.MaxValue;
 			done = false;
 			from = null;
 		}

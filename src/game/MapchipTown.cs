@@ -236,7 +236,7 @@ namespace game
 		{
 			MapchipTown[][] mapchipTown = AppData.GetInstance().mapchipTown_;
 			int sum = 0;
-			int num = 0;
+			int count = 0;
 			for (int y = 0; y < mapchipTown.Length; y++)
 			{
 				for (int x = 0; x < mapchipTown[y].Length; x++)
@@ -247,10 +247,10 @@ namespace game
 						continue;
 					}
 					sum += chip.townPoint2_[index];
-					num++;
+					count++;
 				}
 			}
-			return num > 0 ? sum / num : 0;
+			return count > 0 ? sum / count : 0;
 		}
 
 		public void Serialize(OutputStream os)
