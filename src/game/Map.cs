@@ -1258,7 +1258,7 @@ namespace game
 			{
 				return false;
 			}
-			return spShelfInfo != 5 && spShelfInfo != MapchipData.SP_SHELF_INFO_6_BICYCLE && spShelfInfo != 20;
+			return spShelfInfo != Mapchip.SP_SHELF_INFO_CLERKROOM && spShelfInfo != MapchipData.SP_SHELF_INFO_6_BICYCLE && spShelfInfo != 20;
 		}
 
 		/// <summary>
@@ -1522,7 +1522,7 @@ namespace game
 			for (int i = 0; i < shelfList_.Size(); i++)
 			{
 				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
-				if (shelf.state_ != Shelf.STATE_BUILD && shelf.GetShelfData().GetMapchipData().spShelfInfo_ == 5 && shelf.clerkRoomData_ == null)
+				if (shelf.state_ != Shelf.STATE_BUILD && shelf.GetShelfData().GetMapchipData().spShelfInfo_ == Mapchip.SP_SHELF_INFO_CLERKROOM && shelf.clerkRoomData_ == null)
 				{
 					return shelf;
 				}

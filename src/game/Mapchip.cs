@@ -13,7 +13,7 @@ namespace game
 		public const int FLAG_ACTION_TALK = 1 << 24;
 
 		// マップチップデータの spShelfInfo_
-		public const int SP_SHELF_INFO_CASHIER = 5;
+		public const int SP_SHELF_INFO_CLERKROOM = 5;
 		public const int SP_SHELF_INFO_CAFE = 12;
 		public const int SP_SHELF_INFO_BOX = 23;
 
