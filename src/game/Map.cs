@@ -35,9 +35,6 @@ namespace game
 		private const int MAPCHIPDATA_TYPE_WALL_IN = 5;
 		private const int MAPCHIPDATA_TYPE_WALL_OUT = 6;
 
-		// 棚の flag_ の通りにくい印
-		private const int SHELF_FLAG_DIFFICULTPASSES = 2;
-
 		// 自動ドア情報 int[] の添字
 		private const int AUTODOOR_SIDE = 0;
 		private const int AUTODOOR_KIND = 1;
@@ -645,7 +642,7 @@ namespace game
 		public void Set_teamWorkValue()
 		{
 			int sum = 0;
-			int num = 0;
+			int count = 0;
 			for (int i = 0; i < clerkDatas_.Length; i++)
 			{
 				if (clerkDatas_[i] == null)
@@ -653,9 +650,9 @@ namespace game
 					continue;
 				}
 				sum += clerkDatas_[i].teamWork_[1];
-				num++;
+				count++;
 			}
-			teamWorkValue_ = num > 0 ? sum / num : 0;
+			teamWorkValue_ = count > 0 ? sum / count : 0;
 		}
 
 		public int GetTeamWorkValue()
@@ -712,7 +709,7 @@ namespace game
 			for (int i = 0; i < humans_.Size(); i++)
 			{
 				Human human = (Human)humans_.ElementAt(i);
-				if (human.charaType_ == 1)
+				if (human.charaType_ == GuestData.GUEST_CHARATYPE_CLERK)
 				{
 					clerkList_.AddElement(human);
 				}
@@ -728,7 +725,7 @@ namespace game
 			for (int i = 0; i < shelfList_.Size(); i++)
 			{
 				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
-				if (shelf.state_ == 0 || !shelf.GetShelfData().IsDisplayShelfData())
+				if (shelf.state_ == Shelf.STATE_BUILD || !shelf.GetShelfData().IsDisplayShelfData())
 				{
 					continue;
 				}
@@ -756,7 +753,7 @@ namespace game
 				{
 					kitchenNum++;
 				}
-				if (shelf.state_ != 0 && BitUtil.Check(shelfData.flag_, 64))
+				if (shelf.state_ != Shelf.STATE_BUILD && BitUtil.Check(shelfData.flag_, 64))
 				{
 					isExistServe = true;
 				}
@@ -766,7 +763,7 @@ namespace game
 				Shelf shelf = (Shelf)shelfList_.ElementAt(i);
 				if (BitUtil.Check(shelf.GetShelfData().flag_, 16))
 				{
-					shelf.isCookAble_ = shelf.state_ != 0 && isExistServe;
+					shelf.isCookAble_ = shelf.state_ != Shelf.STATE_BUILD && isExistServe;
 				}
 			}
 			isExistKitchenShelf_ = kitchenNum > 0;
@@ -784,12 +781,12 @@ namespace game
 				for (int j = 0; j < shelf.cookList_.Size(); j++)
 				{
 					int[] cook = (int[])shelf.cookList_.ElementAt(j);
-					if (cook[0] == Shelf.COOKSTATE_P4_DISAPPEAR || cook[0] == Shelf.COOKSTATE_P5_DELETE)
+					if (cook[Shelf.COOK_STATE] == Shelf.COOKSTATE_P4_DISAPPEAR || cook[Shelf.COOK_STATE] == Shelf.COOKSTATE_P5_DELETE)
 					{
 						continue;
 					}
-					cook[0] = Shelf.COOKSTATE_P4_DISAPPEAR;
-					cook[1] = 0;
+					cook[Shelf.COOK_STATE] = Shelf.COOKSTATE_P4_DISAPPEAR;
+					cook[Shelf.COOK_STATECNT] = 0;
 				}
 			}
 		}
@@ -835,7 +832,7 @@ namespace game
 			{
 				if (clerkDatas_[i] != null)
 				{
-					physical += clerkDatas_[i].GetParam(0);
+					physical += clerkDatas_[i].GetParam(Human.PARAM_0_PHYSICAL);
 				}
 			}
 			return physical;
@@ -1487,15 +1484,15 @@ namespace game
 
 		private int GetInStoreGuestNum()
 		{
-			int num = 0;
+			int count = 0;
 			for (int i = 0; i < humans_.Size(); i++)
 			{
 				if (((Human)humans_.ElementAt(i)).IsInStore())
 				{
-					num++;
+					count++;
 				}
 			}
-			return num;
+			return count;
 		}
 
 		// workId の仕事で shelf に向かっている店員がいるか
@@ -1705,7 +1702,7 @@ namespace game
 						break;
 					}
 				}
-				shelf.flag_ = isDifficult ? BitUtil.On(shelf.flag_, SHELF_FLAG_DIFFICULTPASSES) : BitUtil.Off(shelf.flag_, SHELF_FLAG_DIFFICULTPASSES);
+				shelf.flag_ = isDifficult ? BitUtil.On(shelf.flag_, Shelf.FLG_IS_DIFFICULTPASSES) : BitUtil.Off(shelf.flag_, Shelf.FLG_IS_DIFFICULTPASSES);
 			}
 		}
 
