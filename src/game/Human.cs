@@ -367,7 +367,7 @@ namespace game {
 			groupOlder_ = 0;
 			flag_ = 0;
 			direct_ = 0;
-			state_ = 0;
+			state_ = STATE_0_NORMAL;
 			stateCnt_ = 0;
 			seb_ = 0;
 			sebCnt_ = 0;
@@ -377,10 +377,10 @@ namespace game {
 			script_.RemoveAllElements();
 			insertScriptIndex_ = -1;
 			goState_ = 0;
-			shoppingState_ = 0;
+			shoppingState_ = SHOPPING_0_OUTSIDE;
 			workId_ = -1;
 			work_shelf_ = null;
-			taskState_ = 0;
+			taskState_ = TASK_0_GO;
 			taskStateCnt_ = 0;
 			clerk_outWorkArea_ = null;
 			routeData_.RemoveAllElements();
@@ -559,7 +559,7 @@ namespace game {
 		/// 画面内なら Z ソート描画に登録する (種類 1、番号 index = map.GetHumans() の何番目か)
 		/// </summary>
 		public void Draw(Graphics g, int index) {
-			if (BitUtil.Check(flag_, 1)) {
+			if (BitUtil.Check(flag_, FLAG_HIDE)) {
 				return;
 			}
 			UserData.ConvertGlobalToCamera(pos_, camera_pos);
@@ -569,8 +569,8 @@ namespace game {
 			GuestData guestData = GetGuestData();
 			faceImg_ = guestData.faceImg_;
 			bodyImg_ = guestData.bodyImg_;
-			if (charaType_ == 1) {
-				bodyImg_ = GuestData.GetBodyImg(guestData.gender_, guestData.clerkInfo_[6]);
+			if (charaType_ == GuestData.GUEST_CHARATYPE_CLERK) {
+				bodyImg_ = GuestData.GetBodyImg(guestData.gender_, guestData.clerkInfo_[GuestData.CLERKINFO_BODY]);
 			}
 			SetDrawParam(faceImg_, bodyImg_, seb_, animeIndex_, sebCnt_, scale_);
 			apdat_.InsertGameObject(1, index, camera_pos[1], 0, 0, 0, camera_pos[0], camera_pos[1], 255);
@@ -598,10 +598,10 @@ namespace game {
 		/// <param name="isDisp">true 画面表示用 (マップにいない人物)</param>
 		/// <param name="isHead">true 顔だけ</param>
 		public void Draw_human(Graphics g, int x, int y, bool isDisp, bool isHead) {
-			if (!isDisp && BitUtil.Check(flag_, 1)) {
+			if (!isDisp && BitUtil.Check(flag_, FLAG_HIDE)) {
 				return;
 			}
-			ResourceManager res = (charaType_ == 1) ? apdat_.resClerk_ : apdat_.resHuman_;
+			ResourceManager res = (charaType_ == GuestData.GUEST_CHARATYPE_CLERK) ? apdat_.resClerk_ : apdat_.resHuman_;
 			int seb = AppData.Clamp(drawSeb_, 0, HUMAN_ANIME.Length - 1);
 			int animeNum = HUMAN_ANIME[seb].Length;
 			int animeIndex = AppData.Clamp(drawAnimeIndex_, 0, animeNum - 1);
@@ -723,8 +723,8 @@ namespace game {
 		/// </summary>
 		public int GetShelfStockExp(Shelf shelf) {
 			GoodsData goodsData = shelf.GetGoodsData();
-			if (shelf.backyardP_ != null && shelf.backyardP_[5] >= 0) {
-				goodsData = apdat_.goodsData_[shelf.backyardP_[5]];
+			if (shelf.backyardP_ != null && shelf.backyardP_[Shelf.BYDP_GOODSDATA] >= 0) {
+				goodsData = apdat_.goodsData_[shelf.backyardP_[Shelf.BYDP_GOODSDATA]];
 			}
 			int lv = shelf.GetShelfData().lv_;
 			if (goodsData != null) {
@@ -737,7 +737,7 @@ namespace game {
 		/// 棚への興味 (0 興味なし / 1 商品を買いたい / 2 使いたい設備)。店内で買い物中のお客様だけが興味を持つ
 		/// </summary>
 		public int GetUseInterestShelfMode(Shelf shelf) {
-			if (charaType_ != 0 || state_ != STATE_0_NORMAL) {
+			if (charaType_ != GuestData.GUEST_CHARATYPE_CLIENT || state_ != STATE_0_NORMAL) {
 				return 0;
 			}
 			if (!BitUtil.Check(flag_, FLAG_INSTORE) || shoppingState_ != SHOPPING_10_INSTORE) {
@@ -821,14 +821,14 @@ namespace game {
 		/// 店内にいるお客様か
 		/// </summary>
 		public bool IsInStore() {
-			return charaType_ == 0 && BitUtil.Check(flag_, FLAG_INSTORE);
+			return charaType_ == GuestData.GUEST_CHARATYPE_CLIENT && BitUtil.Check(flag_, FLAG_INSTORE);
 		}
 
 		/// <summary>
 		/// 仕事を待っている店員か (Map.Manage_clerk が仕事を割り当てる)
 		/// </summary>
 		public bool IsFreeClerk() {
-			return charaType_ == 1 && state_ == STATE_0_NORMAL && workId_ == WORKID_NONE && script_.Size() == 0
+			return charaType_ == GuestData.GUEST_CHARATYPE_CLERK && state_ == STATE_0_NORMAL && workId_ == WORKID_NONE && script_.Size() == 0
 				&& !IsMoving() && waitCnt_ == 0 && !BitUtil.Check(flag_, FLAG_HIDE);
 		}
 
@@ -836,7 +836,7 @@ namespace game {
 		/// スクリプトが空になったときに次の行動を決める
 		/// </summary>
 		private void Think() {
-			if (charaType_ == 1) {
+			if (charaType_ == GuestData.GUEST_CHARATYPE_CLERK) {
 				if (workId_ != WORKID_NONE) {
 					EndWork();
 				}
@@ -895,14 +895,14 @@ namespace game {
 				}
 				else {
 					BeginInsert();
-					if (charaType_ == 0 && BitUtil.Check(flag_, FLAG_INSTORE)) {
+					if (charaType_ == GuestData.GUEST_CHARATYPE_CLIENT && BitUtil.Check(flag_, FLAG_INSTORE)) {
 						shoppingState_ = SHOPPING_10_INSTORE;
 						ThinkShopping();
 					}
-					else if (charaType_ == 0 && shoppingState_ == SHOPPING_0_OUTSIDE) {
+					else if (charaType_ == GuestData.GUEST_CHARATYPE_CLIENT && shoppingState_ == SHOPPING_0_OUTSIDE) {
 						AddCommandActShopGoEntrance();
 					}
-					else if (charaType_ != 1) {
+					else if (charaType_ != GuestData.GUEST_CHARATYPE_CLERK) {
 						AddCommand(new int[] { COMMAND_GOHOME });
 					}
 					EndInsert();
@@ -1193,14 +1193,14 @@ namespace game {
 			interestShelfUid_ = -1;
 			// 元気なほど多く買う
 			shoppingMax_ = 1 + AppData.Random(3) + AppData.Clamp(buyInterestMeter_[2], 0, 300) / 100;
-			int num = group_ != null ? group_.sub_.Length : 1;
+			int guestNum = group_ != null ? group_.sub_.Length : 1;
 			Store store = map_.store_;
 			if (store != null) {
-				store.storeP_[Store.STOREP_MONTH_NUM_GUEST] += num;
+				store.storeP_[Store.STOREP_MONTH_NUM_GUEST] += guestNum;
 				store.storeP_[Store.STOREP_MONTH_CNT_GUEST] = 6;
 				UserData.GetInstance().shopManageP_[31] = 6;
 				if (store.GetStoreFormData().regiType_ == 1) {
-					int fee = map_.GetAdmissionFees(false) * num;
+					int fee = map_.GetAdmissionFees(false) * guestNum;
 					haveMoney_ = AppData.ClampMin(haveMoney_ - fee, 0);
 					Proc_getIncome(fee, screen_pos_[0], screen_pos_[1], false);
 				}
@@ -1354,7 +1354,7 @@ namespace game {
 				return;
 			}
 			int price = 0;
-			int num = 0;
+			int buyNum = 0;
 			int goodsId = -1;
 			if (shelf.GetShelfData().IsDisplayShelfData()) {
 				GoodsData goodsData = shelf.GetGoodsData();
@@ -1362,14 +1362,14 @@ namespace game {
 					return;
 				}
 				price = shelf.GetParam(0);
-				num = AppData.ClampMax(group_ != null ? group_.sub_.Length : 1, shelf.goods_[Shelf.GOODS_NUM]);
+				buyNum = AppData.ClampMax(group_ != null ? group_.sub_.Length : 1, shelf.goods_[Shelf.GOODS_NUM]);
 				if (price > 0) {
-					num = AppData.ClampMax(num, haveMoney_ / price);
+					buyNum = AppData.ClampMax(buyNum, haveMoney_ / price);
 				}
-				if (num <= 0) {
+				if (buyNum <= 0) {
 					return;
 				}
-				shelf.SubShopProduct(num);
+				shelf.SubShopProduct(buyNum);
 				goodsId = goodsData.id_;
 			}
 			else {
@@ -1382,7 +1382,7 @@ namespace game {
 				if (price > haveMoney_) {
 					return;
 				}
-				num = 1;
+				buyNum = 1;
 				cook[Shelf.COOK_NUMBER]--;
 				if (cook[Shelf.COOK_NUMBER] <= 0) {
 					cook[Shelf.COOK_STATE] = Shelf.COOKSTATE_P4_DISAPPEAR;
@@ -1390,8 +1390,8 @@ namespace game {
 				}
 				goodsId = goodsData.id_;
 			}
-			haveMoney_ -= price * num;
-			buyList_.AddElement(new int[] { shelf.uid_, price * num, goodsId, num });
+			haveMoney_ -= price * buyNum;
+			buyList_.AddElement(new int[] { shelf.uid_, price * buyNum, goodsId, buyNum });
 			shoppingCnt_++;
 			haveObj_ = HAVEOBJ_CH_ID[2];
 		}
@@ -1433,7 +1433,7 @@ namespace game {
 				Proc_getIncome(price, screen_pos_[0], screen_pos_[1], false);
 			}
 			haveObj_ = HAVEOBJ_CH_ID[0];
-			if (price > 0 && charaType_ == 0 && AppData.Random(100) < DROP_HEART_RATE) {
+			if (price > 0 && charaType_ == GuestData.GUEST_CHARATYPE_CLIENT && AppData.Random(100) < DROP_HEART_RATE) {
 				Item item = Item.RegistItemObj(Item.TYPE_HEART, map_, this);
 				if (item != null) {
 					item.dropItemType_ = 1;
@@ -1452,7 +1452,7 @@ namespace game {
 				PayBasket();
 			}
 			flag_ = BitUtil.Off(flag_, FLAG_INSTORE);
-			if (charaType_ == 0) {
+			if (charaType_ == GuestData.GUEST_CHARATYPE_CLIENT) {
 				shoppingState_ = SHOPPING_40_GOHOME;
 			}
 			int[][] goals = GetExitGoals(false);
@@ -1473,7 +1473,7 @@ namespace game {
 		/// </summary>
 		private bool Cmd_waitShelf(int uid) {
 			Shelf shelf = Shelf.GetShelfFromUid(uid, map_);
-			if (charaType_ == 1) {
+			if (charaType_ == GuestData.GUEST_CHARATYPE_CLERK) {
 				return shelf == null || (shelf.state_ != Shelf.STATE_MINICLASSROOM_RECRUIT && shelf.state_ != Shelf.STATE_MINICLASSROOM_TOSTART);
 			}
 			if (shelf != null && shelf.userList_.IndexOfFast(this) != -1
@@ -1497,7 +1497,7 @@ namespace game {
 		/// 棚から飛んできたハートを受け取る (Map.Update_effHeart)。100 たまるとその棚が気になり、もう 1 つ買う
 		/// </summary>
 		public void ReceiveHeart(int shelfUid, int value) {
-			if (charaType_ != 0) {
+			if (charaType_ != GuestData.GUEST_CHARATYPE_CLIENT) {
 				return;
 			}
 			buyInterestMeter_[0] = AppData.Clamp(buyInterestMeter_[0] + AppData.ClampMin(value, 1), 0, 9999);
@@ -1680,16 +1680,16 @@ namespace game {
 			if (goodsData == null) {
 				return;
 			}
-			int num = shelf.GetStockMax() - shelf.goods_[Shelf.GOODS_NUM];
-			if (num <= 0) {
+			int addNum = shelf.GetStockMax() - shelf.goods_[Shelf.GOODS_NUM];
+			if (addNum <= 0) {
 				return;
 			}
 			if (!map_.IsExistGoodsMaterial(goodsData)) {
 				shelf.materialShortCnt_ = Map.MATERIAL_SHORT_TIME_DISP;
 				return;
 			}
-			shelf.AddShopProduct(num);
-			map_.ExpendGoodsMaterial(goodsData, num, false);
+			shelf.AddShopProduct(addNum);
+			map_.ExpendGoodsMaterial(goodsData, addNum, false);
 			UsePhysical();
 		}
 
@@ -1751,7 +1751,7 @@ namespace game {
 				return true;
 			}
 			StartBackyardWork(shelf, 17);
-			if (shelf.backyardP_[0] != 0) {
+			if (shelf.backyardP_[Shelf.BYDP_STATE] != Shelf.BYDPSTATE_NONE) {
 				return false;
 			}
 			if (command[2] <= 0) {
@@ -1774,7 +1774,7 @@ namespace game {
 				return true;
 			}
 			StartBackyardWork(shelf, 18);
-			if (shelf.backyardP_[0] != 0) {
+			if (shelf.backyardP_[Shelf.BYDP_STATE] != Shelf.BYDPSTATE_NONE) {
 				return false;
 			}
 			GoodsData goodsData = map_.GetCookGoods(shelf);
@@ -1852,7 +1852,7 @@ namespace game {
 
 		private void UsePhysical() {
 			GuestData clerkData = GetGuestData();
-			if (charaType_ != 1 || clerkData == null) {
+			if (charaType_ != GuestData.GUEST_CHARATYPE_CLERK || clerkData == null) {
 				return;
 			}
 			clerkData.nowPhysical_ = AppData.ClampMin(clerkData.nowPhysical_ - WORK_PHYSICAL_COST, 0);
@@ -1888,13 +1888,13 @@ namespace game {
 			if (shelfUid != -1) {
 				AddVisitShelf(shelfUid);
 			}
-			bool isRegister = charaType_ == 0 && shoppingState_ == SHOPPING_20_REGISTER;
+			bool isRegister = charaType_ == GuestData.GUEST_CHARATYPE_CLIENT && shoppingState_ == SHOPPING_20_REGISTER;
 			ClearScript();
 			waitCnt_ = 10;
 			if (isRegister) {
 				AddCommand(new int[] { COMMAND_GOHOME });
 			}
-			else if (charaType_ == 0 && shoppingState_ == SHOPPING_0_OUTSIDE) {
+			else if (charaType_ == GuestData.GUEST_CHARATYPE_CLIENT && shoppingState_ == SHOPPING_0_OUTSIDE) {
 				flag_ = BitUtil.Off(flag_, FLAG_BICYCLE);
 				if (seb_ == 21) {
 					ChangeSeb(0);
@@ -1947,7 +1947,7 @@ namespace game {
 			if (seb_ == 21) {
 				return;
 			}
-			int seb = (charaType_ == 0 && buyList_.Size() > 0) ? 2 : 0;
+			int seb = (charaType_ == GuestData.GUEST_CHARATYPE_CLIENT && buyList_.Size() > 0) ? 2 : 0;
 			if (seb_ != seb) {
 				ChangeSeb(seb);
 			}
@@ -2243,13 +2243,13 @@ namespace game {
 		/// </summary>
 		public static void _drawFukidashi_CookIcon(Graphics g, int x, int y, ShelfData shelfData) {
 			AppData apdat = AppData.GetInstance();
-			int num = 0;
+			int iconNum = 0;
 			for (int i = 0; i < shelfData.setIcon_.Length; i++) {
 				if (shelfData.setIcon_[i] >= 3 && shelfData.setIcon_[i] <= 12 && shelfData.setIcon_[i] != 11) {
-					num++;
+					iconNum++;
 				}
 			}
-			int w = 4 + 16 * num;
+			int w = 4 + 16 * iconNum;
 			apdat.Draw_fukidashiBack(g, w, x, y);
 			int ix = x - w / 2 + 2;
 			for (int i = 0; i < shelfData.setIcon_.Length; i++) {
