@@ -621,9 +621,9 @@ namespace game {
 				return;
 			}
 			int max = AppData.ClampMin(guestData.GetParam(PARAM_0_PHYSICAL), 1);
-			int n = 29 * AppData.Clamp(guestData.nowPhysical_, 0, max) / max;
-			g.DrawImage(apdat_.resCom_.img[424], x - 15, y, 0, 0, 31, 5);
-			g.DrawImage(apdat_.resCom_.img[424], x - 14, y + 1, 1, 5, n, 3);
+			int fill = 29 * AppData.Clamp(guestData.nowPhysical_, 0, max) / max;
+			g.DrawImage(apdat_.resCom_.img[AppData.RESCOM_IMG_GAME_ENERGYBAR], x - 15, y, 0, 0, 31, 5);
+			g.DrawImage(apdat_.resCom_.img[AppData.RESCOM_IMG_GAME_ENERGYBAR], x - 14, y + 1, 1, 5, fill, 3);
 		}
 
 		/// <summary>
@@ -1561,15 +1561,15 @@ namespace game {
 			FastVector goals = new FastVector();
 			for (int pass = 0; pass < 2 && goals.Size() == 0; pass++) {
 				for (int i = 0; i < list.Size(); i++) {
-					int[] a = (int[])list.ElementAt(i);
-					int dis = System.Math.Abs(a[0] - address2_[0]) + System.Math.Abs(a[1] - address2_[1]);
+					int[] appearAddress = (int[])list.ElementAt(i);
+					int dis = System.Math.Abs(appearAddress[0] - address2_[0]) + System.Math.Abs(appearAddress[1] - address2_[1]);
 					if (isFar && pass == 0 && dis < far) {
 						continue;
 					}
 					if (isFar && dis == 0) {
 						continue;
 					}
-					goals.AddElement(a);
+					goals.AddElement(appearAddress);
 				}
 			}
 			int[][] result = new int[goals.Size()][];

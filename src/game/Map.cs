@@ -1116,12 +1116,12 @@ namespace game
 					py = (int)AppData.EFPY_HEART[AppData.Clamp(cnt, 0, AppData.EFPY_HEART.Length - 1)];
 				}
 				int color = info[EFFHEART_COLOR];
-				int sebId = 97;
-				int imgId = 509;
+				int sebId = AppData.RESCOM_SEB_EFF_NOTE2;
+				int imgId = AppData.RESCOM_IMG_EFF_NOTE2;
 				if (color >= 3)
 				{
-					sebId = 120;
-					imgId = 560;
+					sebId = AppData.RESCOM_SEB_EFF_NOTE4;
+					imgId = AppData.RESCOM_IMG_EFF_NOTE4;
 					color -= 3;
 				}
 				apdat.DrawSeb(g, temp_heartCpos_[0], temp_heartCpos_[1] - 30 + py, apdat.resCom_.seb[sebId], apdat.resCom_.img[imgId], color);
