@@ -17,9 +17,6 @@ namespace game
 		public const int SP_SHELF_INFO_CAFE = 12;
 		public const int SP_SHELF_INFO_BOX = 23;
 
-		// 棚データの setPlace_ (床置き)
-		public const int BUILD_PLACE_SHELF = 0;
-
 		// 壁の数 (4辺 × 2)
 		public const int WALL_NUM = 8;
 		// 壁なし
