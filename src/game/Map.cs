@@ -273,8 +273,8 @@ namespace game
 				Shelf shelf = ShelfData.Build(map, address, address2, shelfData, args[3], false, false);
 				if (shelf != null && args.Length > 4 && args[4] != -1)
 				{
-					shelf.goods_[0] = args[4];
-					shelf.goods_[1] = 0;
+					shelf.goods_[Shelf.GOODS_ID] = args[4];
+					shelf.goods_[Shelf.GOODS_NUM] = 0;
 					shelf.Update_param(map);
 				}
 			}
