@@ -1474,12 +1474,12 @@ namespace game
 
 		private static int[][] ToAddress2Array(FastVector list)
 		{
-			int[][] array = new int[list.Size()][];
-			for (int i = 0; i < array.Length; i++)
+			int[][] result = new int[list.Size()][];
+			for (int i = 0; i < result.Length; i++)
 			{
-				array[i] = (int[])list.ElementAt(i);
+				result[i] = (int[])list.ElementAt(i);
 			}
-			return array;
+			return result;
 		}
 
 		private int GetInStoreGuestNum()
