@@ -13,12 +13,9 @@ namespace game
 		public const int FLAG_ACTION_TALK = 1 << 24;
 
 		// マップチップデータの spShelfInfo_
-		public const int SP_SHELF_INFO_CASHIER = 5;
+		public const int SP_SHELF_INFO_CLERKROOM = 5;
 		public const int SP_SHELF_INFO_CAFE = 12;
 		public const int SP_SHELF_INFO_BOX = 23;
-
-		// 棚データの setPlace_ (床置き)
-		public const int BUILD_PLACE_SHELF = 0;
 
 		// 壁の数 (4辺 × 2)
 		public const int WALL_NUM = 8;
@@ -50,7 +47,7 @@ namespace game
 			wallFlag_ = new int[WALL_NUM];
 			ClearWall();
 			flag_ = 0;
-			cost = System.Int32.MaxValue;
+			cost = int.MaxValue;
 			done = false;
 			from = null;
 		}
