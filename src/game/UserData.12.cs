@@ -660,11 +660,11 @@ namespace game
 		{
 			move[0] = 0;
 			move[1] = 0;
-			if (canvas_.CheckKeyRepeat(1 << 16))
+			if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 			{
 				move[0] = -1;
 			}
-			else if (canvas_.CheckKeyRepeat(1 << 18))
+			else if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 			{
 				move[0] = 1;
 			}
@@ -1113,9 +1113,5 @@ namespace game
 			}
 			invite_[INVITE_0_FLAG] = 0;
 		}
-
-		//========================================================
-		// 後の仕事 (月報・ライバル・電車・街づくり)
-		//========================================================
 	}
 }
