@@ -1,7 +1,3 @@
-using System;
-using java.lang;
-
-using kairo.common.cfg;
 using kairo.unity.surface;
 using kairo.unity.ui;
 using kairo.unity.util;
@@ -100,11 +96,11 @@ namespace form
 			select_ = 0;
 			if (state == STATE_TOP)
 			{
-				SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[0]);
+				SetSoftLabel(AppData.softLabels_[AppData.SOFT_NONE], AppData.softLabels_[AppData.SOFT_NONE]);
 			}
 			else
 			{
-				SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[3]);
+				SetSoftLabel(AppData.softLabels_[AppData.SOFT_NONE], AppData.softLabels_[AppData.SOFT_MODORU]);
 			}
 		}
 
@@ -136,7 +132,7 @@ namespace form
 				case STATE_NEW_FACE:
 				{
 					string[] items = new string[FACE_NUM];
-					for (int i = 0; i < items.Length; i++) items[i] = LT("顔 <0>", (long)(i + 1));
+					for (int i = 0; i < items.Length; i++) items[i] = LT("顔 <0>", i + 1);
 					return items;
 				}
 				case STATE_NEW_GROWTYPE:
@@ -154,7 +150,7 @@ namespace form
 					{
 						if (HasContinueGameData(slot))
 						{
-							items.AddElement(LT("スロット<0>から引き継ぐ", (long)(slot + 1)));
+							items.AddElement(LT("スロット<0>から引き継ぐ", slot + 1));
 						}
 					}
 					string[] texts = new string[items.Size()];
@@ -165,7 +161,7 @@ namespace form
 				{
 					string[] items = new string[newGame_bonusP_.Length + 1];
 					for (int i = 0; i < newGame_bonusP_.Length; i++) items[i] = BONUS_NAME[i % BONUS_NAME.Length] + " +" + newGame_bonusP_[i];
-					items[newGame_bonusP_.Length] = LT("決定 (残り<0>)", (long)newGame_bonusPElse_);
+					items[newGame_bonusP_.Length] = LT("決定 (残り<0>)", newGame_bonusPElse_);
 					return items;
 				}
 			}
@@ -206,23 +202,23 @@ namespace form
 			}
 			if (state_ == STATE_NEW_BONUS && select_ < newGame_bonusP_.Length)
 			{
-				if (canvas_.CheckKeyRepeat(1 << 18) && newGame_bonusPElse_ > 0)
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) && newGame_bonusPElse_ > 0)
 				{
 					newGame_bonusP_[select_]++;
 					newGame_bonusPElse_--;
 				}
-				if (canvas_.CheckKeyRepeat(1 << 16) && newGame_bonusP_[select_] > 0)
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) && newGame_bonusP_[select_] > 0)
 				{
 					newGame_bonusP_[select_]--;
 					newGame_bonusPElse_++;
 				}
 			}
-			if (state_ != STATE_TOP && apdat_.IsPushSoftLabel(3))
+			if (state_ != STATE_TOP && apdat_.IsPushSoftLabel(AppData.SOFT_MODORU))
 			{
 				ChangeState(state_ == STATE_CONTINUE || state_ == STATE_NEW_TOWNMAP || state_ == STATE_NEW_CONTINUE ? STATE_TOP : state_ - 1);
 				return true;
 			}
-			if (items.Length > 0 && canvas_.CheckKeyPulse(1 << 20))
+			if (items.Length > 0 && canvas_.CheckKeyPulse(Canvas.KEY_ACTION2))
 			{
 				return Decide(select_);
 			}
@@ -342,7 +338,7 @@ namespace form
 			for (int i = 0; i < apdat_.guestData_.Length; i++)
 			{
 				GuestData hero = apdat_.guestData_[i];
-				if (hero.charaType_ != 1 || !BitUtil.Check(hero.flag_, 1) || !BitUtil.Check(hero.flag_, 64))
+				if (hero.charaType_ != GuestData.GUEST_CHARATYPE_CLERK || !BitUtil.Check(hero.flag_, 1) || !BitUtil.Check(hero.flag_, 64))
 				{
 					continue;
 				}
