@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using java.lang;
 
 using kairo.common.cfg;
 using kairo.unity.io;

@@ -1,7 +1,6 @@
 using System;
 
 using kairo.unity.ui;
-using kairo.unity.util;
 
 using main;
 
@@ -54,7 +53,7 @@ namespace form
 		{
 			if (canvas_.CheckKeyRepeat(1 << 17)) top_ = AppData.ClampMin(top_ - 1, 0);
 			if (canvas_.CheckKeyRepeat(1 << 19)) top_ = AppData.ClampMax(top_ + 1, AppData.ClampMin(lines_.Length - 1, 0));
-			if (canvas_.CheckKeyPulse(1 << 20))
+			if (canvas_.CheckKeyPulse(Canvas.KEY_ACTION2))
 			{
 				return Pop();
 			}
