@@ -147,7 +147,7 @@ namespace form
 					title_ = "満足度ボーナス";
 					AddText(LT("<0>の満足度が上がりました", GuestData.GetName12(guestData_)));
 					AddText(LT("満足度 <0> → <1>", value1_ + "\t" + value2_));
-					AddText(LT("能力 +<0>%", (long)GuestData.GetSatisfyParamUpRate(value2_)));
+					AddText(LT("能力 +<0>%", GuestData.GetSatisfyParamUpRate(value2_)));
 					break;
 				case 47:
 					AddShelfInfo();
@@ -173,14 +173,14 @@ namespace form
 				case 61:
 					title_ = "研究終了";
 					AddText(storeFormData_.name_);
-					AddText(LT("経験値 +<0>", (long)value1_));
+					AddText(LT("経験値 +<0>", value1_));
 					break;
 				case 67:
 					title_ = "任せたお店";
 					AddStoreLeaveInfo(workInt_);
 					break;
 				case FORM_RESEARCH_SELECT:
-					title_ = MINIMENU_NAME[11];
+					title_ = MINIMENU_NAME[ENTRY_RESEARCH];
 					AddResearchSelectItems();
 					break;
 				case FORM_STORE_LEAVE:
@@ -188,11 +188,11 @@ namespace form
 					AddStoreLeaveItems();
 					break;
 				case FORM_INVITE:
-					title_ = MINIMENU_NAME[12];
+					title_ = MINIMENU_NAME[ENTRY_ADVERTISE];
 					AddInviteItems();
 					break;
 				case FORM_ITEM_SELECT:
-					title_ = MINIMENU_NAME[5];
+					title_ = MINIMENU_NAME[ENTRY_ITEM];
 					AddItemSelectItems();
 					break;
 				case 71:
@@ -227,7 +227,7 @@ namespace form
 					for (int i = 0; i < apdat_.guestData_.Length; i++)
 					{
 						GuestData guestData = apdat_.guestData_[i];
-						if (guestData.charaType_ != 0 || guestData.state_ != 2 || guestData.comeEventState_ != 0)
+						if (guestData.charaType_ != GuestData.GUEST_CHARATYPE_CLIENT || guestData.state_ != 2 || guestData.comeEventState_ != 0)
 						{
 							continue;
 						}
@@ -251,7 +251,7 @@ namespace form
 					break;
 				case 99:
 					title_ = "ランクアップ賞品";
-					AddText(LT("賞品 No.<0>", (long)rankUpPrizeData_.id_));
+					AddText(LT("賞品 No.<0>", rankUpPrizeData_.id_));
 					break;
 				case 103:
 					title_ = "店の形式";
@@ -266,7 +266,7 @@ namespace form
 					title_ = "お宝";
 					AddText(store_.name_);
 					GiveTreasures();
-					AddText(LT("お宝 <0>個", (long)treasureItems_.Size()));
+					AddText(LT("お宝 <0>個", treasureItems_.Size()));
 					for (int i = 0; i < treasureItems_.Size(); i++)
 					{
 						AddText(LT("<0>を手に入れました!", ((ItemData)treasureItems_.ElementAt(i)).name_));
@@ -279,7 +279,7 @@ namespace form
 				case 120:
 					title_ = "イベント開催";
 					AddText(policyData_.name_);
-					AddText(LT("成功率 <0>%", (long)udat_.GetEventHoldSuccessRate(policyData_)));
+					AddText(LT("成功率 <0>%", udat_.GetEventHoldSuccessRate(policyData_)));
 					AddEventHoldItems();
 					break;
 				case 130:
@@ -297,7 +297,7 @@ namespace form
 					break;
 				case 133:
 					title_ = "評判アップ!";
-					AddText(LT("評判が<0>になりました", (long)value1_));
+					AddText(LT("評判が<0>になりました", value1_));
 					break;
 				case 138:
 					title_ = rouletteData_.name_;
@@ -339,12 +339,12 @@ namespace form
 					title_ = "商店街案内";
 					AddText(udat_.GetTownMapData().name_);
 					AddText(LT("発展度 <0>", UserData.TOWNEVA_NAME[udat_.GetCityStarNum()]));
-					AddText(LT("お店 <0>軒", (long)apdat_.maps_.Length));
+					AddText(LT("お店 <0>軒", apdat_.maps_.Length));
 					break;
 				case 106:
 					// 年の終わり: 1年の収入と支出
 					title_ = "1年の成績";
-					AddText(LT("<0>年目", (long)(apdat_.save_.ints[AppData.SAVEI_YEAR] + 1)));
+					AddText(LT("<0>年目", apdat_.save_.ints[AppData.SAVEI_YEAR] + 1));
 					AddText(LT("収入 <0>", AppData.CommaSeparate(udat_.yearParam_[1])));
 					AddText(LT("支出 <0>", AppData.CommaSeparate(udat_.yearParam_[2])));
 					break;
@@ -362,9 +362,9 @@ namespace form
 					// 4月と10月の町の清掃の日
 					title_ = "町の清掃";
 					AddText("町のみんなで清掃をしました");
-					AddText(LT("清掃 <0>回目", (long)udat_.shopManageP_[16]));
+					AddText(LT("清掃 <0>回目", udat_.shopManageP_[16]));
 					break;
-				// スクリプト (AppData.4) が開く、中身を読み取れない種類
+				// スクリプトが開く種類
 				case 24:
 				case 97:
 				case 116:
@@ -376,7 +376,7 @@ namespace form
 					title_ = "お知らせ";
 					if (type_ != 152)
 					{
-						AddText(LT("No.<0>", (long)value1_));
+						AddText(LT("No.<0>", value1_));
 					}
 					break;
 				default:
@@ -552,7 +552,7 @@ namespace form
 				AppData.currentSaveSlot_ = value;
 				apdat_.sysSave_.ints[AppData.SYSSAVEI_CURRENT_SAVE] = value;
 				apdat_.SaveGame(false);
-				ChangeForm(MakeDialog(LT("スロット<0>にセーブしました", (long)(value + 1))));
+				ChangeForm(MakeDialog(LT("スロット<0>にセーブしました", value + 1)));
 				return;
 			}
 			if (!TitleForm.IsSlotSaved(value))
@@ -597,16 +597,16 @@ namespace form
 			Store store = map.store_;
 			title_ = store.name_;
 			AddText(apdat_.storeFormData_[store.storeP_[Store.STOREP_FORMDATA]].name_);
-			AddText(LT("<0>号店", (long)(map.mapIndex_ + 1)));
-			AddText(LT("設置物 <0>", (long)map.shelfList_.Size()));
-			AddText(LT("スタッフ <0>人", (long)map.clerkList_.Size()));
+			AddText(LT("<0>号店", map.mapIndex_ + 1));
+			AddText(LT("設置物 <0>", map.shelfList_.Size()));
+			AddText(LT("スタッフ <0>人", map.clerkList_.Size()));
 		}
 
 		private void AddShelfInfo()
 		{
 			ShelfData data = shelf_.GetShelfData();
 			title_ = data.name_;
-			AddText(LT("Lv<0>", (long)data.lv_));
+			AddText(LT("Lv<0>", data.lv_));
 			if (data.IsDisplayShelfData() && shelf_.goods_ != null && shelf_.goods_[0] >= 0)
 			{
 				AddText(apdat_.goodsData_[shelf_.goods_[0]].name_);
@@ -731,7 +731,7 @@ namespace form
 				MaterialData material = apdat_.materialData_[i];
 				if (material.state_ == 1)
 				{
-					AddItem(LT("材料 No.<0>", (long)material.id_), material);
+					AddItem(LT("材料 No.<0>", material.id_), material);
 				}
 			}
 			if (items_.Size() == 0)

@@ -1,4 +1,3 @@
-using java.lang;
 using kairo.unity.util;
 using data;
 using game;
@@ -173,7 +172,7 @@ namespace form
 				}
 				else
 				{
-					notice_ = LT("アイテムは<0>つまでです", (long)RESEARCH_ITEM_MAX);
+					notice_ = LT("アイテムは<0>つまでです", RESEARCH_ITEM_MAX);
 				}
 				int cursor = cursor_;
 				BuildWindow();
@@ -249,7 +248,7 @@ namespace form
 			for (int i = 0; i < apdat_.guestData_.Length; i++)
 			{
 				GuestData guest = apdat_.guestData_[i];
-				if (guest.charaType_ == 0 && guest.state_ >= 1)
+				if (guest.charaType_ == GuestData.GUEST_CHARATYPE_CLIENT && guest.state_ >= 1)
 				{
 					AddItem(GuestData.GetName12(guest) + "  ハート" + AppData.CommaSeparate(guest.GetInviteExp()), guest);
 				}
@@ -344,17 +343,17 @@ namespace form
 		/// <summary>
 		/// 任せたお店 (67): 店長・勢い・人通り・これまでの収入
 		/// </summary>
-		private void AddStoreLeaveInfo(int[] ary)
+		private void AddStoreLeaveInfo(int[] leaveStore)
 		{
-			AddText(LT("<0>号店 <1>", ary[1] + "\t" + apdat_.storeFormData_[ary[0]].name_));
-			GuestData clerk = udat_.GetClerkData(ary[2]);
+			AddText(LT("<0>号店 <1>", leaveStore[1] + "\t" + apdat_.storeFormData_[leaveStore[0]].name_));
+			GuestData clerk = udat_.GetClerkData(leaveStore[2]);
 			if (clerk != null)
 			{
 				AddText(LT("店長：<0>", GuestData.GetName12(clerk)));
 			}
-			AddText(StripColorTag(udat_.GetStoreLeaveComment(0, ary)));
-			AddText(StripColorTag(udat_.GetStoreLeaveComment(1, ary)));
-			AddText(LT("これまでの収入 <0>", AppData.CommaSeparate(ary[10])));
+			AddText(StripColorTag(udat_.GetStoreLeaveComment(0, leaveStore)));
+			AddText(StripColorTag(udat_.GetStoreLeaveComment(1, leaveStore)));
+			AddText(LT("これまでの収入 <0>", AppData.CommaSeparate(leaveStore[10])));
 		}
 
 		/// <summary>

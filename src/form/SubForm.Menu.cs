@@ -1,5 +1,4 @@
 using data;
-using game;
 
 namespace form
 {
@@ -205,7 +204,7 @@ namespace form
 					if (udat_.shopManageP_[8] == 1)
 					{
 						AddText("アルバイトを募集しています");
-						AddText(LT("あと<0>時間", (long)(udat_.shopManageP_[10] - udat_.shopManageP_[9])));
+						AddText(LT("あと<0>時間", udat_.shopManageP_[10] - udat_.shopManageP_[9]));
 						break;
 					}
 					AddText("アルバイトを募集しますか?");

@@ -27,12 +27,12 @@ namespace form
 		private void AddElectionItems()
 		{
 			canBack_ = false;
-			AddText(LT("支持率 <0>%", (long)udat_.mayorP_[16]));
+			AddText(LT("支持率 <0>%", udat_.mayorP_[16]));
 			AddItem("立候補しない", ELECTION_NONE);
 			for (int i = 0; i < udat_.clerkDataList_.Size(); i++)
 			{
 				GuestData clerk = (GuestData)udat_.clerkDataList_.ElementAt(i);
-				if (udat_.mayorP_[14] == 1 && udat_.mayorP_[3] == clerk.uid_)
+				if (udat_.mayorP_[UserData.MAYORP_WORK] == 1 && udat_.mayorP_[UserData.MAYORP_TARGET_CLERK_INDEX] == clerk.uid_)
 				{
 					continue;
 				}
@@ -84,7 +84,7 @@ namespace form
 		private void ReelectMayor()
 		{
 			int[] p = udat_.mayorP_;
-			udat_.Set_mayorPData(1, MAYOR_TERM, p[3], p[5], p[6], p[7], p[8], p[9], p[14] == 1);
+			udat_.Set_mayorPData(1, MAYOR_TERM, p[UserData.MAYORP_TARGET_CLERK_INDEX], p[5], p[6], p[7], p[8], p[9], p[UserData.MAYORP_WORK] == 1);
 		}
 
 		//--------------------------------------------------
@@ -111,10 +111,10 @@ namespace form
 
 		private void AddMayorRoom()
 		{
-			title_ = MINIMENU_NAME[7];
+			title_ = MINIMENU_NAME[ENTRY_MAYORROOM];
 			AddText(LT("市長：<0> Lv<1>", udat_.GetMayorName() + "\t" + udat_.GetMayorLv()));
-			AddText(LT("任期 あと<0>か月", (long)udat_.mayorP_[1]));
-			AddText(LT("支持率 <0>%", (long)udat_.mayorP_[16]));
+			AddText(LT("任期 あと<0>か月", udat_.mayorP_[1]));
+			AddText(LT("支持率 <0>%", udat_.mayorP_[16]));
 			AddText(LT("予算 <0> (毎月 +<1>)", AppData.CommaSeparate(udat_.mayorP_[15]) + "\t" + AppData.CommaSeparate(udat_.GetMayorBonus())));
 			AddText(LT("発展度 <0>  集客力 <1>", UserData.TOWNEVA_NAME[udat_.GetCityStarNum()] + "\t" + AppData.CommaSeparate(udat_.GetCityTourismParam())));
 			for (int i = 0; i < apdat_.policyData_.Length; i++)
@@ -197,7 +197,7 @@ namespace form
 
 		private void AddPolicyList()
 		{
-			title_ = MINIMENU_NAME[6];
+			title_ = MINIMENU_NAME[ENTRY_POLICY];
 			for (int i = 0; i < apdat_.policyData_.Length; i++)
 			{
 				PolicyData policy = apdat_.policyData_[i];
@@ -211,7 +211,7 @@ namespace form
 						state = "準備中";
 						break;
 					case PolicyData.ST_3_ACTING:
-						state = LT("実施中 ランク<0>", (long)(policy.GetPolicyRank() + 1));
+						state = LT("実施中 ランク<0>", policy.GetPolicyRank() + 1);
 						break;
 					case PolicyData.ST_5_HIDE:
 						state = "お休み";

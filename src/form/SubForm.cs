@@ -16,7 +16,7 @@ namespace form
 	public partial class SubForm : MyFormBase
 	{
 		//--------------------------------------------------
-		// 種類 (type_)。数字で直に作る種類 (9, 13, 14 ...) は SubForm.2.cs
+		// 種類 (type_)
 
 		/// <summary>会話 (FormManager が type_ 0 を会話として見る)</summary>
 		private const int TYPE_TALK = 0;
@@ -355,22 +355,22 @@ namespace form
 				return true;
 			}
 
-			int num = items_.Size();
-			if (num > 0)
+			int itemCount = items_.Size();
+			if (itemCount > 0)
 			{
 				if (canvas_.CheckKeyRepeat(KEY_UP))
 				{
-					cursor_ = (cursor_ - 1 + num) % num;
+					cursor_ = (cursor_ - 1 + itemCount) % itemCount;
 				}
 				if (canvas_.CheckKeyRepeat(KEY_DOWN))
 				{
-					cursor_ = (cursor_ + 1) % num;
+					cursor_ = (cursor_ + 1) % itemCount;
 				}
 			}
 			if (touchDecide_ || canvas_.CheckKeyPulse(KEY_SELECT))
 			{
 				touchDecide_ = false;
-				if (num > 0)
+				if (itemCount > 0)
 				{
 					Decide(itemValues_.ElementAt(cursor_));
 				}
