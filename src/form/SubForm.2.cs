@@ -902,9 +902,9 @@ namespace form
 				CloseAll();
 				return;
 			}
-			int cursor2 = cursor_;
+			int keptCursor = cursor_;
 			BuildWindow();
-			cursor_ = cursor2;
+			cursor_ = keptCursor;
 		}
 
 		//--------------------------------------------------

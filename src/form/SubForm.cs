@@ -741,7 +741,7 @@ namespace form
 			}
 			else if (humanCharaType_ == Chara.CHARA_TYPE_GAME_PLAYER)
 			{
-				return apdat_.save_.strs[0];
+				return apdat_.save_.strs[AppData.SAVES_NAME];
 			}
 			// 案内役 (市長) は今の市長
 			if (data == GuestData.data_winInfoCharaData_)
