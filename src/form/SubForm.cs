@@ -771,8 +771,7 @@ namespace form
 		/// </summary>
 		public static void Draw_winChara(Graphics g, int charaType, int x, int y, int charaIndex, int direct, int frame)
 		{
-			AppData apdat = AppData.GetInstance();
-			apdat.resComChara_.DrawSeb(g, x, y, charaType, (charaIndex * 4 + direct) * 2 + frame);
+			AppData.GetInstance().resComChara_.DrawSeb(g, x, y, charaType, (charaIndex * 4 + direct) * 2 + frame);
 		}
 
 		/// <summary>
