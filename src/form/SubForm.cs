@@ -16,7 +16,7 @@ namespace form
 	public partial class SubForm : MyFormBase
 	{
 		//--------------------------------------------------
-		// 種類 (type_)。数字で直に作る種類 (9, 13, 14 ...) は SubForm.2.cs
+		// 種類 (type_)
 
 		/// <summary>会話 (FormManager が type_ 0 を会話として見る)</summary>
 		private const int TYPE_TALK = 0;
@@ -355,22 +355,22 @@ namespace form
 				return true;
 			}
 
-			int num = items_.Size();
-			if (num > 0)
+			int itemCount = items_.Size();
+			if (itemCount > 0)
 			{
 				if (canvas_.CheckKeyRepeat(KEY_UP))
 				{
-					cursor_ = (cursor_ - 1 + num) % num;
+					cursor_ = (cursor_ - 1 + itemCount) % itemCount;
 				}
 				if (canvas_.CheckKeyRepeat(KEY_DOWN))
 				{
-					cursor_ = (cursor_ + 1) % num;
+					cursor_ = (cursor_ + 1) % itemCount;
 				}
 			}
 			if (touchDecide_ || canvas_.CheckKeyPulse(KEY_SELECT))
 			{
 				touchDecide_ = false;
-				if (num > 0)
+				if (itemCount > 0)
 				{
 					Decide(itemValues_.ElementAt(cursor_));
 				}
@@ -741,7 +741,7 @@ namespace form
 			}
 			else if (humanCharaType_ == Chara.CHARA_TYPE_GAME_PLAYER)
 			{
-				return apdat_.save_.strs[0];
+				return apdat_.save_.strs[AppData.SAVES_NAME];
 			}
 			// 案内役 (市長) は今の市長
 			if (data == GuestData.data_winInfoCharaData_)
@@ -771,8 +771,7 @@ namespace form
 		/// </summary>
 		public static void Draw_winChara(Graphics g, int charaType, int x, int y, int charaIndex, int direct, int frame)
 		{
-			AppData apdat = AppData.GetInstance();
-			apdat.resComChara_.DrawSeb(g, x, y, charaType, (charaIndex * 4 + direct) * 2 + frame);
+			AppData.GetInstance().resComChara_.DrawSeb(g, x, y, charaType, (charaIndex * 4 + direct) * 2 + frame);
 		}
 
 		/// <summary>
