@@ -828,7 +828,7 @@ namespace form
 		{
 			TownTenantData.townTenantData_attraction = tenant;
 			ShelfData.buildMapchipDirect = 0;
-			ShelfData.ChangeTBMode(TownForm.STATE_RIVAL_APPEAR);
+			ShelfData.ChangeTBMode(10);
 			CloseAll();
 			apdat_.frmTown_.ChangeState(TownForm.STATE_BUILD);
 		}
