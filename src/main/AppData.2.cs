@@ -39,10 +39,10 @@ namespace main
 					delayEvent.Serialize(ba);
 				}
 
-				save_.bins[0] = ba.ToByteArray();
+				save_.bins[SAVEB_DELAY_EVENTS] = ba.ToByteArray();
 				if (kairo.common.cfg.Config.PRINT)
 				{
-					kairo.unity.util.Log.Info("■AppData.java saveGame() 遅延イベント_size = " + save_.bins[0].Length, null);
+					kairo.unity.util.Log.Info("■AppData.java saveGame() 遅延イベント_size = " + save_.bins[SAVEB_DELAY_EVENTS].Length, null);
 				}
 				ba.Close();
 
@@ -422,7 +422,7 @@ namespace main
 						data.GuestData guestData = guestData_[i];
 						StreamUtil.WriteShort(ba, (short)guestData.state_);
 					}
-					sysSave_.bins[0] = ba.ToByteArray();
+					sysSave_.bins[SYSSAVEB_GUEST_STATE] = ba.ToByteArray();
 				}
 				finally
 				{
@@ -437,14 +437,14 @@ namespace main
 					kairo.unity.util.Log.Info("■AppData.java saveGame() save_.toByteArray().length = " + save_.ToByteArray().Length, null);
 				}
 
-				rs = kairo.unity.io.RecordStore.OpenRecordStore( 0 );
-				rs.WriteRecord( (auto ? 3 : 1) + currentSaveSlot_, save_.ToByteArray() );
+				rs = kairo.unity.io.RecordStore.OpenRecordStore( RS_SYSTEM );
+				rs.WriteRecord( (auto ? RSSYS_AUTO1 : RSSYS_SAVE1) + currentSaveSlot_, save_.ToByteArray() );
 
 				saveLine_ = 31;
 
-				sysSave_.ints[(auto ? 8 : 6) + currentSaveSlot_] = save_.ints[1] * 100 * 100 + save_.ints[2] * 100 + save_.ints[3];
-				sysSave_.strs[(auto ? 8 : 4) + currentSaveSlot_] = java.lang.JString.ValueOf(save_.lngs[0]);
-				sysSave_.strs[(auto ? 6 : 2) + currentSaveSlot_] = save_.strs[0];
+				sysSave_.ints[(auto ? SYSSAVEI_AUTO1_DATE : SYSSAVEI_SAVE1_DATE) + currentSaveSlot_] = save_.ints[SAVEI_YEAR] * 100 * 100 + save_.ints[SAVEI_MONTH] * 100 + save_.ints[SAVEI_WEEK];
+				sysSave_.strs[(auto ? SYSSAVES_AUTO1_MONEY : SYSSAVES_SAVE1_MONEY) + currentSaveSlot_] = java.lang.JString.ValueOf(save_.lngs[SAVEL_MONEY]);
+				sysSave_.strs[(auto ? SYSSAVES_AUTO1_NAME : SYSSAVES_SAVE1_NAME) + currentSaveSlot_] = save_.strs[SAVES_NAME];
 
 				saveLine_ = 32;
 
@@ -460,7 +460,7 @@ namespace main
 				if (kairo.common.cfg.Config.PRINT)
 				{
 					int byteSize = save_.ToByteArray().Length;
-					kairo.unity.util.Log.Info("save:" + byteSize + "byte (" + (byteSize / FLAG_EXPL_CUSTOMER_FOLLOW) + "." + (byteSize % FLAG_EXPL_CUSTOMER_FOLLOW * 100 / FLAG_EXPL_CUSTOMER_FOLLOW) + "kb)", null);
+					kairo.unity.util.Log.Info("save:" + byteSize + "byte (" + (byteSize / 1024) + "." + (byteSize % 1024 * 100 / 1024) + "kb)", null);
 				}
 
 				saveLine_ = 34;
