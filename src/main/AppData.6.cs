@@ -32,9 +32,9 @@ namespace main
 		{
 			canvas_ = Canvas.GetInstance();
 			sysSave_ = new Property(defSysSaveP_, SYSSAVEI_END, SYSSAVEL_END, SYSSAVES_END, SYSSAVEB_END);
-			gameObjects_ = new int[1][][];
-			gameObjects_[0] = new int[0][];
-			gameObjectSize_ = new int[1];
+			gameObjects_ = new int[ZLIST_END][][];
+			gameObjects_[ZLIST_TMP] = new int[0][];
+			gameObjectSize_ = new int[ZLIST_END];
 			popupMessages_ = new FastVector();
 			effects_ = new FastVector();
 		}
@@ -387,7 +387,7 @@ namespace main
 			{
 				int[] obj = list[i];
 				int j = i - 1;
-				for (; j >= 0 && list[j][2] > obj[2]; j--)
+				for (; j >= 0 && list[j][GOBJP_DEPTH] > obj[GOBJP_DEPTH]; j--)
 				{
 					list[j + 1] = list[j];
 				}
@@ -404,17 +404,17 @@ namespace main
 			for (int i = 0; i < gameObjectSize_[zlist]; i++)
 			{
 				int[] obj = list[i];
-				if (obj[0] == exceptType) continue;
-				switch (obj[0])
+				if (obj[GOBJP_TYPE] == exceptType) continue;
+				switch (obj[GOBJP_TYPE])
 				{
 					case 1:
-						((Human)GetNowMap().humans_.ElementAt(obj[1])).Draw_human(g, obj[6], obj[7], false);
+						((Human)GetNowMap().humans_.ElementAt(obj[GOBJP_ID])).Draw_human(g, obj[GOBJP_X], obj[GOBJP_Y], false);
 						break;
 					case 2:
-						UserData.dispHuman_[obj[1]].Draw_human(g, obj[6], obj[7], true);
+						UserData.dispHuman_[obj[GOBJP_ID]].Draw_human(g, obj[GOBJP_X], obj[GOBJP_Y], true);
 						break;
 					default:
-						DrawSeb(g, obj[6], obj[7], resCom_.seb[obj[4]], resCom_.img[obj[3]], obj[5]);
+						DrawSeb(g, obj[GOBJP_X], obj[GOBJP_Y], resCom_.seb[obj[GOBJP_SEB]], resCom_.img[obj[GOBJP_IMG]], obj[GOBJP_FRAME]);
 						break;
 				}
 			}
