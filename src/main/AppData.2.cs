@@ -1,9 +1,7 @@
 namespace main
 {
 	using ByteArrayOutputStream = java.io.ByteArrayOutputStream;
-	using Property = kairo.unity.util.Property;
 	using StreamUtil = kairo.unity.util.StreamUtil;
-	using FastVector = kairo.unity.util.FastVector;
 
 	public partial class AppData
 	{

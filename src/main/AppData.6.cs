@@ -1,7 +1,3 @@
-using System;
-using System.Collections.Generic;
-using java.lang;
-
 using kairo.common.cfg;
 using kairo.unity;
 using kairo.unity.io;
@@ -10,7 +6,6 @@ using kairo.unity.util;
 
 using form;
 using game;
-using data;
 
 namespace main
 {

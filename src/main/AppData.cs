@@ -4,7 +4,6 @@ using game;
 using java.util;
 using kairo.unity.ui;
 using kairo.unity.util;
-using UnityEngine;
 
 namespace main
 {
