@@ -700,9 +700,6 @@ namespace main
 		#region 定数
 		public const int ALPHA_MAX = 255;
 		public const int BIT_FF = 0xFF;
-		public const int CENTER_0 = Graphics.HCENTER;
-		public const int CM_1_SUB_PLAYER_NORMAL = 1;
-		public const int ST_3_CURSOL_CTRL = 3;
 		public static int OUTOFMEMORY_CNT = 0;
 
 		// 時間 (1か月 = WEEK_SECOND * WEEKDAY_NUM フレームで 24 時間が巡る)
@@ -734,7 +731,6 @@ namespace main
 		public const int EVENT_RENTALEND_NONEACHIVE = 197;
 		public const int EVENT_FIRST_2ND_BUILD_SHELF_SENRO = 198;
 		public const int EVENT_2ND_2ND_BUILD_SHELF_SENRO = 199;
-		public const int EV_121_INVITE_CUSTOMER_COME = EVENT_INVITE_GUEST_COME;
 
 		// 棚の素材・パラメータ
 		public const int S_SHELF_MATERIAL_1_STOCK = 1;
@@ -770,7 +766,6 @@ namespace main
 				"se_fanfare", "se_yorokobi", "se_kanashimi", "se_close", "se_lvup", "se_open", "se_pingpong", "se_rival",
 				"se_story_regi1", "se_story_regi2", "se_story_regi3", "se_story_regi4", "se_story_regi5", "se_story_regi6",
 				"06decide", "se_kiran1", "se_bu", "se_07", "se_kiran2", "se_miss" } };
-		public const int SE_PLUS = 3;
 		public const int SE_ARRANGE_SHELF = RESSOUND_SND_SE_KIRAN1;
 		public const int SE_DESTRUCT_SHELF = RESSOUND_SND_SE_BU;
 		public const int SE_CUTIN_APPLAUSE = RESSOUND_SND_SE_FANFARE;
