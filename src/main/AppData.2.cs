@@ -57,11 +57,11 @@ namespace main
 				for (int i = 0; i < maps_.Length; i++)
 				{
 					StreamUtil.WriteShort(ba, (short)maps_[i].mapIndex_);
-					StreamUtil.WriteShort(ba, (short)maps_[i].store_.storeP_[0]);
+					StreamUtil.WriteShort(ba, (short)maps_[i].store_.storeP_[game.Store.STOREP_FORMDATA]);
 					StreamUtil.WriteShort(ba, (short)maps_[i].mapDataIndex_);
 					if (kairo.common.cfg.Config.PRINT)
 					{
-						kairo.unity.util.Log.Info("■AppData.java saveGame() mapIndex = " + maps_[i].mapIndex_ + ", formData = " + maps_[i].store_.storeP_[0] + ", dataIndex = " + maps_[i].mapDataIndex_, null);
+						kairo.unity.util.Log.Info("■AppData.java saveGame() mapIndex = " + maps_[i].mapIndex_ + ", formData = " + maps_[i].store_.storeP_[game.Store.STOREP_FORMDATA] + ", dataIndex = " + maps_[i].mapDataIndex_, null);
 					}
 				}
 				for (int i = 0; i < maps_.Length; i++)
