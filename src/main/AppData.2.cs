@@ -13,7 +13,7 @@ namespace main
 		{
 			ext.util.Lib.AllUnuseImage();
 
-			save_.pros[0].ints = eventNum_;
+			save_.pros[SAVEP_EVENT_NUM].ints = eventNum_;
 
 			// セーブ
 			kairo.unity.io.RecordStore rs = null;
@@ -22,7 +22,7 @@ namespace main
 			{
 				saveLine_ = 0;
 
-				save_.pros[0].ints = eventNum_;
+				save_.pros[SAVEP_EVENT_NUM].ints = eventNum_;
 
 				saveLine_ = 1;
 
