@@ -1,7 +1,3 @@
-using System;
-using System.Collections.Generic;
-using java.lang;
-
 using kairo.common.cfg;
 using kairo.unity;
 using kairo.unity.io;
@@ -10,7 +6,6 @@ using kairo.unity.util;
 
 using form;
 using game;
-using data;
 
 namespace main
 {
@@ -32,9 +27,9 @@ namespace main
 		{
 			canvas_ = Canvas.GetInstance();
 			sysSave_ = new Property(defSysSaveP_, SYSSAVEI_END, SYSSAVEL_END, SYSSAVES_END, SYSSAVEB_END);
-			gameObjects_ = new int[1][][];
-			gameObjects_[0] = new int[0][];
-			gameObjectSize_ = new int[1];
+			gameObjects_ = new int[ZLIST_END][][];
+			gameObjects_[ZLIST_TMP] = new int[0][];
+			gameObjectSize_ = new int[ZLIST_END];
 			popupMessages_ = new FastVector();
 			effects_ = new FastVector();
 		}
@@ -387,7 +382,7 @@ namespace main
 			{
 				int[] obj = list[i];
 				int j = i - 1;
-				for (; j >= 0 && list[j][2] > obj[2]; j--)
+				for (; j >= 0 && list[j][GOBJP_DEPTH] > obj[GOBJP_DEPTH]; j--)
 				{
 					list[j + 1] = list[j];
 				}
@@ -404,17 +399,17 @@ namespace main
 			for (int i = 0; i < gameObjectSize_[zlist]; i++)
 			{
 				int[] obj = list[i];
-				if (obj[0] == exceptType) continue;
-				switch (obj[0])
+				if (obj[GOBJP_TYPE] == exceptType) continue;
+				switch (obj[GOBJP_TYPE])
 				{
 					case 1:
-						((Human)GetNowMap().humans_.ElementAt(obj[1])).Draw_human(g, obj[6], obj[7], false);
+						((Human)GetNowMap().humans_.ElementAt(obj[GOBJP_ID])).Draw_human(g, obj[GOBJP_X], obj[GOBJP_Y], false);
 						break;
 					case 2:
-						UserData.dispHuman_[obj[1]].Draw_human(g, obj[6], obj[7], true);
+						UserData.dispHuman_[obj[GOBJP_ID]].Draw_human(g, obj[GOBJP_X], obj[GOBJP_Y], true);
 						break;
 					default:
-						DrawSeb(g, obj[6], obj[7], resCom_.seb[obj[4]], resCom_.img[obj[3]], obj[5]);
+						DrawSeb(g, obj[GOBJP_X], obj[GOBJP_Y], resCom_.seb[obj[GOBJP_SEB]], resCom_.img[obj[GOBJP_IMG]], obj[GOBJP_FRAME]);
 						break;
 				}
 			}
@@ -705,9 +700,6 @@ namespace main
 		#region 定数
 		public const int ALPHA_MAX = 255;
 		public const int BIT_FF = 0xFF;
-		public const int CENTER_0 = Graphics.HCENTER;
-		public const int CM_1_SUB_PLAYER_NORMAL = 1;
-		public const int ST_3_CURSOL_CTRL = 3;
 		public static int OUTOFMEMORY_CNT = 0;
 
 		// 時間 (1か月 = WEEK_SECOND * WEEKDAY_NUM フレームで 24 時間が巡る)
@@ -739,7 +731,6 @@ namespace main
 		public const int EVENT_RENTALEND_NONEACHIVE = 197;
 		public const int EVENT_FIRST_2ND_BUILD_SHELF_SENRO = 198;
 		public const int EVENT_2ND_2ND_BUILD_SHELF_SENRO = 199;
-		public const int EV_121_INVITE_CUSTOMER_COME = EVENT_INVITE_GUEST_COME;
 
 		// 棚の素材・パラメータ
 		public const int S_SHELF_MATERIAL_1_STOCK = 1;
@@ -775,7 +766,6 @@ namespace main
 				"se_fanfare", "se_yorokobi", "se_kanashimi", "se_close", "se_lvup", "se_open", "se_pingpong", "se_rival",
 				"se_story_regi1", "se_story_regi2", "se_story_regi3", "se_story_regi4", "se_story_regi5", "se_story_regi6",
 				"06decide", "se_kiran1", "se_bu", "se_07", "se_kiran2", "se_miss" } };
-		public const int SE_PLUS = 3;
 		public const int SE_ARRANGE_SHELF = RESSOUND_SND_SE_KIRAN1;
 		public const int SE_DESTRUCT_SHELF = RESSOUND_SND_SE_BU;
 		public const int SE_CUTIN_APPLAUSE = RESSOUND_SND_SE_FANFARE;
