@@ -45,7 +45,7 @@ namespace tests
 			Game.Keys(Game.SOFT1);
 			Assert.Equal(GameForm.STATE_CHANGE_MAP, AppData.GetInstance().frmGame_.state_);
 			Game.Keys(Game.SOFT2);
-			Assert.Equal(GameForm.STATE_NONE, AppData.GetInstance().frmGame_.state_);
+			Assert.Equal(GameForm.STATE_MAIN, AppData.GetInstance().frmGame_.state_);
 			Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
 		}
 

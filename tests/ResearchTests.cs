@@ -170,7 +170,7 @@ namespace tests
 			Game.Keys(Game.SOFT2);
 			Game.ChooseItem("アイテム");
 			Game.ChooseItem(item.name_);
-			Assert.Equal(GameForm.STATE_ITEM_USE, ad.frmGame_.state_);
+			Assert.Equal(GameForm.STATE_ITEMUSE, ad.frmGame_.state_);
 			Shelf target = null;
 			for (int i = 0; i < map.shelfList_.Size() && target == null; i++)
 			{
@@ -208,14 +208,14 @@ namespace tests
 			Game.Keys(Game.SOFT2);
 			Game.ChooseItem("アイテム");
 			Game.ChooseItem(flyer.name_);
-			Assert.Equal(GameForm.STATE_ITEM_USE, ad.frmGame_.state_);
+			Assert.Equal(GameForm.STATE_ITEMUSE, ad.frmGame_.state_);
 			Game.Keys(Game.SELECT);
 			Assert.True(Game.Shows("そこには使用できません"), string.Join("|", Graphics.Frame));
 			Assert.Equal(1, flyer.haveNum_);
-			Assert.Equal(GameForm.STATE_ITEM_USE, ad.frmGame_.state_);
+			Assert.Equal(GameForm.STATE_ITEMUSE, ad.frmGame_.state_);
 			// the cancel key leaves the item use
 			Game.Keys(Game.SOFT2);
-			Assert.Equal(GameForm.STATE_NONE, ad.frmGame_.state_);
+			Assert.Equal(GameForm.STATE_MAIN, ad.frmGame_.state_);
 		}
 
 		[Fact]
@@ -269,7 +269,7 @@ namespace tests
 			Assert.NotNull(human);
 			Assert.Equal(index, human.charaDataId_);
 			Assert.Contains(human, EnumerateHumans(map));
-			Assert.Equal(GameForm.STATE_CAMERA, ad.frmGame_.state_);
+			Assert.Equal(GameForm.STATE_CHASE_CHARA, ad.frmGame_.state_);
 			// the talks: the event's and then the guest's own (its script, talk.txt line N)
 			string seen = string.Empty;
 			for (int i = 0; i < 10 && Game.TopWindowType() == 0; i++)

@@ -232,7 +232,7 @@ namespace form
 			CloseAll();
 			GameForm game = apdat_.frmGame_;
 			game.value1_ = index;
-			game.ChangeState(GameForm.STATE_ITEM_USE);
+			game.ChangeState(GameForm.STATE_ITEMUSE);
 		}
 
 		//--------------------------------------------------
