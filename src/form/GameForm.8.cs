@@ -71,7 +71,7 @@ namespace form
 			}
 			else if (e.type == 5 && isClickOk_)
 			{
-				canvas_.KeyClick(1048576);
+				canvas_.KeyClick(kairo.unity.ui.Canvas.KEY_ACTION2);
 			}
 			return false;
 		}
