@@ -28,7 +28,7 @@ namespace game {
 
 		public MiniNode(int x, int y) {
 			address2_ = new int[] { x, y };
-			cost = System.Int32.MaxValue;
+			cost = int.MaxValue;
 			done = false;
 			from = null;
 			haveCost = new int[4];
