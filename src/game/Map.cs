@@ -1106,8 +1106,8 @@ namespace game
 				Human human = (Human)eff[0];
 				int[] info = (int[])eff[1];
 				int cnt = AppData.Clamp(info[EFFHEART_CNT], 0, time);
-				temp_heartPos_.x_ = AppData.RateConvert((float)cnt, 0f, (float)time, (float)info[EFFHEART_SX], human.pos_.x_, true);
-				temp_heartPos_.z_ = AppData.RateConvert((float)cnt, 0f, (float)time, (float)info[EFFHEART_SZ], human.pos_.z_, true);
+				temp_heartPos_.x_ = AppData.RateConvert(cnt, 0f, time, info[EFFHEART_SX], human.pos_.x_, true);
+				temp_heartPos_.z_ = AppData.RateConvert(cnt, 0f, time, info[EFFHEART_SZ], human.pos_.z_, true);
 				temp_heartPos_.y_ = 0;
 				UserData.ConvertGlobalToCamera(temp_heartPos_, temp_heartCpos_);
 				int py = 0;

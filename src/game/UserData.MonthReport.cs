@@ -255,7 +255,7 @@ namespace game
 			for (int i = 0; i < apdat_.maps_.Length; i++)
 			{
 				Store store = apdat_.maps_[i].store_;
-				Draw_mrLine(g, x, ty, w, MyFormBase.LT("<0>号店の売上", (long)store.storeP_[Store.STOREP_STORENO]), MyFormBase.YEN("円", GetMonthReportStoreSale(store)), SubForm.SC_WINDOW_GRAY);
+				Draw_mrLine(g, x, ty, w, MyFormBase.LT("<0>号店の売上", store.storeP_[Store.STOREP_STORENO]), MyFormBase.YEN("円", GetMonthReportStoreSale(store)), SubForm.SC_WINDOW_GRAY);
 				ty += MR_LINE_H;
 			}
 			Add_mrTouch(g, x, y, w, h);
@@ -377,7 +377,7 @@ namespace game
 						physical = AppData.RateConvert(cnt, 0, MRRIVAL_ANIME[1], p[MRRIVALP_PHYSICAL_BEFORE], p[MRRIVALP_PHYSICAL_AFTER], true);
 					}
 					string name = (store.type_ == Store.TYPE_STORE_MY)
-						? MyFormBase.LT("<0>号店", (long)store.storeP_[Store.STOREP_STORENO])
+						? MyFormBase.LT("<0>号店", store.storeP_[Store.STOREP_STORENO])
 						: store.name_;
 					Draw_mrLine(g, x, ty, w, name, MyFormBase.LT("経営体力 <0>/<1>", physical + "\t" + p[MRRIVALP_PHYSICAL_MAX]), (i == 0) ? SubForm.SC_WINDOW_BLUE : SubForm.SC_WINDOW_RED);
 					ty += MR_LINE_H;
@@ -454,7 +454,7 @@ namespace game
 					int[] ary = (int[])list.ElementAt(i);
 					int dx = AppData.RateConvert(t, anime[0], anime[anime.Length - 1], 20, 0, true);
 					g.SetColor(SubForm.SC_WINDOW_GRAY);
-					g.DrawString(MyFormBase.LT("<0>号店", (long)(ary[0] + 1)), x + 8 + dx, ty);
+					g.DrawString(MyFormBase.LT("<0>号店", ary[0] + 1), x + 8 + dx, ty);
 					g.SetColor(SubForm.SC_WINDOW_BLACK);
 					g.DrawString(GetMainGetItemName(ary), x + 60 + dx, ty);
 					ty += MR_LINE_H;

@@ -499,7 +499,7 @@ namespace game
 			// 向き: 0,1 は x の向きの線路 (+/-)、2,3 は y の向きの線路
 			int frame = (trainParam_[6] == trainParam_[8] ? 2 : 0) + (trainParam_[2] > 0 ? 0 : 1);
 			ResourceManager res = apdat_.resMapChipTown_;
-			res.seb[TRAIN_SEB].DrawFrame(g, (float)cpos[0], (float)cpos[1], res.img, frame, -1);
+			res.seb[TRAIN_SEB].DrawFrame(g, cpos[0], cpos[1], res.img, frame, -1);
 		}
 	}
 }
