@@ -37,7 +37,6 @@ namespace data
 		public const int BUILD_MODE_DESTRUCT_CONFIRM = 5;
 		public const int BUILD_MODE_MOVE = 6;
 		public const int BUILD_MODE_MOVE_CONFIRM = 7;
-		public const int MODE_7_STORE_BUILD = 7;
 
 		// 建築完了演出の時間
 		public static readonly int[] BUILDCOMMON_JAMPTIME = { 4, 8, 12, 16 };

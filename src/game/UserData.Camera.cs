@@ -66,7 +66,6 @@ namespace game
 		public const int MAYORP_TARGET_CLERK_INDEX = 3;
 
 		// その他の番号
-		public const int RESEARCH_NIGHT_TIME = 0;
 		public const int SRC_0_ENABLE = 0;
 		public const int INVITE_0_FLAG = 0;
 		public const int INVITE_1_HUMAN_INDEX = 1;
