@@ -25,8 +25,8 @@ namespace data
 		// 1: 初期店員 8,16: 雇う時に見た目と名前を決め直す 32: 案内役 64: 主人公 128: 招待済み 256: 引き継いだ主人公
 		public const int FLAG_INVITE = 128;
 		public const int FLAG_CONTINUE_HERO = 256;
-		private const int FLAG_INIT_CLERK = 1;
-		private const int FLAG_HERO = 64;
+		public const int FLAG_INIT_CLERK = 1;
+		public const int FLAG_HERO = 64;
 
 		// clerkInfo_ の番号
 		public const int CLERKINFO_MONTH = 0;			// 勤続月数

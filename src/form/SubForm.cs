@@ -19,7 +19,7 @@ namespace form
 		// 種類 (type_)
 
 		/// <summary>会話 (FormManager が type_ 0 を会話として見る)</summary>
-		private const int TYPE_TALK = 0;
+		public const int TYPE_TALK = 0;
 		/// <summary>待ち (value1_ フレーム)</summary>
 		private const int TYPE_WAIT = 1;
 		/// <summary>お店のメニュー</summary>

@@ -338,7 +338,7 @@ namespace form
 			for (int i = 0; i < apdat_.guestData_.Length; i++)
 			{
 				GuestData hero = apdat_.guestData_[i];
-				if (hero.charaType_ != GuestData.GUEST_CHARATYPE_CLERK || !BitUtil.Check(hero.flag_, 1) || !BitUtil.Check(hero.flag_, 64))
+				if (hero.charaType_ != GuestData.GUEST_CHARATYPE_CLERK || !BitUtil.Check(hero.flag_, GuestData.FLAG_INIT_CLERK) || !BitUtil.Check(hero.flag_, GuestData.FLAG_HERO))
 				{
 					continue;
 				}

@@ -255,7 +255,7 @@ namespace game {
 
 		/// <summary>taskState_ (仕事の段階。11 と 29 はミニ教室で Shelf が入れる)</summary>
 		private const int TASK_0_GO = 0;
-		private const int TASK_1_WORK = 1;
+		public const int TASK_1_WORK = 1;
 
 		/// <summary>flag_ のビット</summary>
 		private const int FLAG_HIDE = 1;

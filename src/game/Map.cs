@@ -1287,7 +1287,7 @@ namespace game
 			for (int i = 0; i < clerkList_.Size(); i++)
 			{
 				Human clerk = (Human)clerkList_.ElementAt(i);
-				if (clerk.workId_ == Human.WORKID_REGI && clerk.work_shelf_ == shelf && clerk.taskState_ == 1)
+				if (clerk.workId_ == Human.WORKID_REGI && clerk.work_shelf_ == shelf && clerk.taskState_ == Human.TASK_1_WORK)
 				{
 					return true;
 				}
