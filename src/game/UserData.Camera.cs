@@ -51,7 +51,6 @@ namespace game
 		public const int SHOPMANAGEP_FLG_SELLSTART2 = 47;
 		public const int SHOPMANAGEP_FLG_SELLSTART3 = 48;
 		public const int SHOPMANAGEP_FLG_SELLSTART4 = 49;
-		public const int SHOPMANAGEP_TOWN_RESOURCE = 50;
 		public const int SHOPMANAGEP_NEWOPEN_STORENO = 51;
 		// shopManageP_ の大きさ (53 番以降は空き)
 		private const int SHOPMANAGEP_NUM = 80;
